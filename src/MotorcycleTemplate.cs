@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// One bike row; name, quality and attribute point at rows of other templates.
+/// </summary>
+public class MotorcycleTemplate
+{
+	protected static string sCSV;
+
+	protected static Dictionary<string, MotorcycleTemplate> msData;
+
+	protected static bool sInitialized;
+
+	public string key;
+
+	public string prefabPath;
+
+	public string icon;
+
+	public StringTemplate name;
+
+	public List<StringTemplate> nameList;
+
+	public QualityTemplate quality;
+
+	public List<QualityTemplate> qualityList;
+
+	public string accelerateEffect;
+
+	public bool enableTireTrace;
+
+	public MotorCapacity capacity;
+
+	public string capacityIcon;
+
+	public float capacityDuration;
+
+	public bool activityGet;
+
+	public int unlockLevel;
+
+	public string getIAP;
+
+	public int getGemPrice;
+
+	public int getAdsTimes;
+
+	public MotorcycleAttributeTemplate attribute;
+
+	public List<MotorcycleAttributeTemplate> attributeList;
+
+	public static void SetSerializeCsv(string csv)
+	{
+	}
+
+	protected static void Serialize()
+	{
+	}
+
+	public static List<MotorcycleTemplate> Lis(params object[] keys)
+	{
+		return null;
+	}
+
+	public static Dictionary<string, MotorcycleTemplate> Dic()
+	{
+		return null;
+	}
+
+	/// <summary>
+	/// Keys come in as params object[], so callers may pass none or several, of any type.
+	/// </summary>
+	public static MotorcycleTemplate Tem(params object[] keys)
+	{
+		return null;
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.UI;
+using ZALMENEX;
+
+/// <summary>
+/// 商店道具-载具道具的参数面板
+/// </summary>
+public class ShopMotorItemAttributePanel : ShopItemAttributePanel
+{
+	public override string activityDescriptionKey { get { return "shop_item_activity_tip_start"; } }
+	public override string attributeNameKey { get { return "attribute_human_armor_bonus"; } }
+
+	/// <summary>
+	/// Sets the top of the attribute scale, so the actor's shield bonus is shown as a fraction of
+	/// MAX_SHIELD_MOTOR_BONUS.
+	/// </summary>
+	public override float attributeMaxValue
+	{
+		get
+		{
+			var bonus = ShopItemManager.MAX_SHIELD_MOTOR_BONUS;
+			return bonus;
+		}
+	}
+	public override float attributeValue
+	{
+		get
+		{
+			// Read on every access, so the panel shows the current bonus for actorID after an
+			// upgrade.
+			var bonus = ShopItemManager.Instance.GetMotorShieldBonus(this.actorID);
+			return bonus;
+		}
+	}
+
+	public override GameManager.eAdsTag buyAdsTag	{ get { return GameManager.eAdsTag.ShopMotorItemBuyAdsTag; } }
+	public override GameManager.eAdsTag upgradeAdsTag { get { return GameManager.eAdsTag.ShopMotorItemUpgradeAdsTag; } }
+
+	/// <summary>
+	/// Typed shortcut for the generic base Create.
+	/// </summary>
+	public static ShopMotorItemAttributePanel Create(Transform parent)
+	{
+		return ShopItemAttributePanel.Create<ShopMotorItemAttributePanel>(parent);
+	}
+}

@@ -1,0 +1,87 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class Tips : MonoBehaviour
+{
+	public GameObject ccTips { get; }
+
+	public Transform ccTipsTransform { get; }
+
+	public RectTransform ccTips_RectTransform { get; }
+
+	public CanvasRenderer ccTips_CanvasRenderer { get; }
+
+	public Image ccTips_Image { get; }
+
+	public CanvasGroup ccTips_CanvasGroup { get; }
+
+	public Canvas ccTips_Canvas { get; }
+
+	public GameObject ccText { get; }
+
+	public Transform ccTextTransform { get; }
+
+	public RectTransform ccText_RectTransform { get; }
+
+	public CanvasRenderer ccText_CanvasRenderer { get; }
+
+	public Text ccText_Text { get; }
+
+	public Shadow ccText_Shadow { get; }
+
+	public static void Show(string text, float posY = 500f, int fontSize = 32, float duration = 2f)
+	{
+		// With no recorded instance the call does nothing.
+		if (Tips.sLastTips != null)
+		{
+			Tips.sLastTips.mText.SetActive(true);
+			Tips.sLastTips.mText_Text.text = text;
+			// x stays 0; only the height changes.
+			Tips.sLastTips.mTips_RectTransform.anchoredPosition = new Vector2(0f, posY);
+			Tips.sLastTips.mText_Text.fontSize = fontSize;
+			// Fades the background in over 2 seconds; the text animation starts only after that.
+			Tips.sLastTips.mTips_Image.DOFade(1f, 2f).OnComplete(() =>
+			{
+				// sLastTips is read when the fade ends, not when Show ran.
+				DOTweenAnimation component = Tips.sLastTips.mText.GetComponent<DOTweenAnimation>();
+				component.CreateTween();
+				component.DOPlay();
+			});
+		}
+	}
+
+	private void OnDestroy()
+	{
+		// Later Show calls then do nothing rather than use a destroyed object.
+		Tips.sLastTips = null;
+	}
+
+	private GameObject mTips;
+
+	private Transform mTipsTransform;
+
+	private RectTransform mTips_RectTransform;
+
+	private CanvasRenderer mTips_CanvasRenderer;
+
+	private Image mTips_Image;
+
+	private CanvasGroup mTips_CanvasGroup;
+
+	private Canvas mTips_Canvas;
+
+	private GameObject mText;
+
+	private Transform mTextTransform;
+
+	private RectTransform mText_RectTransform;
+
+	private CanvasRenderer mText_CanvasRenderer;
+
+	private Text mText_Text;
+
+	private Shadow mText_Shadow;
+
+	private static Tips sLastTips;
+}
