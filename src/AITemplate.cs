@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -124,12 +125,44 @@ public class AITemplate
 	[Address(RVA = "0x999064", Offset = "0x999064", VA = "0x999064")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000B8A")]
 	[Address(RVA = "0x9990DC", Offset = "0x9990DC", VA = "0x9990DC")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, AITemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	/// <summary>
@@ -140,21 +173,21 @@ public class AITemplate
 	[Address(RVA = "0x99AE74", Offset = "0x99AE74", VA = "0x99AE74")]
 	public static List<AITemplate> Lis(params object[] keys)
 	{
-		return default(List<AITemplate>);
+		return TableManager.GetInstance().SelectList<AITemplate>(keys);
 	}
 
 	[Token(Token = "0x6000B8C")]
 	[Address(RVA = "0x99B180", Offset = "0x99B180", VA = "0x99B180")]
 	public static Dictionary<string, AITemplate> Dic()
 	{
-		return default(Dictionary<string, AITemplate>);
+		return msData;
 	}
 
 	[Token(Token = "0x6000B8D")]
 	[Address(RVA = "0x99B1EC", Offset = "0x99B1EC", VA = "0x99B1EC")]
 	public static AITemplate Tem(params object[] keys)
 	{
-		return default(AITemplate);
+		return TableManager.GetInstance().SelectTemplate<AITemplate>(keys);
 	}
 
 	/// <summary>

@@ -17,6 +17,13 @@ public class Boss : MonoBehaviour
     public BossAttributeTemplate attribute { get; private set; }
     public int HP { get; private set; }
 
+    public int GetHp() { return HP; }
+
+    /// <summary>
+    /// As Motorcycle.GetCurrentRace: above 0 while the boss is in the race.
+    /// </summary>
+    public int GetCurrentRace() { return HP > 0 ? 1 : 0; }
+
     private float mFollowLerp;
     private float mFollowTargetX;
     private float mNextWeaponGenerateZ;
@@ -51,7 +58,7 @@ public class Boss : MonoBehaviour
     private void RefreshAttribute()
     {
         // Only the first attribute template is ever used; an empty collection throws here.
-        BossAttributeTemplate newAttribute = template.attributeTemplates[0];
+        BossAttributeTemplate newAttribute = template.attributeList[0];
         BossAttributeTemplate oldAttribute = attribute;
         // Returning early means OnAttributeChanged fires only on a real change.
         if (newAttribute == oldAttribute) return;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -64,30 +65,67 @@ public class BossAttributeTemplate
 	[Token(Token = "0x4000A4F")]
 	public float keepDistance;
 
+	/// <summary>
+	/// Not a column: Boss.OnRandomFollow sets it while the boss rides.
+	/// </summary>
+	public int maxFollowTargetOffset;
+
 	[Token(Token = "0x6000B90")]
 	[Address(RVA = "0x99DA88", Offset = "0x99DA88", VA = "0x99DA88")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000B91")]
 	[Address(RVA = "0x99DB00", Offset = "0x99DB00", VA = "0x99DB00")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, BossAttributeTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000B92")]
 	[Address(RVA = "0x99DF50", Offset = "0x99DF50", VA = "0x99DF50")]
 	public static List<BossAttributeTemplate> Lis(params object[] keys)
 	{
-		return default(List<BossAttributeTemplate>);
+		return TableManager.GetInstance().SelectList<BossAttributeTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000B93")]
 	[Address(RVA = "0x99E25C", Offset = "0x99E25C", VA = "0x99E25C")]
 	public static Dictionary<string, BossAttributeTemplate> Dic()
 	{
-		return default(Dictionary<string, BossAttributeTemplate>);
+		return msData;
 	}
 
 	/// <summary>
@@ -97,7 +135,7 @@ public class BossAttributeTemplate
 	[Address(RVA = "0x99E2C8", Offset = "0x99E2C8", VA = "0x99E2C8")]
 	public static BossAttributeTemplate Tem(params object[] keys)
 	{
-		return default(BossAttributeTemplate);
+		return TableManager.GetInstance().SelectTemplate<BossAttributeTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000B95")]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -50,6 +51,11 @@ public class BossTemplate
 	public int maxHP;
 
 	/// <summary>
+	/// 0..3: the higher, the smaller the boss's random offset from the player (Boss.OnRandomFollow).
+	/// </summary>
+	public int mobility;
+
+	/// <summary>
 	/// maxHP is a 4-byte int at 0x30 ending at 0x33. This reference needs 8-byte alignment, so it
 	/// starts at 0x38 and 0x34 to 0x37 is padding.
 	/// </summary>
@@ -65,33 +71,65 @@ public class BossTemplate
 	[Address(RVA = "0x9A0314", Offset = "0x9A0314", VA = "0x9A0314")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000B98")]
 	[Address(RVA = "0x9A038C", Offset = "0x9A038C", VA = "0x9A038C")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, BossTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000B99")]
 	[Address(RVA = "0x9A0B50", Offset = "0x9A0B50", VA = "0x9A0B50")]
 	public static List<BossTemplate> Lis(params object[] keys)
 	{
-		return default(List<BossTemplate>);
+		return TableManager.GetInstance().SelectList<BossTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000B9A")]
 	[Address(RVA = "0x9A0E5C", Offset = "0x9A0E5C", VA = "0x9A0E5C")]
 	public static Dictionary<string, BossTemplate> Dic()
 	{
-		return default(Dictionary<string, BossTemplate>);
+		return msData;
 	}
 
 	[Token(Token = "0x6000B9B")]
 	[Address(RVA = "0x9A0EC8", Offset = "0x9A0EC8", VA = "0x9A0EC8")]
 	public static BossTemplate Tem(params object[] keys)
 	{
-		return default(BossTemplate);
+		return TableManager.GetInstance().SelectTemplate<BossTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000B9C")]

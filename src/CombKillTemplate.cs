@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -44,26 +45,58 @@ public class CombKillTemplate
 	[Address(RVA = "0x9A5754", Offset = "0x9A5754", VA = "0x9A5754")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000B9F")]
 	[Address(RVA = "0x9A57CC", Offset = "0x9A57CC", VA = "0x9A57CC")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, CombKillTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000BA0")]
 	[Address(RVA = "0x9A5B28", Offset = "0x9A5B28", VA = "0x9A5B28")]
 	public static List<CombKillTemplate> Lis(params object[] keys)
 	{
-		return default(List<CombKillTemplate>);
+		return TableManager.GetInstance().SelectList<CombKillTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BA1")]
 	[Address(RVA = "0x9A5E34", Offset = "0x9A5E34", VA = "0x9A5E34")]
 	public static Dictionary<string, CombKillTemplate> Dic()
 	{
-		return default(Dictionary<string, CombKillTemplate>);
+		return msData;
 	}
 
 	/// <summary>
@@ -73,7 +106,7 @@ public class CombKillTemplate
 	[Address(RVA = "0x9A5EA0", Offset = "0x9A5EA0", VA = "0x9A5EA0")]
 	public static CombKillTemplate Tem(params object[] keys)
 	{
-		return default(CombKillTemplate);
+		return TableManager.GetInstance().SelectTemplate<CombKillTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BA3")]

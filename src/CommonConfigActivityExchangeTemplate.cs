@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -65,33 +66,65 @@ public class CommonConfigActivityExchangeTemplate
 	[Address(RVA = "0x9A61B0", Offset = "0x9A61B0", VA = "0x9A61B0")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000BA6")]
 	[Address(RVA = "0x9A6228", Offset = "0x9A6228", VA = "0x9A6228")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, CommonConfigActivityExchangeTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000BA7")]
 	[Address(RVA = "0x9A68C4", Offset = "0x9A68C4", VA = "0x9A68C4")]
 	public static List<CommonConfigActivityExchangeTemplate> Lis(params object[] keys)
 	{
-		return default(List<CommonConfigActivityExchangeTemplate>);
+		return TableManager.GetInstance().SelectList<CommonConfigActivityExchangeTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BA8")]
 	[Address(RVA = "0x9A6BD0", Offset = "0x9A6BD0", VA = "0x9A6BD0")]
 	public static Dictionary<string, CommonConfigActivityExchangeTemplate> Dic()
 	{
-		return default(Dictionary<string, CommonConfigActivityExchangeTemplate>);
+		return msData;
 	}
 
 	[Token(Token = "0x6000BA9")]
 	[Address(RVA = "0x9A6C3C", Offset = "0x9A6C3C", VA = "0x9A6C3C")]
 	public static CommonConfigActivityExchangeTemplate Tem(params object[] keys)
 	{
-		return default(CommonConfigActivityExchangeTemplate);
+		return TableManager.GetInstance().SelectTemplate<CommonConfigActivityExchangeTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BAA")]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -146,30 +147,76 @@ public class CommonConfigTemplate
 	[Token(Token = "0x4000A8B")]
 	public float Weapon_attribute_max;
 
+	/// <summary>
+	/// GameManager's rewards: the coins for each finishing rank (first place first) and the
+	/// multiples and count of the free (ad) rewards.
+	/// </summary>
+	public List<int> RankCoinRewards;
+
+	public int GameReward_Getfree_Multiple;
+
+	public int GetfreeGem_Reward_Multiple;
+
+	public int GetfreeGem_Reward_Count;
+
+	public int Signin_Getfree_Multiple;
+
 	[Token(Token = "0x6000BAC")]
 	[Address(RVA = "0x9A6FBC", Offset = "0x9A6FBC", VA = "0x9A6FBC")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000BAD")]
 	[Address(RVA = "0x9A7034", Offset = "0x9A7034", VA = "0x9A7034")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, CommonConfigTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000BAE")]
 	[Address(RVA = "0x9A8084", Offset = "0x9A8084", VA = "0x9A8084")]
 	public static List<CommonConfigTemplate> Lis(params object[] keys)
 	{
-		return default(List<CommonConfigTemplate>);
+		return TableManager.GetInstance().SelectList<CommonConfigTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BAF")]
 	[Address(RVA = "0x9A8390", Offset = "0x9A8390", VA = "0x9A8390")]
 	public static Dictionary<string, CommonConfigTemplate> Dic()
 	{
-		return default(Dictionary<string, CommonConfigTemplate>);
+		return msData;
 	}
 
 	/// <summary>
@@ -179,7 +226,7 @@ public class CommonConfigTemplate
 	[Address(RVA = "0x9A83FC", Offset = "0x9A83FC", VA = "0x9A83FC")]
 	public static CommonConfigTemplate Tem(params object[] keys)
 	{
-		return default(CommonConfigTemplate);
+		return TableManager.GetInstance().SelectTemplate<CommonConfigTemplate>(keys);
 	}
 
 	/// <summary>

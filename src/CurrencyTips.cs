@@ -46,6 +46,34 @@ public class CurrencyTips : MonoBehaviour
 	public Text cccount_Text { get { return mcount_Text; } }
 	public Outline cccount_Outline { get { return mcount_Outline; } }
 	
+	/// <summary>
+	/// The view's root is the CurrencyTips node itself; root holds icon and count.
+	/// </summary>
+	private void Awake()
+	{
+		mCurrencyTips = gameObject;
+		mCurrencyTipsTransform = transform;
+		mCurrencyTips_RectTransform = GetComponent<RectTransform>();
+		mCurrencyTips_CanvasGroup = GetComponent<CanvasGroup>();
+
+		mrootTransform = mCurrencyTipsTransform.Find("root");
+		mroot = mrootTransform.gameObject;
+		mroot_RectTransform = mroot.GetComponent<RectTransform>();
+
+		miconTransform = mrootTransform.Find("icon");
+		micon = miconTransform.gameObject;
+		micon_RectTransform = micon.GetComponent<RectTransform>();
+		micon_CanvasRenderer = micon.GetComponent<CanvasRenderer>();
+		micon_Image = micon.GetComponent<Image>();
+
+		mcountTransform = mrootTransform.Find("count");
+		mcount = mcountTransform.gameObject;
+		mcount_RectTransform = mcount.GetComponent<RectTransform>();
+		mcount_CanvasRenderer = mcount.GetComponent<CanvasRenderer>();
+		mcount_Text = mcount.GetComponent<Text>();
+		mcount_Outline = mcount.GetComponent<Outline>();
+	}
+
 	#region API
 	public static void Show( int count, Transform target, bool isGem = false )
 	{

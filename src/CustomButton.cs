@@ -10,48 +10,87 @@ public class CustomButton : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 {
     private void Awake()
     {
+        mCanvasGroup = GetComponent<CanvasGroup>();
+        if (mCanvasGroup == null)
+        {
+            mCanvasGroup = gameObject.AddComponent<CanvasGroup>();
+        }
     }
 
     private void OnEnable()
     {
+        Untouch();
+        // An ad button is tracked as shown once it has stayed on screen for a second.
+        mDelayTrackAd = 1f;
+        mHasTrackAd = false;
     }
 
     private void OnDisable()
     {
+        Untouch();
+        mHasTrackAd = false;
     }
 
     private void Update()
     {
+        if (adTrack == GameManager.eAdsTag.none || mHasTrackAd)
+        {
+            return;
+        }
+        mDelayTrackAd -= Time.unscaledDeltaTime;
+        if (mDelayTrackAd <= 0f)
+        {
+            mHasTrackAd = true;
+            GameManager.TrackAd(GameManager.eTrackAdBehavior.gt_ad_button_show, adTrack);
+        }
     }
 
     private void Touch()
     {
+        mTouched = true;
+        mCanvasGroup.alpha = 0.7f;
     }
 
     private void Untouch()
     {
+        mTouched = false;
+        mCanvasGroup.alpha = 1f;
     }
 
     private bool IsInButton(PointerEventData eventData)
     {
         var isInButton = false;
+        isInButton = RectTransformUtility.RectangleContainsScreenPoint(transform as RectTransform, eventData.position, eventData.pressEventCamera);
         return isInButton;
     }
 
     public void OnBeginDrag(PointerEventData eventData)
     {
+        if (transform.parent != null)
+        {
+            ExecuteEvents.ExecuteHierarchy(transform.parent.gameObject, eventData, ExecuteEvents.beginDragHandler);
+        }
     }
 
     public void OnDrag(PointerEventData eventData)
     {
+        if (transform.parent != null)
+        {
+            ExecuteEvents.ExecuteHierarchy(transform.parent.gameObject, eventData, ExecuteEvents.dragHandler);
+        }
     }
 
     public void OnEndDrag(PointerEventData eventData)
     {
+        if (transform.parent != null)
+        {
+            ExecuteEvents.ExecuteHierarchy(transform.parent.gameObject, eventData, ExecuteEvents.endDragHandler);
+        }
     }
 
     public void OnPointerDown(PointerEventData eventData)
     {
+        Touch();
     }
 
     /// <summary>
@@ -60,10 +99,34 @@ public class CustomButton : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
     /// </summary>
     public void OnPointerUp(PointerEventData eventData)
     {
+        if (!mTouched)
+        {
+            return;
+        }
+        Untouch();
+        if (!IsInButton(eventData))
+        {
+            return;
+        }
+        if (NeedClickUpSound)
+        {
+            SoundPlayer.ccInstance.ccUsePlay.Play();
+        }
+        if (adTrack != GameManager.eAdsTag.none)
+        {
+            GameManager.TrackAd(GameManager.eTrackAdBehavior.gt_ad_button_click, adTrack);
+        }
+        if (onClick != null)
+        {
+            onClick();
+        }
     }
 
     public void SetAdsTag(GameManager.eAdsTag adsTag)
     {
+        adTrack = adsTag;
+        mDelayTrackAd = 1f;
+        mHasTrackAd = false;
     }
 
     /// <summary>

@@ -51,7 +51,10 @@ public class EditorSceneMapItem : MonoBehaviour
 	public RectTransform ccmapNode_RectTransform { get { return this.mmapNode_RectTransform; } }
 	public static EditorSceneMapItem Create(Transform parent, string path)
 	{
-		return null;
+		GameObject go = Instantiate(Resources.Load<GameObject>("UIPrefabs/EditorSceneMapItem"), parent);
+		EditorSceneMapItem item = go.GetComponent<EditorSceneMapItem>();
+		item.Init(path);
+		return item;
 	}
 	/// <summary>
 	/// Only this class can assign the path; other code can only read it.
@@ -59,9 +62,35 @@ public class EditorSceneMapItem : MonoBehaviour
 	public string filePath { get; private set; }
 	private void Init(string path)
 	{
+		this.mEditorSceneMapItemTransform = this.transform.Find("EditorSceneMapItem");
+		this.mEditorSceneMapItem = this.mEditorSceneMapItemTransform.gameObject;
+		this.mEditorSceneMapItem_RectTransform = this.mEditorSceneMapItem.GetComponent<RectTransform>();
+		this.mEditorSceneMapItem_CanvasGroup = this.mEditorSceneMapItem.GetComponent<CanvasGroup>();
+		this.mEditorSceneMapItem_ScrollRectDrag = this.mEditorSceneMapItem.GetComponent<ScrollRectDrag>();
+		this.mbgTransform = this.mEditorSceneMapItemTransform.Find("bg");
+		this.mbg = this.mbgTransform.gameObject;
+		this.mbg_RectTransform = this.mbg.GetComponent<RectTransform>();
+		this.mbg_CanvasRenderer = this.mbg.GetComponent<CanvasRenderer>();
+		this.mbg_Image = this.mbg.GetComponent<Image>();
+		this.mnameTransform = this.mEditorSceneMapItemTransform.Find("name");
+		this.mname = this.mnameTransform.gameObject;
+		this.mname_RectTransform = this.mname.GetComponent<RectTransform>();
+		this.mname_CanvasRenderer = this.mname.GetComponent<CanvasRenderer>();
+		this.mname_Text = this.mname.GetComponent<Text>();
+		this.mmapNodeTransform = this.mEditorSceneMapItemTransform.Find("mapNode");
+		this.mmapNode = this.mmapNodeTransform.gameObject;
+		this.mmapNode_RectTransform = this.mmapNode.GetComponent<RectTransform>();
+
+		this.filePath = path;
+		this.mname_Text.text = System.IO.Path.GetFileNameWithoutExtension(path);
+		this.mEditorSceneMapItem_ScrollRectDrag.onClick += this.OnClick;
 	}
 	private void OnClick()
 	{
+		if (this.onClick != null)
+		{
+			this.onClick(this);
+		}
 	}
 	/// <summary>
 	/// The handler is passed the clicked item itself, so one handler can serve every entry and read

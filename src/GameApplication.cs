@@ -30,8 +30,14 @@ public class GameApplication : YHApplicationImp
 
 	protected override void Awake ()
 	{
+		GameApplication._instance = this;
 		// The base setup runs before the real-name check starts.
 		base.Awake();
+		// The tables and the save come up before anything reads GameManager.
+		GameManager.Init();
+		// Sound keys resolve through the key proxy; the Sound2D component recycles finished effects.
+		SampleSound2D.OnKey2Audio = Sound2DKey2AudioProxy.OnKey2Audio;
+		this.gameObject.AddComponent<Sound2D>();
 		this.LauchRealNameSystem();
 	}
 

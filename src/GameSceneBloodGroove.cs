@@ -170,7 +170,7 @@ public partial class GameSceneBloodGroove : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		int num = Game10Manager.ccThis.ccScore;
+		int num = Map1Controller.mapController.ccScore;
 		// The band's lower bound is (score - 1) * 50000, so score 3 gives 100,000; score 0 gives
 		// -50,000. Past a score of about 42,949 the int multiplication overflows.
 		int num2 = num * 50000 - 50000;

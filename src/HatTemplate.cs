@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using UnityEngine;
 
 /// <summary>
@@ -21,24 +22,56 @@ public class HatTemplate
 
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, HatTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	public static List<HatTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<HatTemplate>(keys);
 	}
 
 	public static Dictionary<string, HatTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	public static HatTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<HatTemplate>(keys);
 	}
 }

@@ -24,14 +24,57 @@ public abstract partial class ItemChangePanel : PopupPanel
     public ShopData shopData
     {
         get { return mShopData; }
-        set { mShopData = value; }
+        set { mShopData = value; UpDateVpActive(); }
     }
 
     public abstract GameManager.eAdsTag adsTag { get; }
 
+    /// <summary>
+    /// Loads the view under parent; closeCallback runs when the popup closes.
+    /// </summary>
+    public static ItemChangePanel Create(Transform parent, System.Action closeCallback)
+    {
+        GameObject go = Instantiate(Resources.Load<GameObject>("UIPrefabs/ItemChangePanel"), parent);
+        ItemChangePanel panel = go.GetComponent<ItemChangePanel>();
+        panel.onClose += closeCallback;
+        return panel;
+    }
+
+    protected override Transform[] popupTransforms
+    {
+        get { return new Transform[] { mItemChangePanelTransform }; }
+    }
+
     protected override void Awake()
     {
         base.Awake();
+        mShopTagBox = ShopTagBox.Create(mtagBoxTransform);
+        mclose_CustomButton.onClick = Close;
+        mGemBuy_CustomButton.onClick = OnClickGemBuy;
+        mIapBuy_CustomButton.onClick = OnClickIapBuy;
+        mAdsBuy_CustomButton.onClick = OnClickAdsBuy;
+        mAdsBuy_CustomButton.SetAdsTag(adsTag);
+    }
+
+    /// <summary>
+    /// Shows the item (icon, description, attribute, tags) and the ways to get it that are left:
+    /// none once it is owned.
+    /// </summary>
+    private void UpDateVpActive()
+    {
+        mShopTagBox.shopData = mShopData;
+        mtitle_Text.text = mShopData.name;
+        mdisplayIcon_Image.sprite = Resources.Load<Sprite>(displayIcon);
+        mdescription_Text.text = GameManager.GetText(descriptionKey);
+        mattrName_Text.text = GameManager.GetText(attributeNameKey);
+        mattrValue_Text.text = attributeValue.ToString();
+        mattrFill_Image.fillAmount = Mathf.Clamp01(attributeValue / attributeMaxValue);
+        mGemBuy.SetActive(!mShopData.getted && mShopData.getGemPrice > 0);
+        mgemCount_Text.text = mShopData.getGemPrice.ToString();
+        mAdsBuy.SetActive(!mShopData.getted && mShopData.getAdsTimes > 0);
+        madsTimes_Text.text = mShopData.watchAdsTimes + "/" + mShopData.getAdsTimes;
+        mIapBuy.SetActive(!mShopData.getted && !string.IsNullOrEmpty(mShopData.getIAP));
+        miapPrice_Text.text = mShopData.iapPrice;
     }
 
     private void OnClickGemBuy()
@@ -49,16 +92,16 @@ public abstract partial class ItemChangePanel : PopupPanel
         {
             if (result.IsSuccess)
             {
-                ShopDataCenter.Instance.WatchItem(mShopData.id);
+                mShopData.Get("gem");
+                UpDateVpActive();
 
-                LogUtil.Log("Buy Success");
+                Debug.Log("Buy Success");
             }
             else
             {
-                MessageBox.Show(ResourceController.GetString(ResourceLocalKey.PAGE_MESSAGEBOX_GEM_FAILURE),
-                    ResourceController.GetString(ResourceLocalKey.HEAD_NOTICE));
+                MessageBox.Create(GameManager.GetText("message_not_enough_gem"));
 
-                LogUtil.Log("Buy Failed");
+                Debug.Log("Buy Failed");
             }
         }
     }
@@ -67,7 +110,7 @@ public abstract partial class ItemChangePanel : PopupPanel
     {
         if (mShopData != null)
         {
-            GameController.Instance.purchase(mShopData.id, iap.IAPController.UsedToBuy.ItemChangePanelIap,
+            YHApplication.Instance.IapBuy(mShopData.getIAP,
                 delegate(bool purchaseSuccess, string iapId, string receipt)
                 {
                     if (purchaseSuccess)
@@ -76,13 +119,13 @@ public abstract partial class ItemChangePanel : PopupPanel
                         // the status refreshed.
                         if (!string.IsNullOrEmpty(receipt))
                         {
-                            UserReceiptInfo.Save(receipt, true);
+                            YHPlayerPrefs.SetString(iapId + "_receipt", receipt);
                         }
 
                         // mShopData is read when the callback runs, not at click time, so a
                         // shopData set in between decides which id is marked.
-                        ShopDataCenter.Instance.WatchItem(mShopData.id);
-                        GameController.Instance.UpDateVpActive();
+                        mShopData.Get("iap");
+                        UpDateVpActive();
                     }
                 });
         }
@@ -92,14 +135,14 @@ public abstract partial class ItemChangePanel : PopupPanel
     {
         if (mShopData != null)
         {
-            GameController.Instance.ShowAdsShop(mShopData, delegate(bool success)
+            GameManager.PlayRewardsVideoAds(adsTag, delegate(bool success)
             {
                 if (success)
                 {
                     // As with the purchase callback, the id comes from mShopData at the moment the
                     // ad reports back.
-                    ShopDataCenter.Instance.WatchItem(mShopData.id);
-                    GameController.Instance.UpDateVpActive();
+                    mShopData.WatchAds();
+                    UpDateVpActive();
                 }
             });
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using UnityEngine;
 
 /// <summary>
@@ -45,20 +46,52 @@ public class LevelTemplate
 
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, LevelTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	public static List<LevelTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<LevelTemplate>(keys);
 	}
 
 	public static Dictionary<string, LevelTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	/// <summary>
@@ -66,6 +99,6 @@ public class LevelTemplate
 	/// </summary>
 	public static LevelTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<LevelTemplate>(keys);
 	}
 }

@@ -8,5 +8,9 @@ public class LoadingBlankScene : MonoBehaviour
     /// </summary>
     void Start()
     {
+        // The application comes up first (platform, real-name check), then the game goes through
+        // the loading scene to its startup scene.
+        GameApplication application = GameApplication.Instance;
+        LoadingScene.GotoScene(GameApplication.StartupScene);
     }
 }

@@ -15,15 +15,26 @@ public abstract class LoadingScene : MonoBehaviour
     /// </summary>
     public static void GotoScene(string nextSceneName, string loadingSceneName = "LoadingScene")
     {
+        NextScene = nextSceneName;
+        Loading = true;
+        SceneManager.LoadScene(loadingSceneName);
     }
 
     void Awake()
     {
+        // The loading view stays over the next scene's load and goes once it has faded out.
+        DontDestroyOnLoad(this.transform.root.gameObject);
+        this.Enter(() => this.StartCoroutine(this.LoadNextSceneAsync()));
     }
 
     IEnumerator LoadNextSceneAsync()
     {
-        return null;
+        yield return SceneManager.LoadSceneAsync(NextScene);
+        this.Exit(() =>
+        {
+            Loading = false;
+            Destroy(this.transform.root.gameObject);
+        });
     }
 
     protected abstract void Enter(System.Action callback);

@@ -1,3 +1,4 @@
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,11 +12,20 @@ public class LoadingSceneFade : LoadingScene
     /// </summary>
     public Image image;
 
+    private const float FadeDuration = 0.3f;
+
     protected override void Enter(System.Action callback)
     {
+        Debug.Log("[LoadingSceneFade] fade in");
+        Color color = this.image.color;
+        color.a = 0f;
+        this.image.color = color;
+        this.image.DOFade(1f, FadeDuration).SetUpdate(true).OnComplete(() => callback());
     }
 
     protected override void Exit(System.Action callback)
     {
+        Debug.Log("[LoadingSceneFade] fade out");
+        this.image.DOFade(0f, FadeDuration).SetUpdate(true).OnComplete(() => callback());
     }
 }

@@ -90,7 +90,8 @@ public partial struct MegaNumber
     public static MegaNumber operator -(MegaNumber a, MegaNumber b) {
         MegaNumber result;
         if (a.step > b.step) {
-            result = new MegaNumber(a.value - b.value / pow1000[(a.step - b.step)] + (b.value % pow1000[(a.step - b.step)] > 0 ? 0UL : 1UL), a.step);
+            // Like +, the smaller operand is rounded up on any remainder before it is taken away.
+            result = new MegaNumber(a.value - b.value / pow1000[(a.step - b.step)] - (b.value % pow1000[(a.step - b.step)] > 0 ? 1UL : 0UL), a.step);
         } else if (a.step < b.step) {
             result = new MegaNumber(a.value / pow1000[(b.step - a.step)] + (a.value % pow1000[(b.step - a.step)] > 0 ? 1UL : 0UL) - b.value, b.step);
         } else {
@@ -129,13 +130,13 @@ public partial struct MegaNumber
     public int currentStep { get { return step; } }
 
     void Fixed() {
-        
+        trim();
     }
 
-    public void Add(MegaNumber megaNumber) { }
-    public void subtract(MegaNumber megaNumber) { }
-    public void multiply(double v) { }
-    public void divide(double v) { }
+    public void Add(MegaNumber megaNumber) { this = this + megaNumber; }
+    public void subtract(MegaNumber megaNumber) { this = this - megaNumber; }
+    public void multiply(double v) { value = (ulong)(value * v); Fixed(); }
+    public void divide(double v) { value = (ulong)(value / v); Fixed(); }
 
     public static MegaNumber Parse(string s) {
         return new MegaNumber(s);
@@ -147,10 +148,10 @@ public partial struct MegaNumber
         if (floatValue < 1000) {
             return floatValue + "";
         } else if (step <= 18) {
-            ulong v = value / (ulong)(System.Math.Pow(1000, step - 1));
+            ulong v = value;
             return v / 1000 + "." + (v / 100 % 10) + ((char)('A' + step - 1)).ToString();
         } else {
-            ulong v = value / (ulong)(System.Math.Pow(1000, step - 2));
+            ulong v = value;
             return v / 1000 + "." + (v / 10 % 100) + ((char)('A' + (step - 2) % 26)).ToString() + ((char)('A' + (step - 2) / 26)).ToString();
         }
     }

@@ -182,6 +182,9 @@ public class MessageBox : MonoBehaviour
     /// </summary>
     public static void Create(string description)
     {
+        GameObject prefab = Resources.Load<GameObject>("UIPrefabs/MessageBox");
+        GameObject go = Instantiate(prefab, YHUtils.RootCanvas.transform);
+        go.GetComponent<MessageBox>().SetContent(description);
     }
 
     /// <summary>
@@ -190,13 +193,64 @@ public class MessageBox : MonoBehaviour
     /// </summary>
     private void Awake()
     {
+        mMessageBoxTransform = transform.Find("MessageBox");
+        mMessageBox = mMessageBoxTransform.gameObject;
+        mMessageBox_RectTransform = mMessageBox.GetComponent<RectTransform>();
+
+        mbgTransform = mMessageBoxTransform.Find("bg");
+        mbg = mbgTransform.gameObject;
+        mbg_RectTransform = mbg.GetComponent<RectTransform>();
+        mbg_CanvasRenderer = mbg.GetComponent<CanvasRenderer>();
+        mbg_Image = mbg.GetComponent<Image>();
+
+        mframeTransform = mMessageBoxTransform.Find("frame");
+        mframe = mframeTransform.gameObject;
+        mframe_RectTransform = mframe.GetComponent<RectTransform>();
+        mframe_CanvasRenderer = mframe.GetComponent<CanvasRenderer>();
+        mframe_Image = mframe.GetComponent<Image>();
+
+        mconfirmTransform = mMessageBoxTransform.Find("confirm");
+        mconfirm = mconfirmTransform.gameObject;
+        mconfirm_RectTransform = mconfirm.GetComponent<RectTransform>();
+        mconfirm_CanvasRenderer = mconfirm.GetComponent<CanvasRenderer>();
+        mconfirm_Image = mconfirm.GetComponent<Image>();
+        mconfirm_CustomButton = mconfirm.GetComponent<CustomButton>();
+        mconfirm_CanvasGroup = mconfirm.GetComponent<CanvasGroup>();
+
+        mScrollViewTransform = mMessageBoxTransform.Find("ScrollView");
+        mScrollView = mScrollViewTransform.gameObject;
+        mScrollView_RectTransform = mScrollView.GetComponent<RectTransform>();
+        mScrollView_ScrollRect = mScrollView.GetComponent<ScrollRect>();
+        mScrollView_CanvasRenderer = mScrollView.GetComponent<CanvasRenderer>();
+        mScrollView_Image = mScrollView.GetComponent<Image>();
+
+        mViewportTransform = mScrollViewTransform.Find("Viewport");
+        mViewport = mViewportTransform.gameObject;
+        mViewport_RectTransform = mViewport.GetComponent<RectTransform>();
+        mViewport_Mask = mViewport.GetComponent<Mask>();
+        mViewport_CanvasRenderer = mViewport.GetComponent<CanvasRenderer>();
+        mViewport_Image = mViewport.GetComponent<Image>();
+
+        mContentTransform = mViewportTransform.Find("Content");
+        mContent = mContentTransform.gameObject;
+        mContent_RectTransform = mContent.GetComponent<RectTransform>();
+
+        mTextTransform = mContentTransform.Find("Text");
+        mText = mTextTransform.gameObject;
+        mText_RectTransform = mText.GetComponent<RectTransform>();
+        mText_CanvasRenderer = mText.GetComponent<CanvasRenderer>();
+        mText_Text = mText.GetComponent<Text>();
+
+        mconfirm_CustomButton.onClick = OnClickConfirm;
     }
 
     private void OnClickConfirm()
     {
+        Destroy(gameObject);
     }
 
     private void SetContent(string description)
     {
+        mText_Text.text = description;
     }
 }

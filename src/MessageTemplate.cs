@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using UnityEngine;
 
 /// <summary>
@@ -23,24 +24,56 @@ public class MessageTemplate
 
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, MessageTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	public static List<MessageTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<MessageTemplate>(keys);
 	}
 
 	public static Dictionary<string, MessageTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	public static MessageTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<MessageTemplate>(keys);
 	}
 }

@@ -82,5 +82,6 @@ public class MoreGameView : MonoBehaviour
     {
         if (string.IsNullOrEmpty(text))
             return;
+        this.FindComponent<Text>(nodeName).text = text;
     }
 }

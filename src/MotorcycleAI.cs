@@ -1,6 +1,7 @@
 using UnityEngine;
 using Config;
 using ALVOFEN;
+using DG.Tweening;
 
 /// <summary>
 /// AI摩托。特点：不会由Input控制，而是托管给AI（有限状态机）。可以被玩家撞击。
@@ -50,7 +51,12 @@ public class MotorcycleAI : Motorcycle
     /// <returns>AI摩托组件</returns>
     public static MotorcycleAI Create(GameWorldMap gameWorldMap, AITemplate template)
     {
-        return null;
+        GameObject go = Instantiate(Resources.Load<GameObject>(template.motor.prefabPath));
+        go.name = template.key;
+        MotorcycleAI ai = go.AddComponent<MotorcycleAI>();
+        ai.InitAI(template);
+        ai.Init(gameWorldMap);
+        return ai;
     }
 
     /// <summary>
@@ -59,22 +65,87 @@ public class MotorcycleAI : Motorcycle
     /// </summary>
     private void InitAI(AITemplate ai)
     {
+        aiTemplate = ai;
+        SetMotor(ai.motor, ai.motorLevel, ai.name.text);
+        SetWeapon(ai.weapon, ai.weaponLevel);
+        mPursuitDistance = ai.pursuitDistance;
+        mPursuitWidth = ai.pursuitWidth;
+        mSpeedScale = ai.speedScale;
+        mIdlingScale = ai.idlingScale;
+        mSprintScale = ai.sprintScale;
+        mWaitingDistance = ai.waitingDistance;
+        mBoxCastDistance = ai.radarCastDistance;
+        mBeAttackTimes = 0;
+        mCanBeatback = true;
+        mBoxCastForwardLayerMask = 1 << GameWorldUtils.Layer_Obstacle;
+        mBoxCastHorizontalLayerMask = (1 << GameWorldUtils.Layer_Obstacle) | (1 << GameWorldUtils.Layer_Motor);
+
+        mRankMeshRender = transform.Find("rank").GetComponent<MeshRenderer>();
+        mRankMaterial = mRankMeshRender.material;
+        mEmojiTransform = transform.Find("emoji");
+        mEmojiMaterial = mEmojiTransform.GetComponent<MeshRenderer>().material;
+        mEmojiTransform.gameObject.SetActive(false);
+        mRevengeObject = transform.Find("revenge");
+        mRevengeObject.gameObject.SetActive(false);
+        mBodyMeshRenderer = GetComponentInChildren<SkinnedMeshRenderer>();
+
+        mAIControllerFSM = new LiteFSM();
+        mAIControllerFSM.AddState("running", OnRunningUpdate);
+        mAIControllerFSM.AddState("turning", OnTurningUpdate);
+        mAIControllerFSM.AddState("aligning", OnAligningUpdate);
     }
 
     protected override void Init(GameWorldMap map)
     {
+        base.Init(map);
+        mAIControllerFSM.ChangeState("running");
     }
+
+    /// <summary>
+    /// The state the AI's state machine is in (running, turning or aligning).
+    /// </summary>
+    public string aiState { get { return mAIControllerFSM.CurrentState.Name; } }
 
     protected override void LateUpdate()
     {
+        if (mIsPlaying && !isFallen)
+            mAIControllerFSM.Update(Time.deltaTime);
+        base.LateUpdate();
+    }
+
+    /// <summary>
+    /// Attacks the rider in reach with attackPossibility percent; always strikes back at the one it
+    /// takes revenge on.
+    /// </summary>
+    protected override bool WantAttack(Motorcycle target)
+    {
+        if (!mCanBeatback && target == fightAI)
+        {
+            mCanBeatback = true;
+            mBeAttackTimes = 0;
+            UnmarkRevenged();
+            ShowEmoji(true);
+            return true;
+        }
+        return Random.Range(0, 100) < aiTemplate.attackPossibility;
     }
 
     protected override void OnRankChanged()
     {
+        mRankMaterial.SetFloat("_Rank", GetRank());
     }
 
     protected override void BeAttacked(Motorcycle aggressor, Vector3 hitPoint, int combo)
     {
+        base.BeAttacked(aggressor, hitPoint, combo);
+        ShowEmoji(false);
+        mBeAttackTimes++;
+        // 被打够hurtToBeatBack次就反击：追上攻击者
+        if (mCanBeatback && mBeAttackTimes >= aiTemplate.hurtToBeatBack)
+        {
+            mCanBeatback = false;
+            MarkRevenged();
+        }
     }
 
     /// <summary>
@@ -89,17 +160,69 @@ public class MotorcycleAI : Motorcycle
         // C# requires the out value on every return path, and a default RaycastHit has a null
         // collider.
         hitInfo = new RaycastHit();
-        return false;
+        Vector3 center = transform.position + Vector3.up * mBoxCastSize.y + direction * (mBoxCastSize.z + 0.5f);
+        return Physics.BoxCast(center, mBoxCastSize * 0.5f, direction, out hitInfo, Quaternion.identity, mBoxCastDistance, layerMask);
     }
 
+    /// <summary>
+    /// 跑：在追击距离内跟着玩家（落后就冲刺，领先太多就怠速等待），前方有障碍就转向。
+    /// </summary>
     private void OnRunningUpdate(LiteFSMState state)
     {
+        RaycastHit hitInfo;
+        if (BoxCast(Vector3.forward, out hitInfo, mBoxCastForwardLayerMask))
+        {
+            mIsTurnLeft = hitInfo.collider.bounds.center.x > transform.position.x;
+            state.Performer.ChangeState("turning");
+            return;
+        }
+        Transform target = !mCanBeatback && fightAI != null ? fightAI.transform : host != null ? host.transform : null;
+        float scale = mSpeedScale;
+        if (target != null)
+        {
+            float dz = target.position.z - transform.position.z;
+            if (dz > 0f && dz < mPursuitDistance)
+            {
+                // 落后在追击距离内：冲刺追上，最多冲到目标前方
+                mMaxPursuitPos = target.position.z + mPursuitWidth;
+                scale = mSprintScale;
+                targetX = Mathf.Clamp(target.position.x, transform.position.x - mPursuitWidth, transform.position.x + mPursuitWidth);
+            }
+            else if (-dz > mWaitingDistance)
+            {
+                // 领先太多：怠速等玩家
+                scale = mIdlingScale;
+            }
+            else if (-dz < mPursuitWidth && transform.position.z < mMaxPursuitPos)
+            {
+                targetX = target.position.x;
+            }
+        }
+        speedFactor = scale;
     }
+
+    /// <summary>
+    /// 转：向一边横移直到前方没有障碍，然后对齐。
+    /// </summary>
     private void OnTurningUpdate(LiteFSMState state)
     {
+        RaycastHit hitInfo;
+        Vector3 side = mIsTurnLeft ? Vector3.left : Vector3.right;
+        if (BoxCast(side, out hitInfo, mBoxCastHorizontalLayerMask) || Mathf.Abs(transform.position.x) >= kHalfRoadWidth)
+            mIsTurnLeft = !mIsTurnLeft;
+        targetX = transform.position.x + (mIsTurnLeft ? -1f : 1f) * 2f;
+        if (!BoxCast(Vector3.forward, out hitInfo, mBoxCastForwardLayerMask))
+            state.Performer.ChangeState("aligning");
     }
+
+    /// <summary>
+    /// 对齐：停止横移，稳定一会儿再继续跑。
+    /// </summary>
     private void OnAligningUpdate(LiteFSMState state)
     {
+        targetX = transform.position.x;
+        if (state.TickTime >= 0.5f)
+            state.Performer.ChangeState("running");
     }
 
     public override void Play()
@@ -116,13 +239,21 @@ public class MotorcycleAI : Motorcycle
 
     public override void ShowEmoji(bool happy)
     {
+        mEmojiMaterial.SetFloat("_Happy", happy ? 1f : 0f);
+        mEmojiTransform.gameObject.SetActive(true);
+        mEmojiTransform.DOKill();
+        mEmojiTransform.localScale = Vector3.zero;
+        mEmojiTransform.DOScale(1f, 0.2f);
+        mEmojiTransform.DOScale(0f, 0.2f).SetDelay(1.5f).OnComplete(() => mEmojiTransform.gameObject.SetActive(false));
     }
 
     public override void MarkRevenged()
     {
+        mRevengeObject.gameObject.SetActive(true);
     }
 
     public override void UnmarkRevenged()
     {
+        mRevengeObject.gameObject.SetActive(false);
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using UnityEngine;
 
 /// <summary>
@@ -54,24 +55,56 @@ public class MotorcycleAttributeTemplate
 
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, MotorcycleAttributeTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	public static List<MotorcycleAttributeTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<MotorcycleAttributeTemplate>(keys);
 	}
 
 	public static Dictionary<string, MotorcycleAttributeTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	public static MotorcycleAttributeTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<MotorcycleAttributeTemplate>(keys);
 	}
 }

@@ -21,12 +21,29 @@ public class MotorcycleHost : Motorcycle
     /// <returns>创建好的摩托组件</returns>
     public static MotorcycleHost Create(MotorcycleTemplate template, int motorLevel, GameWorldMap gameWorldMap)
     {
-        return null;
+        GameObject go = Instantiate(Resources.Load<GameObject>(template.prefabPath));
+        go.name = "Player";
+        MotorcycleHost host = go.AddComponent<MotorcycleHost>();
+        host.SetMotor(template, motorLevel, GameManager.GetText("player_name"));
+        host.Init(gameWorldMap);
+        return host;
     }
 
     protected override void Init(GameWorldMap map)
     {
+        base.Init(map);
+        gameObject.AddComponent<Rigidbody>().isKinematic = true;
     }
+
+    /// <summary>
+    /// 拖动转向：拖动的横向像素乘以灵敏度(GameManager.sensitivityValue)和摩托的横向灵敏度，得到目标位置的横向移动。
+    /// </summary>
+    public void Steer(float dragDeltaX)
+    {
+        targetX += dragDeltaX * kDragToWorld * GameManager.sensitivityValue * attribute.mcf_horizontal_sensitivity;
+    }
+
+    private const float kDragToWorld = 0.02f;
 
     public override void Play()
     {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using UnityEngine;
 
 /// <summary>
@@ -52,20 +53,52 @@ public class MotorcycleTemplate
 
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, MotorcycleTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	public static List<MotorcycleTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<MotorcycleTemplate>(keys);
 	}
 
 	public static Dictionary<string, MotorcycleTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	/// <summary>
@@ -73,6 +106,6 @@ public class MotorcycleTemplate
 	/// </summary>
 	public static MotorcycleTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<MotorcycleTemplate>(keys);
 	}
 }

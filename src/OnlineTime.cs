@@ -19,12 +19,19 @@ public sealed class OnlineTime : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Ticks once a second of real time; the object lives across scenes.
+    /// </summary>
     private void Awake()
     {
+        DontDestroyOnLoad(gameObject);
+        mLastRecordTime = Time.unscaledTime;
+        InvokeRepeating("OnTick", 1f, 1f);
     }
 
     private void OnTick()
     {
+        TotalOnlineTime += 1f;
     }
 
     /// <summary>
@@ -32,13 +39,31 @@ public sealed class OnlineTime : MonoBehaviour
     /// </summary>
     private void OnApplicationFocus(bool isFocus)
     {
+        if (!isFocus)
+        {
+            TrackOnlineTime();
+        }
     }
 
     void OnApplicationQuit()
     {
+        TrackOnlineTime();
     }
 
+    /// <summary>
+    /// Reports the total, at most once per minRequestInterval seconds.
+    /// </summary>
     void TrackOnlineTime()
     {
+        if (Time.unscaledTime - mLastRecordTime < minRequestInterval)
+        {
+            return;
+        }
+        mLastRecordTime = Time.unscaledTime;
+        GameManager.Track("online_time", new System.Collections.Generic.Dictionary<string, object>
+        {
+            { "total_online_time", (int)TotalOnlineTime },
+            { "scene", SceneManager.GetActiveScene().name }
+        });
     }
 }

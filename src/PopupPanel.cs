@@ -10,6 +10,15 @@ public class PopupPanel : MonoBehaviour
 	public event Action onClose;
 
 	/// <summary>
+	/// Instantiates the popup's view under the UI root and returns its panel.
+	/// </summary>
+	public static T Create<T>(GameObject prefab) where T : PopupPanel
+	{
+		GameObject go = Instantiate(prefab, YHUtils.RootCanvas.transform);
+		return go.GetComponent<T>();
+	}
+
+	/// <summary>
 	/// Undoes the shrink and fade left by an earlier Close, so a released popup that is shown again
 	/// starts visible and clickable.
 	/// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using GameSystem.I18N;
 using GameSystem.Live;
 
@@ -32,7 +33,7 @@ public abstract class ShopData
 	{
 		get
 		{
-			return default(bool);
+			return GameManager.playerLevel >= this.unlockLevel;
 		}
 	}
 
@@ -40,11 +41,14 @@ public abstract class ShopData
 
 	public string getIAP { get; private set; }
 
+	/// <summary>
+	/// The product's price as the store shows it: the text kept under the product's identifier.
+	/// </summary>
 	public string iapPrice
 	{
 		get
 		{
-			return null;
+			return GameManager.GetText(this.getIAP);
 		}
 	}
 
@@ -56,7 +60,20 @@ public abstract class ShopData
 	/// </summary>
 	public abstract int watchAdsTimes { get; protected set; }
 
-	public bool getted { get; private set; }
+	/// <summary>
+	/// Kept in the save under the item's id.
+	/// </summary>
+	public bool getted
+	{
+		get
+		{
+			return YHPlayerPrefs.GetInt(this.id + "_getted") == 1;
+		}
+		private set
+		{
+			YHPlayerPrefs.SetInt(this.id + "_getted", value ? 1 : 0);
+		}
+	}
 
 	public abstract int upgradeCoinCost { get; }
 
@@ -64,12 +81,48 @@ public abstract class ShopData
 	{
 	}
 
+	/// <summary>
+	/// Takes the item's row values; the subclass calls it from its constructor once its template is set.
+	/// </summary>
+	protected void Init(int index, string key, QualityTemplate quality, bool activityGet, int unlockLevel, int getGemPrice, string getIAP, int getAdsTimes, int maxLevel)
+	{
+		this.index = index;
+		this.id = this.type + "_" + key;
+		this.key = key;
+		this.quality = quality;
+		this.activityGet = activityGet;
+		this.unlockLevel = unlockLevel;
+		this.getGemPrice = getGemPrice;
+		this.getIAP = getIAP;
+		this.getAdsTimes = getAdsTimes;
+		this.maxLevel = maxLevel;
+		this.OnLevelUpdate();
+	}
+
+	/// <summary>
+	/// One more ad watched toward getAdsTimes; the item is got when the count is reached.
+	/// </summary>
 	public void WatchAds()
 	{
+		this.watchAdsTimes++;
+		if (this.watchAdsTimes >= this.getAdsTimes)
+		{
+			this.Get("ads");
+		}
+		if (this.onWatchAds != null)
+		{
+			this.onWatchAds();
+		}
 	}
 
 	public void Get(string method)
 	{
+		this.getted = true;
+		GameManager.TrackGetEqu(this.type, this.key, this.quality, method);
+		if (this.onGetted != null)
+		{
+			this.onGetted(this, method);
+		}
 	}
 
 	/// <summary>
@@ -77,7 +130,20 @@ public abstract class ShopData
 	/// </summary>
 	protected abstract void OnLevelUpdate();
 
-	public int level { get; private set; }
+	/// <summary>
+	/// Kept in the save under the item's id; 1 until the first upgrade.
+	/// </summary>
+	public int level
+	{
+		get
+		{
+			return YHPlayerPrefs.GetInt(this.id + "_level", 1);
+		}
+		private set
+		{
+			YHPlayerPrefs.SetInt(this.id + "_level", value);
+		}
+	}
 
 	public int maxLevel { get; private set; }
 
@@ -85,7 +151,7 @@ public abstract class ShopData
 	{
 		get
 		{
-			return default(bool);
+			return this.level >= this.maxLevel;
 		}
 	}
 
@@ -95,10 +161,27 @@ public abstract class ShopData
 
 	private void OnIapRestored(string productIdentifier, string receipt)
 	{
+		if (!this.getted && productIdentifier == this.getIAP)
+		{
+			this.Get("iap_restore");
+		}
 	}
 
 	public void Upgrade(string site)
 	{
+		this.level++;
+		this.OnLevelUpdate();
+		GameManager.Track("upgrade_equ", new Dictionary<string, object>
+		{
+			{ "type", this.type.ToString() },
+			{ "key", this.key },
+			{ "level", this.level },
+			{ "site", site }
+		});
+		if (this.onUpgraded != null)
+		{
+			this.onUpgraded(this);
+		}
 	}
 
 	public enum ItemType

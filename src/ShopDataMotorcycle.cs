@@ -1,51 +1,77 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Shop entry typed to motorcycle templates and their attribute templates.
 /// </summary>
 public class ShopDataMotorcycle : ShopDataGenericity<MotorcycleTemplate, MotorcycleAttributeTemplate>
 {
+	/// <summary>
+	/// One entry per MotorcycleTemplate row, in the table's order (index = place in this list).
+	/// </summary>
+	public static readonly List<ShopDataMotorcycle> list = new List<ShopDataMotorcycle>();
+
+	private ShopDataMotorcycle(int index, MotorcycleTemplate template)
+	{
+		this.template = template;
+		this.Init(index, template.key, template.quality, template.activityGet, template.unlockLevel, template.getGemPrice, template.getIAP, template.getAdsTimes, template.attributeList.Count);
+	}
+
+	/// <summary>
+	/// The attribute row of the current level, and the last row as the maximum.
+	/// </summary>
 	protected override void OnLevelUpdate()
 	{
+		this.attribute = this.template.attributeList[this.level - 1];
+		this.maxAttribute = this.template.attributeList[this.template.attributeList.Count - 1];
 	}
 	public override string name
 	{
 		get
 		{
-			return null;
+			return this.template.nameList[0].text;
 		}
 	}
 	public override string nameMax
 	{
 		get
 		{
-			return null;
+			return this.template.nameList[this.template.nameList.Count - 1].text;
 		}
 	}
+	/// <summary>
+	/// The coins from the current level to the next: the current attribute row's cost.
+	/// </summary>
 	public override int upgradeCoinCost
 	{
 		get
 		{
-			return default(int);
+			return this.attribute.upgradeCoinCost;
 		}
 	}
 	public override int watchAdsTimes
 	{
 		get
 		{
-			return default(int);
+			return YHPlayerPrefs.GetInt(this.id + "_watchAdsTimes");
 		}
 		// The protected setter lets only derived shop types change this count.
 		protected set
 		{
+			YHPlayerPrefs.SetInt(this.id + "_watchAdsTimes", value);
 		}
 	}
 	public override ShopData.ItemType type
 	{
 		get
 		{
-			return default(ShopData.ItemType);
+			return ShopData.ItemType.motor;
 		}
 	}
 	static ShopDataMotorcycle()
 	{
+		foreach (MotorcycleTemplate template in MotorcycleTemplate.Lis())
+		{
+			list.Add(new ShopDataMotorcycle(list.Count, template));
+		}
 	}
 }

@@ -18,7 +18,7 @@ public class ShopMotorItemAttributePanel : ShopItemAttributePanel
 	{
 		get
 		{
-			var bonus = ShopItemManager.MAX_SHIELD_MOTOR_BONUS;
+			var bonus = GameManager.config.Motor_attribute_max;
 			return bonus;
 		}
 	}
@@ -26,15 +26,15 @@ public class ShopMotorItemAttributePanel : ShopItemAttributePanel
 	{
 		get
 		{
-			// Read on every access, so the panel shows the current bonus for actorID after an
+			// Read on every access, so the panel shows the current bonus of the item after an
 			// upgrade.
-			var bonus = ShopItemManager.Instance.GetMotorShieldBonus(this.actorID);
+			var bonus = ((ShopDataMotorcycle)this.shopData).attribute.refValue;
 			return bonus;
 		}
 	}
 
-	public override GameManager.eAdsTag buyAdsTag	{ get { return GameManager.eAdsTag.ShopMotorItemBuyAdsTag; } }
-	public override GameManager.eAdsTag upgradeAdsTag { get { return GameManager.eAdsTag.ShopMotorItemUpgradeAdsTag; } }
+	public override GameManager.eAdsTag buyAdsTag	{ get { return GameManager.eAdsTag.reward_shop_motor; } }
+	public override GameManager.eAdsTag upgradeAdsTag { get { return GameManager.eAdsTag.reward_shop_motor_upgrade; } }
 
 	/// <summary>
 	/// Typed shortcut for the generic base Create.

@@ -18,7 +18,7 @@ public class ShopWeaponItemAttributePanel : ShopItemAttributePanel
 	{
 		get
 		{
-			var bonus = ShopItemManager.MAX_WEAPON;
+			var bonus = GameManager.config.Weapon_attribute_max;
 			return bonus;
 		}
 	}
@@ -26,15 +26,15 @@ public class ShopWeaponItemAttributePanel : ShopItemAttributePanel
 	{
 		get
 		{
-			// Read on every access, so the panel shows the current level for actorID after an
+			// Read on every access, so the panel shows the current level of the item after an
 			// upgrade.
-			var bonus = ShopItemManager.Instance.GetWeaponLevel(this.actorID);
+			var bonus = ((ShopDataWeapon)this.shopData).attribute.refValue;
 			return bonus;
 		}
 	}
 
-	public override GameManager.eAdsTag buyAdsTag	  { get { return GameManager.eAdsTag.ShopWeaponItemBuyAdsTag; } }
-	public override GameManager.eAdsTag upgradeAdsTag { get { return GameManager.eAdsTag.ShopWeaponItemUpgradeAdsTag; } }
+	public override GameManager.eAdsTag buyAdsTag	  { get { return GameManager.eAdsTag.reward_shop_weapon; } }
+	public override GameManager.eAdsTag upgradeAdsTag { get { return GameManager.eAdsTag.reward_shop_weapon_upgrade; } }
 
 	/// <summary>
 	/// Typed shortcut for the generic base Create.

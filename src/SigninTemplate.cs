@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -67,32 +68,64 @@ public class SigninTemplate
 	[Address(RVA = "0xA18700", Offset = "0xA18700", VA = "0xA18700")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000BE3")]
 	[Address(RVA = "0xA18778", Offset = "0xA18778", VA = "0xA18778")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, SigninTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000BE4")]
 	[Address(RVA = "0xA16EF0", Offset = "0xA16EF0", VA = "0xA16EF0")]
 	public static List<SigninTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<SigninTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BE5")]
 	[Address(RVA = "0xA18FDC", Offset = "0xA18FDC", VA = "0xA18FDC")]
 	public static Dictionary<string, SigninTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	[Token(Token = "0x6000BE6")]
 	[Address(RVA = "0xA19048", Offset = "0xA19048", VA = "0xA19048")]
 	public static SigninTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<SigninTemplate>(keys);
 	}
 }

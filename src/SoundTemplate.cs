@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -52,32 +53,64 @@ public class SoundTemplate
 	[Address(RVA = "0xA1AFB8", Offset = "0xA1AFB8", VA = "0xA1AFB8")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000BEA")]
 	[Address(RVA = "0xA1B030", Offset = "0xA1B030", VA = "0xA1B030")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, SoundTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000BEB")]
 	[Address(RVA = "0xA1B408", Offset = "0xA1B408", VA = "0xA1B408")]
 	public static List<SoundTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<SoundTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BEC")]
 	[Address(RVA = "0xA1B714", Offset = "0xA1B714", VA = "0xA1B714")]
 	public static Dictionary<string, SoundTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	[Token(Token = "0x6000BED")]
 	[Address(RVA = "0xA1ACD8", Offset = "0xA1ACD8", VA = "0xA1ACD8")]
 	public static SoundTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<SoundTemplate>(keys);
 	}
 }

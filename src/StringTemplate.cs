@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -38,32 +39,64 @@ public class StringTemplate
 	[Address(RVA = "0x2CE170", Offset = "0x2CE170", VA = "0x2CE170")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000BF1")]
 	[Address(RVA = "0x2CE1E8", Offset = "0x2CE1E8", VA = "0x2CE1E8")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, StringTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000BF2")]
 	[Address(RVA = "0x2CE50C", Offset = "0x2CE50C", VA = "0x2CE50C")]
 	public static List<StringTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<StringTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BF3")]
 	[Address(RVA = "0x2CE818", Offset = "0x2CE818", VA = "0x2CE818")]
 	public static Dictionary<string, StringTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	[Token(Token = "0x6000BF4")]
 	[Address(RVA = "0x2CE884", Offset = "0x2CE884", VA = "0x2CE884")]
 	public static StringTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<StringTemplate>(keys);
 	}
 }

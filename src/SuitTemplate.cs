@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -41,32 +42,64 @@ public class SuitTemplate
 	[Address(RVA = "0x2CEB2C", Offset = "0x2CEB2C", VA = "0x2CEB2C")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000BF8")]
 	[Address(RVA = "0x2CEBA4", Offset = "0x2CEBA4", VA = "0x2CEBA4")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, SuitTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000BF9")]
 	[Address(RVA = "0x2CEEC8", Offset = "0x2CEEC8", VA = "0x2CEEC8")]
 	public static List<SuitTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<SuitTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000BFA")]
 	[Address(RVA = "0x2CF1D4", Offset = "0x2CF1D4", VA = "0x2CF1D4")]
 	public static Dictionary<string, SuitTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	[Token(Token = "0x6000BFB")]
 	[Address(RVA = "0x2CF240", Offset = "0x2CF240", VA = "0x2CF240")]
 	public static SuitTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<SuitTemplate>(keys);
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -57,32 +58,64 @@ public class TaskTemplate
 	[Address(RVA = "0x2D91C4", Offset = "0x2D91C4", VA = "0x2D91C4")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000BFF")]
 	[Address(RVA = "0x2D923C", Offset = "0x2D923C", VA = "0x2D923C")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, TaskTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000C00")]
 	[Address(RVA = "0x2D065C", Offset = "0x2D065C", VA = "0x2D065C")]
 	public static List<TaskTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<TaskTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000C01")]
 	[Address(RVA = "0x2D99D4", Offset = "0x2D99D4", VA = "0x2D99D4")]
 	public static Dictionary<string, TaskTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	[Token(Token = "0x6000C02")]
 	[Address(RVA = "0x2D0EE8", Offset = "0x2D0EE8", VA = "0x2D0EE8")]
 	public static TaskTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<TaskTemplate>(keys);
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -44,32 +45,64 @@ public class ThemeListTemplate
 	[Address(RVA = "0x2D9CD0", Offset = "0x2D9CD0", VA = "0x2D9CD0")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000C06")]
 	[Address(RVA = "0x2D9D48", Offset = "0x2D9D48", VA = "0x2D9D48")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, ThemeListTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000C07")]
 	[Address(RVA = "0x2DA4AC", Offset = "0x2DA4AC", VA = "0x2DA4AC")]
 	public static List<ThemeListTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<ThemeListTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000C08")]
 	[Address(RVA = "0x2DA7B8", Offset = "0x2DA7B8", VA = "0x2DA7B8")]
 	public static Dictionary<string, ThemeListTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	[Token(Token = "0x6000C09")]
 	[Address(RVA = "0x2DA824", Offset = "0x2DA824", VA = "0x2DA824")]
 	public static ThemeListTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<ThemeListTemplate>(keys);
 	}
 }

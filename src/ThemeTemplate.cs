@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -80,32 +81,64 @@ public class ThemeTemplate
 	[Address(RVA = "0x2DB834", Offset = "0x2DB834", VA = "0x2DB834")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000C0D")]
 	[Address(RVA = "0x2DB8AC", Offset = "0x2DB8AC", VA = "0x2DB8AC")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, ThemeTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000C0E")]
 	[Address(RVA = "0x2DC178", Offset = "0x2DC178", VA = "0x2DC178")]
 	public static List<ThemeTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<ThemeTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000C0F")]
 	[Address(RVA = "0x2DC484", Offset = "0x2DC484", VA = "0x2DC484")]
 	public static Dictionary<string, ThemeTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	[Token(Token = "0x6000C10")]
 	[Address(RVA = "0x2DA2C4", Offset = "0x2DA2C4", VA = "0x2DA2C4")]
 	public static ThemeTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<ThemeTemplate>(keys);
 	}
 }

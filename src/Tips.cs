@@ -51,6 +51,35 @@ public class Tips : MonoBehaviour
 		}
 	}
 
+	private void Awake()
+	{
+		// The latest Tips to wake is the one Show uses.
+		Tips.sLastTips = this;
+
+		mTipsTransform = transform.Find("Tips");
+		mTips = mTipsTransform.gameObject;
+		mTips_RectTransform = mTips.GetComponent<RectTransform>();
+		mTips_CanvasRenderer = mTips.GetComponent<CanvasRenderer>();
+		mTips_Image = mTips.GetComponent<Image>();
+		mTips_CanvasGroup = mTips.GetComponent<CanvasGroup>();
+		mTips_Canvas = mTips.GetComponent<Canvas>();
+
+		mTextTransform = mTipsTransform.Find("Text");
+		mText = mTextTransform.gameObject;
+		mText_RectTransform = mText.GetComponent<RectTransform>();
+		mText_CanvasRenderer = mText.GetComponent<CanvasRenderer>();
+		mText_Text = mText.GetComponent<Text>();
+		mText_Shadow = mText.GetComponent<Shadow>();
+
+		// Once the text's animation has played, the tip is hidden and made ready for the next Show.
+		mText.GetComponent<DOTweenAnimation>().onComplete.AddListener(() =>
+		{
+			mText.SetActive(false);
+			mText_Text.color = new Color(mText_Text.color.r, mText_Text.color.g, mText_Text.color.b, 1f);
+			mTips_Image.color = new Color(mTips_Image.color.r, mTips_Image.color.g, mTips_Image.color.b, 0f);
+		});
+	}
+
 	private void OnDestroy()
 	{
 		// Later Show calls then do nothing rather than use a destroyed object.

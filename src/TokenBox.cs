@@ -159,35 +159,65 @@ public class TokenBox : MonoBehaviour
 
     public static TokenBox Create(Transform parent)
     {
-        return null;
+        GameObject go = Instantiate(Resources.Load<GameObject>("UIPrefabs/TokenBox"), parent);
+        return go.GetComponent<TokenBox>();
     }
 
+    /// <summary>
+    /// The newest box is the one the fly effects aim at. The flag count shows only while the
+    /// national-day activity runs.
+    /// </summary>
     private void Awake()
     {
+        instance = this;
+        GameManager.onCoinChanged += OnCoinChanged;
+        GameManager.onGemChanged += OnGemChanged;
+        GameManager.onFlagChanged += OnFlagChanged;
+        OnCoinChanged(GameManager.coin);
+        OnGemChanged(GameManager.gem);
+        OnFlagChanged(GameManager.flag);
+        ccflag.SetActive(GameManager.hasNationalDayActivity);
     }
 
     private void OnDestroy()
     {
+        GameManager.onCoinChanged -= OnCoinChanged;
+        GameManager.onGemChanged -= OnGemChanged;
+        GameManager.onFlagChanged -= OnFlagChanged;
+        if (instance == this)
+        {
+            instance = null;
+        }
     }
 
     private void OnGemChanged(int count)
     {
+        ccgemCount_Text.text = count.ToString();
     }
 
     private void OnFlagChanged(int count)
     {
+        ccflagCount_Text.text = count.ToString();
     }
 
     private void OnCoinChanged(int count)
     {
+        cccoinCount_Text.text = count.ToString();
     }
 
+    /// <summary>
+    /// Fades the box in (0.3s) and lets it take clicks.
+    /// </summary>
     public void Show()
     {
+        ccTokenBox_CanvasGroup.blocksRaycasts = true;
+        ccTokenBox_CanvasGroup.DOFade(1f, 0.3f);
     }
 
     public void Hide()
     {
+        ccTokenBox_CanvasGroup.blocksRaycasts = false;
+        ccTokenBox_CanvasGroup.DOFade(0f, 0.3f);
     }
 
 }

@@ -6,18 +6,21 @@ using UnityEngine.UI;
 /// and icon the base panel shows.
 /// </summary>
 public class MotorTrialPanel : TrialPanel {
-    public override string attributeNameKey => null;
+    public override string attributeNameKey => "attribute_human_armor_bonus";
 
-    public override float attributeMaxValue => 0;
+    public override float attributeMaxValue => GameManager.config.Motor_attribute_max;
 
-    public override float attributeValue => 0;
+    public override float attributeValue => ((ShopDataMotorcycle)this.shopData).maxAttribute.refValue;
 
-    public override GameManager.eAdsTag adsTag => default;
+    public override GameManager.eAdsTag adsTag => GameManager.eAdsTag.reward_trial_motor;
 
-    public override string displayIcon => null;
+    public override string displayIcon => ((ShopDataMotorcycle)this.shopData).template.icon;
 
+    /// <summary>
+    /// The caller sets the motorcycle to offer (shopData).
+    /// </summary>
     public static MotorTrialPanel Create(Transform parent) {
-        return null;
+        return TrialPanel.Create<MotorTrialPanel>(parent);
     }
 }
 
@@ -25,17 +28,22 @@ public class MotorTrialPanel : TrialPanel {
 /// Same contract as MotorTrialPanel, but the offer is for a weapon.
 /// </summary>
 public class WeaponTrialPanel : TrialPanel {
-    public override string attributeNameKey => null;
+    public override string attributeNameKey => "shop_item_attribute_evaluation";
 
-    public override float attributeMaxValue => 0;
+    public override float attributeMaxValue => GameManager.config.Weapon_attribute_max;
 
-    public override float attributeValue => 0;
+    public override float attributeValue => ((ShopDataWeapon)this.shopData).maxAttribute.refValue;
 
-    public override GameManager.eAdsTag adsTag => default;
+    public override GameManager.eAdsTag adsTag => GameManager.eAdsTag.reward_trial_weapon;
 
-    public override string displayIcon => null;
+    public override string displayIcon => ((ShopDataWeapon)this.shopData).template.icon;
 
+    /// <summary>
+    /// Offers the config's trial weapon (TrialWeapon).
+    /// </summary>
     public static WeaponTrialPanel Create(Transform parent) {
-        return null;
+        WeaponTrialPanel panel = TrialPanel.Create<WeaponTrialPanel>(parent);
+        panel.shopData = ShopDataWeapon.list.Find(sd => sd.template == GameManager.config.TrialWeapon);
+        return panel;
     }
 }

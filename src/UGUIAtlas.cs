@@ -21,10 +21,28 @@ public class UGUIAtlas
     /// </summary>
     public static Sprite GetSprite(string name)
     {
-        return null;
+        return GetSprite(AtlasType.game, name);
     }
+    /// <summary>
+    /// Loads the atlas "UIAtlas/&lt;type&gt;" on first use and keeps each sprite once asked for.
+    /// </summary>
     public static Sprite GetSprite(AtlasType type, string name)
     {
-        return null;
+        if (atlas == null) {
+            atlas = new Dictionary<AtlasType, SpriteAtlasInfo>();
+        }
+        SpriteAtlasInfo info;
+        if (!atlas.TryGetValue(type, out info)) {
+            info = new SpriteAtlasInfo();
+            info.spriteAtlas = Resources.Load<SpriteAtlas>("UIAtlas/" + type);
+            info.sprites = new Dictionary<string, Sprite>();
+            atlas[type] = info;
+        }
+        Sprite sprite;
+        if (!info.sprites.TryGetValue(name, out sprite)) {
+            sprite = info.spriteAtlas.GetSprite(name);
+            info.sprites[name] = sprite;
+        }
+        return sprite;
     }
 }

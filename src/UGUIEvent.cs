@@ -27,17 +27,42 @@ public class UGUIEvent : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     private bool mIsMoved;
 
     public void OnBeginDrag(PointerEventData eventData) {
+        mIsMoved = true;
+        if (onBeginDrag != null) {
+            onBeginDrag(eventData);
+        }
     }
 
     public void OnDrag(PointerEventData eventData) {
+        mIsMoved = true;
+        if (onDrag != null) {
+            onDrag(eventData);
+        }
     }
 
     public void OnEndDrag(PointerEventData eventData) {
+        if (onEndDrag != null) {
+            onEndDrag(eventData);
+        }
     }
 
     public void OnPointerDown(PointerEventData eventData) {
+        mIsMoved = false;
+        if (onPointerDown != null) {
+            onPointerDown(eventData);
+        }
+        if (onPointerDownWithSender != null) {
+            onPointerDownWithSender(eventData, this);
+        }
     }
 
     public void OnPointerUp(PointerEventData eventData) {
+        if (onPointerUp != null) {
+            onPointerUp(eventData);
+        }
+        // A pointer up with no drag since the pointer down is a tap.
+        if (!mIsMoved && onClick != null) {
+            onClick(eventData);
+        }
     }
 }

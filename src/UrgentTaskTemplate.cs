@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using Il2CppDummyDll;
 
 /// <summary>
@@ -61,32 +62,64 @@ public class UrgentTaskTemplate
 	[Address(RVA = "0x967170", Offset = "0x967170", VA = "0x967170")]
 	public static void SetSerializeCsv(string csv)
 	{
+		if(sCSV != csv)
+		{
+			sCSV = csv;
+
+			if(msData != null) msData.Clear();
+			sInitialized = false;
+
+			Serialize();
+		}
+		else if( sCSV != null )
+		{
+			if(!sInitialized)
+			{
+				Serialize();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000C14")]
 	[Address(RVA = "0x9671E8", Offset = "0x9671E8", VA = "0x9671E8")]
 	protected static void Serialize()
 	{
+		if( sCSV != null )
+		{
+			if( msData == null )
+			{
+				msData = new Dictionary<string, UrgentTaskTemplate>(105);
+			}
+			msData.Clear();
+
+			CSVManager.DeserializeList(msData, sCSV, null);
+
+			sInitialized = true;
+		}
+		else
+		{
+			return;
+		}
 	}
 
 	[Token(Token = "0x6000C15")]
 	[Address(RVA = "0x9679A8", Offset = "0x9679A8", VA = "0x9679A8")]
 	public static List<UrgentTaskTemplate> Lis(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectList<UrgentTaskTemplate>(keys);
 	}
 
 	[Token(Token = "0x6000C16")]
 	[Address(RVA = "0x967CB4", Offset = "0x967CB4", VA = "0x967CB4")]
 	public static Dictionary<string, UrgentTaskTemplate> Dic()
 	{
-		return null;
+		return msData;
 	}
 
 	[Token(Token = "0x6000C17")]
 	[Address(RVA = "0x967D20", Offset = "0x967D20", VA = "0x967D20")]
 	public static UrgentTaskTemplate Tem(params object[] keys)
 	{
-		return null;
+		return TableManager.GetInstance().SelectTemplate<UrgentTaskTemplate>(keys);
 	}
 }

@@ -1,50 +1,87 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
-/// Desktop implementation where every service call does nothing and every query reports
-/// unavailable, zero or null, so the game runs without the mobile services.
+/// STAND-IN: the plain desktop stand-in for the device's ad, purchase, real-name, sign-in,
+/// analytics and notification services, so the game runs off-device. Ads are available and
+/// report a finished ad; purchases and restores answer unpaid (only a test's own call to
+/// PassNextPurchase makes one pass); real-name verification answers that the flow finished;
+/// analytics and notifications write a line to the log; udid is a stable id kept in the save.
 /// </summary>
 public class YHApplicationStandaloneImp : YHApplication
 {
+    /// <summary>
+    /// Set only by a test's own call to PassNextPurchase; consumed by the next buy or restore.
+    /// </summary>
+    private static string sPassProductIdentifier;
+
+    private bool mBannerVisible;
+
     public YHApplicationStandaloneImp()
     {
+        Debug.Log("[YHApplicationStandaloneImp] platform stand-in up: ads finish, purchases answer unpaid");
+    }
+
+    /// <summary>
+    /// For tests only: the next buy (or restore) of this product answers paid, once.
+    /// </summary>
+    public static void PassNextPurchase(string productIdentifier)
+    {
+        YHApplicationStandaloneImp.sPassProductIdentifier = productIdentifier;
+    }
+
+    private static void Log(string line)
+    {
+        Debug.Log("[YHApplicationStandaloneImp] " + line);
     }
 
     public override void ManuallyInitializeAds(YHApplication.AdsType adsType)
     {
+        Log("ads initialized: " + adsType);
     }
 
     /// <summary>
-    /// The callback is never invoked, so no verification result ever arrives here.
+    /// Answers at once that the verification flow finished (result code 0).
     /// </summary>
     public override void DealRealNameVerified(Action<YHApplication.RealNameVerifiedResult> callback)
     {
+        YHApplication.RealNameVerifiedResult result = new YHApplication.RealNameVerifiedResult();
+        result.resultCode = 0;
+        Log("real-name verification: flow finished (resultCode " + result.resultCode + ")");
+        callback(result);
     }
 
     public override void GetRealNameVerifiedInfo()
     {
+        Log("real-name info: verified");
     }
 
     public override void RegisterAntiAddictionService()
     {
+        Log("anti-addiction service registered");
     }
 
     public override void ShowBanner(bool isTop, string tag)
     {
+        this.mBannerVisible = true;
+        Log("banner shown (" + (isTop ? "top" : "bottom") + ", " + tag + ")");
     }
 
     public override void ShowBanner(bool isTop)
     {
+        this.ShowBanner(isTop, null);
     }
 
     public override void HideBanner()
     {
+        this.mBannerVisible = false;
+        Log("banner hidden");
     }
 
     public override bool IsBannerVisible()
     {
-        return false;
+        return this.mBannerVisible;
     }
 
     public override int GetBannerHeight()
@@ -53,62 +90,77 @@ public class YHApplicationStandaloneImp : YHApplication
     }
 
     /// <summary>
-    /// The completed action is never invoked by any interstitial overload in this class.
+    /// Every interstitial overload reports a finished ad at once.
     /// </summary>
     public override void ShowInterstitialAd(Action completed)
     {
+        this.ShowInterstitialAdForTag(null, completed);
     }
 
     public override void ShowInterstitialAd()
     {
+        this.ShowInterstitialAdForTag(null, null);
     }
 
     public override void ShowInterstitialAdForTag(string tag, Action completed)
     {
+        Log("interstitial ad finished (" + tag + ")");
+        if (completed != null)
+        {
+            completed();
+        }
     }
 
     public override void ShowInterstitialAdForTag(string tag)
     {
+        this.ShowInterstitialAdForTag(tag, null);
     }
 
     public override bool IsInterstitialAdAvailable()
     {
-        return false;
+        return true;
     }
 
     public override bool IsInterstitialAdAvailableForTag(string tag)
     {
-        return false;
+        return true;
     }
 
     public override bool IsIncentivizedAdAvailable()
     {
-        return false;
+        return true;
     }
 
     public override bool IsIncentivizedAdAvailableForTag(string tag)
     {
-        return false;
+        return true;
     }
 
     /// <summary>
-    /// The completed action is never invoked, so neither a reward nor a refusal is reported, and
-    /// the wait time is ignored.
+    /// Every incentivized overload reports a finished ad (true) at once; the wait time is ignored.
     /// </summary>
     public override void ShowIncentivizedAd(Action<bool> completed, float maxWaitingtimeForRewards)
     {
+        this.ShowIncentivizedAdForTag(null, completed);
     }
 
     public override void ShowIncentivizedAd(Action<bool> completed)
     {
+        this.ShowIncentivizedAdForTag(null, completed);
     }
 
     public override void ShowIncentivizedAdForTag(string tag, Action<bool> completed, float maxWaitingtimeForRewards)
     {
+        this.ShowIncentivizedAdForTag(tag, completed);
     }
 
     public override void ShowIncentivizedAdForTag(string tag, Action<bool> completed)
     {
+        Log("incentivized ad finished (" + tag + ")");
+        if (completed != null)
+        {
+            completed(true);
+        }
     }
 
     /// <summary>
@@ -118,14 +170,17 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void QuitApp()
     {
+        Log("quit app");
     }
 
     public override void RateByUrl()
     {
+        Log("rate by url");
     }
 
     public override void RateInGame()
     {
+        Log("rate in game");
     }
 
     public override bool CanRateInGame()
@@ -135,38 +190,76 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void TapticImpact(YHApplication.TapticImpactType tapticImpactType)
     {
+        Log("taptic impact " + tapticImpactType);
     }
 
     /// <summary>
-    /// Returns null rather than an empty string.
+    /// A stable id, made once and kept in the save.
     /// </summary>
-    public override string udid => null;
+    public override string udid
+    {
+        get
+        {
+            string id = YHPlayerPrefs.GetString("udid");
+            if (string.IsNullOrEmpty(id))
+            {
+                id = Guid.NewGuid().ToString("N");
+                YHPlayerPrefs.SetString("udid", id);
+            }
+            return id;
+        }
+    }
 
     public override void Share(string text, string imagePath)
     {
+        Log("share: " + text);
     }
 
     /// <summary>
-    /// The callback is never invoked, so no purchase outcome is ever reported.
+    /// Answers unpaid, unless a test's own PassNextPurchase named this product.
     /// </summary>
     public override void IapBuy(string productIdentifier, Action<bool, string, string> callback)
     {
+        bool paid = productIdentifier != null && productIdentifier == YHApplicationStandaloneImp.sPassProductIdentifier;
+        if (paid)
+        {
+            YHApplicationStandaloneImp.sPassProductIdentifier = null;
+        }
+        Log("purchase " + productIdentifier + ": " + (paid ? "paid (test)" : "unpaid"));
+        if (callback != null)
+        {
+            callback(paid, productIdentifier, paid ? "standalone-test-receipt" : "unpaid");
+        }
     }
 
     /// <summary>
-    /// The callback is never invoked, and no restored product lists are supplied.
+    /// Restores nothing, unless a test's own PassNextPurchase named a product.
     /// </summary>
     public override void IapRestore(Action<List<string>, List<string>> callback)
     {
+        List<string> products = new List<string>();
+        List<string> receipts = new List<string>();
+        if (YHApplicationStandaloneImp.sPassProductIdentifier != null)
+        {
+            products.Add(YHApplicationStandaloneImp.sPassProductIdentifier);
+            receipts.Add("standalone-test-receipt");
+            YHApplicationStandaloneImp.sPassProductIdentifier = null;
+        }
+        Log("restore: " + products.Count + " product(s)");
+        if (callback != null)
+        {
+            callback(products, receipts);
+        }
     }
 
     public override bool IapCanBuy()
     {
-        return false;
+        return true;
     }
 
     public override void SyncNetIapProducts()
     {
+        Log("sync iap products");
     }
 
     public override bool FacebookHasAuthorized => false;
@@ -175,64 +268,93 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void FacebookLogout()
     {
+        Log("facebook logout");
     }
 
     /// <summary>
-    /// The login callback is never invoked.
+    /// Off-device there is no sign-in: the login answers not signed in.
     /// </summary>
     public override void FacebookLogin(Action<bool, string> callback)
     {
+        Log("facebook login: not available");
+        if (callback != null)
+        {
+            callback(false, null);
+        }
     }
 
     public override void AnalyticsCustom(string eventName, Dictionary<string, object> parameters)
     {
+        List<string> pairs = new List<string>();
+        if (parameters != null)
+        {
+            foreach (KeyValuePair<string, object> pair in parameters)
+            {
+                pairs.Add(pair.Key + "=" + pair.Value);
+            }
+        }
+        Log("analytics " + eventName + " {" + string.Join(", ", pairs) + "}");
     }
 
     public override void AnalyticsCustom(string eventName, string key, object value)
     {
+        Log("analytics " + eventName + " {" + key + "=" + value + "}");
     }
 
     public override void AnalyticsCustom(string eventName)
     {
+        Log("analytics " + eventName);
     }
 
     public override void AnalyticsCustomSingleParam(string eventName, object parameter)
     {
+        Log("analytics " + eventName + " (" + parameter + ")");
     }
 
     public override void AnalyticsCustomWithEventToken(string eventName, string eventToken)
     {
+        Log("analytics " + eventName + " token " + eventToken);
     }
 
     public override void GA_ProgressEvent(YHApplication.GAProgressionStatus progressionStatus, string progression01, string progression02, string progression03)
     {
+        Log("progress " + progressionStatus + " " + progression01 + "/" + progression02 + "/" + progression03);
     }
 
     public override void RegisterLocalNotification()
     {
+        Log("local notifications registered");
     }
 
     public override void AddLocalNotification(string notifiText, float waitSecond)
     {
+        Log("local notification in " + waitSecond + "s: " + notifiText);
     }
 
     public override void ClearAllLocalNotifications()
     {
+        Log("local notifications cleared");
     }
 
     public override void SendEmail(string subject, string recipients, string emailBody)
     {
+        Log("email to " + recipients + ": " + subject);
     }
 
     public override void SetKeyValue2NativeCode(string key, string value)
     {
+        Log("native " + key + " = " + value);
     }
 
     /// <summary>
-    /// The callback is never invoked.
+    /// There is no ad config off-device; the callback answers at once.
     /// </summary>
     public override void InitAvidlyAdConfigWithGameAccountId(string gameAccountId, bool completeTask, int isPaid, Action callback)
     {
+        if (callback != null)
+        {
+            callback();
+        }
     }
 
     /// <summary>

@@ -132,6 +132,7 @@ public partial class YHPlayerPrefs {
     public static void Clear() {
         // DeleteAll removes every key in Unity's preference store, not only "player_save_data".
         PlayerPrefs.DeleteAll();
+        sJsonRoot = null;
     }
 
     //用户的数据， 保存在一个全局的字典中， 读取

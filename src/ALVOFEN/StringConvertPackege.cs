@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 namespace ALVOFEN
@@ -12,39 +13,59 @@ namespace ALVOFEN
         {
         }
 
+        /// <summary>
+        /// Every converter parses with the invariant culture; empty or bad text gives the type's
+        /// default (0, false).
+        /// </summary>
         protected string To_string(string value)
         {
-            return null;
+            return value;
         }
 
         protected double To_double(string value)
         {
-            return default(double);
+            double result;
+            double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result);
+            return result;
         }
 
         protected float To_float(string value)
         {
-            return default(float);
+            float result;
+            float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result);
+            return result;
         }
 
+        /// <summary>
+        /// "true"/"false" in any case, or a number: not 0 is true.
+        /// </summary>
         protected bool To_bool(string value)
         {
-            return default(bool);
+            bool result;
+            if (bool.TryParse(value, out result))
+                return result;
+            return To_long(value) != 0;
         }
 
         protected byte To_byte(string value)
         {
-            return default(byte);
+            byte result;
+            byte.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out result);
+            return result;
         }
 
         protected long To_long(string value)
         {
-            return default(long);
+            long result;
+            long.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out result);
+            return result;
         }
 
         protected int To_int(string value)
         {
-            return default(int);
+            int result;
+            int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out result);
+            return result;
         }
     }
 }

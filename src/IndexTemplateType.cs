@@ -1,0 +1,5 @@
+public enum IndexTemplateType
+{
+	Boss1Template,
+	Boss2Template,
+}

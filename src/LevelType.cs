@@ -1,0 +1,6 @@
+public enum LevelType
+{
+	kGameLevel,
+	kRaceBoss,
+	kTheme,
+}

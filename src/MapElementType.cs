@@ -1,0 +1,8 @@
+public enum MapElementType
+{
+	kAccelerator,
+	kAirBlock,
+	kAnimated,
+	kGem,
+	kJumpingPlatform,
+}

@@ -1,0 +1,6 @@
+public enum MotorCapacity
+{
+	kNone,
+	kShield,
+	kSprint,
+}

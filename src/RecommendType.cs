@@ -1,0 +1,6 @@
+public enum RecommendType
+{
+	kNone,
+	kMotorcycle,
+	kWeapon,
+}

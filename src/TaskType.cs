@@ -1,0 +1,7 @@
+public enum TaskType
+{
+	kCompleteLevel,
+	kDefeatPlayer,
+	kWinRace,
+	kUpgrade,
+}

@@ -1,0 +1,6 @@
+public enum UrgentTaskType
+{
+	kDefeatPlayer,
+	kRankFirst,
+	kCollectGem,
+}
