@@ -36,11 +36,21 @@ public class Boss : MonoBehaviour
 
     public static Boss Create(BossTemplate template)
     {
-        return null;
+        GameObject go = Instantiate(Resources.Load<GameObject>(template.prefabPath));
+        go.name = template.key;
+        Boss boss = go.GetComponent<Boss>();
+        boss.template = template;
+        boss.Init();
+        return boss;
     }
 
     protected virtual void Init()
     {
+        HP = template.maxHP;
+        mFollowLerp = 1f + template.mobility;
+        mWarheadRoot = transform.Find("warhead");
+        mWarheadRotate = mWarheadRoot.Find("rotate");
+        RefreshAttribute();
     }
 
     #region BossAttribute
@@ -72,15 +82,65 @@ public class Boss : MonoBehaviour
 
     #endregion
 
+    /// <summary>
+    /// Rides keepDistance ahead of the target at driveHeight, easing to the target's x plus a random
+    /// offset (a new one each time it gets there); drops the rocket it carries every
+    /// generateRocketInterval along the road and takes up a new one.
+    /// </summary>
     protected virtual void Update()
     {
+        if (attackTarget == null)
+            return;
+        float dt = Time.deltaTime;
+        Vector3 pos = transform.position;
+        float followX = Mathf.Clamp(attackTarget.position.x + mFollowTargetX, -template.halfRoadWidth, template.halfRoadWidth);
+        if (Mathf.Abs(followX - pos.x) < 0.1f)
+        {
+            OnRandomFollow();
+            mFollowTargetX = UnityEngine.Random.Range(-attribute.maxFollowTargetOffset, attribute.maxFollowTargetOffset + 1);
+        }
+        Vector3 next = new Vector3(Mathf.Lerp(pos.x, followX, mFollowLerp * dt), template.driveHeight, attackTarget.position.z + attribute.keepDistance);
+        mVelocity = (next - pos) / dt;
+        transform.position = next;
+        mWarheadRotate.localEulerAngles += new Vector3(0f, 180f * dt, 0f);
+        if (next.z >= mNextWeaponGenerateZ)
+        {
+            mNextWeaponGenerateZ = next.z + attribute.generateRocketInterval;
+            if (mWarheadObject != null)
+                mWarheadObject.SetParent(attackTarget.parent, true);
+            mWarheadObject = Instantiate(Resources.Load<GameObject>("Prefabs/MapElements/Rocket"), mWarheadRotate).transform;
+        }
     }
 
+    /// <summary>
+    /// Hit by warhead (a rocket) fired by aggressor: HP down by its ATK, the trigger effect at the hit;
+    /// at zero HP the boss is gone and onDeath is raised.
+    /// </summary>
     public virtual void BeAttacked(Transform warhead, Motorcycle aggressor)
     {
+        if (HP <= 0)
+            return;
+        mAggressor = aggressor;
+        HP = Mathf.Max(0, HP - aggressor.weaponAttribute.ATK);
+        if (mTriggerEffect == null)
+            mTriggerEffect = Instantiate(Resources.Load<GameObject>(attribute.triggerEffect), transform).transform;
+        mTriggerEffect.position = warhead.position;
+        mTriggerEffect.GetComponent<ParticleSystem>().Play();
+        if (HP == 0)
+        {
+            gameObject.SetActive(false);
+            if (onDeath != null)
+                onDeath();
+        }
     }
 
+    /// <summary>
+    /// Starts riding ahead of target and attacking it.
+    /// </summary>
     public virtual void Play()
     {
+        attackTarget = target;
+        transform.position = new Vector3(target.position.x, template.driveHeight, target.position.z + attribute.keepDistance);
+        mNextWeaponGenerateZ = transform.position.z;
     }
 }

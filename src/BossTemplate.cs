@@ -56,6 +56,11 @@ public class BossTemplate
 	public int mobility;
 
 	/// <summary>
+	/// Which version of its kind the boss is: BossCopter.Play flies a Boss1Template in from above.
+	/// </summary>
+	public IndexTemplateType indexType;
+
+	/// <summary>
 	/// maxHP is a 4-byte int at 0x30 ending at 0x33. This reference needs 8-byte alignment, so it
 	/// starts at 0x38 and 0x34 to 0x37 is padding.
 	/// </summary>

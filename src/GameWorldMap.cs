@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LitJson;
 using UnityEngine;
 public class GameWorldUtils
@@ -445,8 +446,8 @@ public class GameWorldMap : MonoBehaviour
 			go.SetActive(false);
 			list.Add(element);
 		}
-		list.Sort((a, b) => a.refz.CompareTo(b.refz));
-		mMapElements = list.ToArray();
+		// A stable sort: elements at the same z keep the order of the JSON.
+		mMapElements = list.OrderBy(e => e.refz).ToArray();
 		mMapElementLength = mMapElements.Length;
 		mMapElementIndex = 0;
 	}

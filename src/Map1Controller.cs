@@ -59,6 +59,8 @@ public class Map1Controller : MonoBehaviour, IDragHandler
         host.onHitObstacle += OnHostHitObstacle;
         host.onGetRocket += OnHostGetRocket;
         playerCollider.transform.SetParent(host.transform, false);
+        followCamera.Target = host.transform;
+        followCamera.gameObject.SetActive(true);
         gameWorldMap.InitPlayers(level.aiList);
         gameWorldMap.onAIBeAttacked += OnAIBeAttacked;
         gameWorldMap.onGameCompleted += OnGameCompleted;
@@ -76,8 +78,6 @@ public class Map1Controller : MonoBehaviour, IDragHandler
         Instantiate(Resources.Load<GameObject>("UIPrefabs/DragToControlPanel"), canvas).name = "DragToControlPanel";
         DragToControlPanel.Show();
 
-        followCamera.Target = host.transform;
-        followCamera.gameObject.SetActive(true);
         CurvedMapController.Append(followCamera.gameObject, level.curvedMap, gameWorldMap.mapLength);
 
         mStartTime = Time.time;

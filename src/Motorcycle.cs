@@ -183,12 +183,39 @@ public class Motorcycle : MonoBehaviour
         if (isFallen)
             return;
         fightAI = aggressor;
-        mLastHp = ccCurrHp;
-        ccCurrHp = Mathf.Max(0, ccCurrHp - aggressor.weaponAttribute.ATK);
-        if (ccCurrHp == 0)
-            mFallTime = kFallDuration;
+        Hurt(aggressor.weaponAttribute.ATK);
         if (onBeAttacked != null)
             onBeAttacked(this, aggressor, combo);
+    }
+
+    /// <summary>
+    /// A hit of damage from what is not a rider (a boss's grenade or shot).
+    /// </summary>
+    public void BeAttacked(int damage)
+    {
+        if (!isFallen)
+            Hurt(damage);
+    }
+
+    private void Hurt(int damage)
+    {
+        mLastHp = ccCurrHp;
+        ccCurrHp = Mathf.Max(0, ccCurrHp - damage);
+        if (ccCurrHp == 0)
+            mFallTime = kFallDuration;
+    }
+
+    /// <summary>
+    /// A boss's hit (grenade, shot): HP down by atk, falling at zero.
+    /// </summary>
+    public void BeAttacked(int atk)
+    {
+        if (isFallen)
+            return;
+        mLastHp = ccCurrHp;
+        ccCurrHp = Mathf.Max(0, ccCurrHp - atk);
+        if (ccCurrHp == 0)
+            mFallTime = kFallDuration;
     }
 
     /// <summary>

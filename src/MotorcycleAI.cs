@@ -160,7 +160,8 @@ public class MotorcycleAI : Motorcycle
         // C# requires the out value on every return path, and a default RaycastHit has a null
         // collider.
         hitInfo = new RaycastHit();
-        Vector3 center = transform.position + Vector3.up * mBoxCastSize.y + direction * (mBoxCastSize.z + 0.5f);
+        // Starts clear of its own body: a cast reports no collider it starts in.
+        Vector3 center = transform.position + Vector3.up * 0.8f + direction * 1.5f;
         return Physics.BoxCast(center, mBoxCastSize * 0.5f, direction, out hitInfo, Quaternion.identity, mBoxCastDistance, layerMask);
     }
 

@@ -492,12 +492,108 @@ public class RedeemBox : PopupPanel
 		stockLoader.Recycle();
 	}
 
+	/// <summary>
+	/// Binds the view, wires the buttons and reads the codes from Config/RedeemCodes.json
+	/// ([{ "code", "isGem", "count" }]). A code seen for the first time is stored as not used.
+	/// </summary>
 	protected override void Awake()
 	{
+		mRedeemBoxTransform = transform.Find("RedeemBox");
+		mRedeemBox = mRedeemBoxTransform.gameObject;
+		mRedeemBox_RectTransform = mRedeemBox.GetComponent<RectTransform>();
+
+		mbgTransform = mRedeemBoxTransform.Find("bg");
+		mbg = mbgTransform.gameObject;
+		mbg_RectTransform = mbg.GetComponent<RectTransform>();
+		mbg_CanvasRenderer = mbg.GetComponent<CanvasRenderer>();
+		mbg_Image = mbg.GetComponent<Image>();
+
+		mframeTransform = mRedeemBoxTransform.Find("frame");
+		mframe = mframeTransform.gameObject;
+		mframe_RectTransform = mframe.GetComponent<RectTransform>();
+		mframe_CanvasRenderer = mframe.GetComponent<CanvasRenderer>();
+		mframe_Image = mframe.GetComponent<Image>();
+
+		mInputFieldTransform = mRedeemBoxTransform.Find("InputField");
+		mInputField = mInputFieldTransform.gameObject;
+		mInputField_RectTransform = mInputField.GetComponent<RectTransform>();
+		mInputField_CanvasRenderer = mInputField.GetComponent<CanvasRenderer>();
+		mInputField_Image = mInputField.GetComponent<Image>();
+		mInputField_InputField = mInputField.GetComponent<InputField>();
+
+		mPlaceholderTransform = mInputFieldTransform.Find("Placeholder");
+		mPlaceholder = mPlaceholderTransform.gameObject;
+		mPlaceholder_RectTransform = mPlaceholder.GetComponent<RectTransform>();
+		mPlaceholder_CanvasRenderer = mPlaceholder.GetComponent<CanvasRenderer>();
+		mPlaceholder_Text = mPlaceholder.GetComponent<Text>();
+
+		mTextTransform = mInputFieldTransform.Find("Text");
+		mText = mTextTransform.gameObject;
+		mText_RectTransform = mText.GetComponent<RectTransform>();
+		mText_CanvasRenderer = mText.GetComponent<CanvasRenderer>();
+		mText_Text = mText.GetComponent<Text>();
+
+		mconfirmTransform = mRedeemBoxTransform.Find("confirm");
+		mconfirm = mconfirmTransform.gameObject;
+		mconfirm_RectTransform = mconfirm.GetComponent<RectTransform>();
+		mconfirm_CanvasRenderer = mconfirm.GetComponent<CanvasRenderer>();
+		mconfirm_Image = mconfirm.GetComponent<Image>();
+		mconfirm_CustomButton = mconfirm.GetComponent<CustomButton>();
+		mconfirm_CustomButton.onClick += OnClickConfirm;
+
+		mcancelTransform = mRedeemBoxTransform.Find("cancel");
+		mcancel = mcancelTransform.gameObject;
+		mcancel_RectTransform = mcancel.GetComponent<RectTransform>();
+		mcancel_CanvasRenderer = mcancel.GetComponent<CanvasRenderer>();
+		mcancel_Image = mcancel.GetComponent<Image>();
+		mcancel_CustomButton = mcancel.GetComponent<CustomButton>();
+		mcancel_CustomButton.onClick += OnClickCancel;
+
+		mRedeemCodes = new Dictionary<string, RedeemCode>();
+		foreach (LitJson.JsonData row in LitJson.JsonMapper.ToObject(Resources.Load<TextAsset>("Config/RedeemCodes").text))
+		{
+			RedeemCode redeemCode = new RedeemCode();
+			redeemCode.code = (string)row["code"];
+			redeemCode.isGem = (bool)row["isGem"];
+			redeemCode.count = (int)row["count"];
+			if (!PlayerPrefs.HasKey("REDEEM_CODE_" + redeemCode.code))
+			{
+				redeemCode.getted = false;
+			}
+			mRedeemCodes[redeemCode.code] = redeemCode;
+		}
+
+		base.Awake();
 	}
 
+	/// <summary>
+	/// An empty or unknown code, or one already used, gets a message. A good one is marked used and
+	/// its reward box opens in place of this popup.
+	/// </summary>
 	private void OnClickConfirm()
 	{
+		RedeemCode redeemCode;
+		if (!mRedeemCodes.TryGetValue(mInputField_InputField.text.Trim(), out redeemCode))
+		{
+			MessageBox.Create(GameManager.GetText("message_redeem_invalid"));
+			return;
+		}
+		if (redeemCode.getted)
+		{
+			MessageBox.Create(GameManager.GetText("message_redeem_used"));
+			return;
+		}
+		redeemCode.getted = true;
+		RewardBox.Create(redeemCode.isGem ? RewardBox.RewardType.gem : RewardBox.RewardType.coin, redeemCode.count);
+		Close();
+	}
+
+	protected override Transform[] popupTransforms
+	{
+		get
+		{
+			return new Transform[] { mRedeemBoxTransform };
+		}
 	}
 
 	private void OnClickCancel()

@@ -26,6 +26,15 @@ public class ResourceMgr
     }
 
     /// <summary>
+    /// Loads the asset assetName of the bundle at bundlePath (here: the resource at bundlePath) and
+    /// hands it to callback at once; null when nothing is there.
+    /// </summary>
+    public void LoadSync<T>(string bundlePath, string assetName, System.Action<T> callback) where T : Object
+    {
+        callback(Load(bundlePath) as T);
+    }
+
+    /// <summary>
     /// Builds a copy of the view at path under parent (none: a root object) and returns its root's
     /// T; null when the view can't be loaded.
     /// </summary>

@@ -3,8 +3,13 @@ using UnityEngine;
 using UnityEngine.UI;
 public class SettingPanel : PopupPanel
 {
+	/// <summary>
+	/// Opens the panel (view UIPrefabs/SettingPanel) under parent; closeCallback runs when it closes.
+	/// </summary>
 	public static void Create(Transform parent, Action closeCallback)
 	{
+		GameObject go = Instantiate(Resources.Load<GameObject>("UIPrefabs/SettingPanel"), parent);
+		go.GetComponent<SettingPanel>().onClose += closeCallback;
 	}
 
 	/// <summary>
@@ -13,6 +18,102 @@ public class SettingPanel : PopupPanel
 	/// </summary>
 	protected override void Awake()
 	{
+		mSettingPanelTransform = transform.Find("SettingPanel");
+		mSettingPanel = mSettingPanelTransform.gameObject;
+		mSettingPanel_RectTransform = mSettingPanel.GetComponent<RectTransform>();
+
+		mbgTransform = mSettingPanelTransform.Find("bg");
+		mbg = mbgTransform.gameObject;
+		mbg_RectTransform = mbg.GetComponent<RectTransform>();
+		mbg_CanvasRenderer = mbg.GetComponent<CanvasRenderer>();
+		mbg_Image = mbg.GetComponent<Image>();
+
+		mframeTransform = mSettingPanelTransform.Find("frame");
+		mframe = mframeTransform.gameObject;
+		mframe_RectTransform = mframe.GetComponent<RectTransform>();
+		mframe_CanvasRenderer = mframe.GetComponent<CanvasRenderer>();
+		mframe_Image = mframe.GetComponent<Image>();
+
+		mDashboardNodeTransform = mSettingPanelTransform.Find("DashboardNode");
+		mDashboardNode = mDashboardNodeTransform.gameObject;
+		mDashboardNode_RectTransform = mDashboardNode.GetComponent<RectTransform>();
+
+		mgridsTransform = mDashboardNodeTransform.Find("grids");
+		mgrids = mgridsTransform.gameObject;
+		mgrids_RectTransform = mgrids.GetComponent<RectTransform>();
+		mgrids_GridLayoutGroup = mgrids.GetComponent<GridLayoutGroup>();
+
+		mnoadsTransform = mgridsTransform.Find("noads");
+		mnoads = mnoadsTransform.gameObject;
+		mnoads_RectTransform = mnoads.GetComponent<RectTransform>();
+		mnoads_CanvasRenderer = mnoads.GetComponent<CanvasRenderer>();
+		mnoads_Image = mnoads.GetComponent<Image>();
+		mnoads_CustomButton = mnoads.GetComponent<CustomButton>();
+		mnoads_CustomButton.onClick += OnClickNoAds;
+
+		mImageTransform = mnoadsTransform.Find("Image");
+		mImage = mImageTransform.gameObject;
+		mImage_RectTransform = mImage.GetComponent<RectTransform>();
+		mImage_CanvasRenderer = mImage.GetComponent<CanvasRenderer>();
+		mImage_Image = mImage.GetComponent<Image>();
+
+		mrestoreTransform = mgridsTransform.Find("restore");
+		mrestore = mrestoreTransform.gameObject;
+		mrestore_RectTransform = mrestore.GetComponent<RectTransform>();
+		mrestore_CanvasRenderer = mrestore.GetComponent<CanvasRenderer>();
+		mrestore_Image = mrestore.GetComponent<Image>();
+		mrestore_CustomButton = mrestore.GetComponent<CustomButton>();
+		mrestore_CustomButton.onClick += OnClickRestore;
+
+		mredeemTransform = mgridsTransform.Find("redeem");
+		mredeem = mredeemTransform.gameObject;
+		mredeem_RectTransform = mredeem.GetComponent<RectTransform>();
+		mredeem_CanvasRenderer = mredeem.GetComponent<CanvasRenderer>();
+		mredeem_Image = mredeem.GetComponent<Image>();
+		mredeem_CustomButton = mredeem.GetComponent<CustomButton>();
+		mredeem_CustomButton.onClick += OnClickRedeem;
+
+		magreementTransform = mSettingPanelTransform.Find("agreement");
+		magreement = magreementTransform.gameObject;
+		magreement_RectTransform = magreement.GetComponent<RectTransform>();
+
+		muserTransform = magreementTransform.Find("user");
+		muser = muserTransform.gameObject;
+		muser_RectTransform = muser.GetComponent<RectTransform>();
+		muser_CanvasRenderer = muser.GetComponent<CanvasRenderer>();
+		muser_Text = muser.GetComponent<Text>();
+		muser_CustomButton = muser.GetComponent<CustomButton>();
+		muser_UGUIUnderLine = muser.GetComponent<UGUIUnderLine>();
+		muser_CustomButton.onClick += OnClickUser;
+
+		mprivacyTransform = magreementTransform.Find("privacy");
+		mprivacy = mprivacyTransform.gameObject;
+		mprivacy_RectTransform = mprivacy.GetComponent<RectTransform>();
+		mprivacy_CanvasRenderer = mprivacy.GetComponent<CanvasRenderer>();
+		mprivacy_Text = mprivacy.GetComponent<Text>();
+		mprivacy_CustomButton = mprivacy.GetComponent<CustomButton>();
+		mprivacy_UGUIUnderLine = mprivacy.GetComponent<UGUIUnderLine>();
+		mprivacy_CustomButton.onClick += OnClickPrivacy;
+
+		mversionTransform = mSettingPanelTransform.Find("version");
+		mversion = mversionTransform.gameObject;
+		mversion_RectTransform = mversion.GetComponent<RectTransform>();
+		mversion_CanvasRenderer = mversion.GetComponent<CanvasRenderer>();
+		mversion_Text = mversion.GetComponent<Text>();
+		mversion_CustomButton = mversion.GetComponent<CustomButton>();
+		mversion_CustomButton.onClick += OnClickVersion;
+
+		mcloseTransform = mSettingPanelTransform.Find("close");
+		mclose = mcloseTransform.gameObject;
+		mclose_RectTransform = mclose.GetComponent<RectTransform>();
+		mclose_CanvasRenderer = mclose.GetComponent<CanvasRenderer>();
+		mclose_Image = mclose.GetComponent<Image>();
+		mclose_CustomButton = mclose.GetComponent<CustomButton>();
+		mclose_CustomButton.onClick += Close;
+
+		GameManager.onAdsRemoved += OnRefreshUI;
+		OnRefreshUI();
+		base.Awake();
 	}
 
 	/// <summary>
@@ -21,468 +122,516 @@ public class SettingPanel : PopupPanel
 	/// </summary>
 	private void OnDestroy()
 	{
+		GameManager.onAdsRemoved -= OnRefreshUI;
 	}
 
+	/// <summary>
+	/// The tenth tap on the version in a row shows the player's id (for reports of cheating).
+	/// </summary>
 	private void OnClickVersion()
 	{
+		mClickVersionTimes++;
+		if (mClickVersionTimes >= 10)
+		{
+			mClickVersionTimes = 0;
+			OnShowCheating();
+		}
 	}
 
 	private void OnShowCheating()
 	{
+		MessageBox.Create(GameManager.GetText("message_player_id", GameDataManager.GetInstance().gameData.GUID));
 	}
 
 	private void OnClickRestore()
 	{
+		GameManager.Restore(OnRefreshUI);
 	}
 
+	/// <summary>
+	/// A purchase that does not go through gets a message; one that does hides the button (through
+	/// onAdsRemoved).
+	/// </summary>
 	private void OnClickNoAds()
 	{
+		GameManager.RemoveAds(success =>
+		{
+			if (!success)
+			{
+				MessageBox.Create(GameManager.GetText("message_buy_failed"));
+			}
+		});
 	}
 
+	/// <summary>
+	/// The user agreement page (game config 6070).
+	/// </summary>
 	private void OnClickUser()
 	{
+		Application.OpenURL(GameDataManager.GetInstance().GetGameConfigString(6070));
 	}
 
+	/// <summary>
+	/// The privacy page (game config 6071).
+	/// </summary>
 	private void OnClickPrivacy()
 	{
+		Application.OpenURL(GameDataManager.GetInstance().GetGameConfigString(6071));
 	}
 
 	private void OnClickRedeem()
 	{
+		if (RedeemBox.canRedeem)
+		{
+			RedeemBox.Create();
+		}
 	}
 
+	/// <summary>
+	/// The no-ads button shows until ads are removed; the version text shows the build's version.
+	/// </summary>
 	private void OnRefreshUI()
 	{
+		mnoads.SetActive(!GameManager.hasRemoveAds);
+		mversion_Text.text = GameManager.GetText("setting_version", Application.version);
+	}
+
+	protected override Transform[] popupTransforms
+	{
+		get
+		{
+			return new Transform[] { mSettingPanelTransform };
+		}
 	}
 	public GameObject ccSettingPanel {
 		get {
-			return null;
+			return mSettingPanel;
 		}
 	}
 
 	public Transform ccSettingPanelTransform {
 		get {
-			return null;
+			return mSettingPanelTransform;
 		}
 	}
 
 	public RectTransform ccSettingPanel_RectTransform {
 		get {
-			return null;
+			return mSettingPanel_RectTransform;
 		}
 	}
 
 	public GameObject ccbg {
 		get {
-			return null;
+			return mbg;
 		}
 	}
 
 	public Transform ccbgTransform {
 		get {
-			return null;
+			return mbgTransform;
 		}
 	}
 
 	public RectTransform ccbg_RectTransform {
 		get {
-			return null;
+			return mbg_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccbg_CanvasRenderer {
 		get {
-			return null;
+			return mbg_CanvasRenderer;
 		}
 	}
 
 	public Image ccbg_Image {
 		get {
-			return null;
+			return mbg_Image;
 		}
 	}
 
 	public GameObject ccframe {
 		get {
-			return null;
+			return mframe;
 		}
 	}
 
 	public Transform ccframeTransform {
 		get {
-			return null;
+			return mframeTransform;
 		}
 	}
 
 	public RectTransform ccframe_RectTransform {
 		get {
-			return null;
+			return mframe_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccframe_CanvasRenderer {
 		get {
-			return null;
+			return mframe_CanvasRenderer;
 		}
 	}
 
 	public Image ccframe_Image {
 		get {
-			return null;
+			return mframe_Image;
 		}
 	}
 
 	public GameObject ccDashboardNode {
 		get {
-			return null;
+			return mDashboardNode;
 		}
 	}
 
 	public Transform ccDashboardNodeTransform {
 		get {
-			return null;
+			return mDashboardNodeTransform;
 		}
 	}
 
 	public RectTransform ccDashboardNode_RectTransform {
 		get {
-			return null;
+			return mDashboardNode_RectTransform;
 		}
 	}
 
 	public GameObject ccgrids {
 		get {
-			return null;
+			return mgrids;
 		}
 	}
 
 	public Transform ccgridsTransform {
 		get {
-			return null;
+			return mgridsTransform;
 		}
 	}
 
 	public RectTransform ccgrids_RectTransform {
 		get {
-			return null;
+			return mgrids_RectTransform;
 		}
 	}
 
 	public GridLayoutGroup ccgrids_GridLayoutGroup {
 		get {
-			return null;
+			return mgrids_GridLayoutGroup;
 		}
 	}
 
 	public GameObject ccnoads {
 		get {
-			return null;
+			return mnoads;
 		}
 	}
 
 	public Transform ccnoadsTransform {
 		get {
-			return null;
+			return mnoadsTransform;
 		}
 	}
 
 	public RectTransform ccnoads_RectTransform {
 		get {
-			return null;
+			return mnoads_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccnoads_CanvasRenderer {
 		get {
-			return null;
+			return mnoads_CanvasRenderer;
 		}
 	}
 
 	public Image ccnoads_Image {
 		get {
-			return null;
+			return mnoads_Image;
 		}
 	}
 
 	public CustomButton ccnoads_CustomButton {
 		get {
-			return null;
+			return mnoads_CustomButton;
 		}
 	}
 
 	public GameObject ccImage {
 		get {
-			return null;
+			return mImage;
 		}
 	}
 
 	public Transform ccImageTransform {
 		get {
-			return null;
+			return mImageTransform;
 		}
 	}
 
 	public RectTransform ccImage_RectTransform {
 		get {
-			return null;
+			return mImage_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccImage_CanvasRenderer {
 		get {
-			return null;
+			return mImage_CanvasRenderer;
 		}
 	}
 
 	public Image ccImage_Image {
 		get {
-			return null;
+			return mImage_Image;
 		}
 	}
 
 	public GameObject ccrestore {
 		get {
-			return null;
+			return mrestore;
 		}
 	}
 
 	public Transform ccrestoreTransform {
 		get {
-			return null;
+			return mrestoreTransform;
 		}
 	}
 
 	public RectTransform ccrestore_RectTransform {
 		get {
-			return null;
+			return mrestore_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccrestore_CanvasRenderer {
 		get {
-			return null;
+			return mrestore_CanvasRenderer;
 		}
 	}
 
 	public Image ccrestore_Image {
 		get {
-			return null;
+			return mrestore_Image;
 		}
 	}
 
 	public CustomButton ccrestore_CustomButton {
 		get {
-			return null;
+			return mrestore_CustomButton;
 		}
 	}
 
 	public GameObject ccredeem {
 		get {
-			return null;
+			return mredeem;
 		}
 	}
 
 	public Transform ccredeemTransform {
 		get {
-			return null;
+			return mredeemTransform;
 		}
 	}
 
 	public RectTransform ccredeem_RectTransform {
 		get {
-			return null;
+			return mredeem_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccredeem_CanvasRenderer {
 		get {
-			return null;
+			return mredeem_CanvasRenderer;
 		}
 	}
 
 	public Image ccredeem_Image {
 		get {
-			return null;
+			return mredeem_Image;
 		}
 	}
 
 	public CustomButton ccredeem_CustomButton {
 		get {
-			return null;
+			return mredeem_CustomButton;
 		}
 	}
 
 	public GameObject ccagreement {
 		get {
-			return null;
+			return magreement;
 		}
 	}
 
 	public Transform ccagreementTransform {
 		get {
-			return null;
+			return magreementTransform;
 		}
 	}
 
 	public RectTransform ccagreement_RectTransform {
 		get {
-			return null;
+			return magreement_RectTransform;
 		}
 	}
 
 	public GameObject ccuser {
 		get {
-			return null;
+			return muser;
 		}
 	}
 
 	public Transform ccuserTransform {
 		get {
-			return null;
+			return muserTransform;
 		}
 	}
 
 	public RectTransform ccuser_RectTransform {
 		get {
-			return null;
+			return muser_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccuser_CanvasRenderer {
 		get {
-			return null;
+			return muser_CanvasRenderer;
 		}
 	}
 
 	public Text ccuser_Text {
 		get {
-			return null;
+			return muser_Text;
 		}
 	}
 
 	public CustomButton ccuser_CustomButton {
 		get {
-			return null;
+			return muser_CustomButton;
 		}
 	}
 
 	public UGUIUnderLine ccuser_UGUIUnderLine {
 		get {
-			return null;
+			return muser_UGUIUnderLine;
 		}
 	}
 
 	public GameObject ccprivacy {
 		get {
-			return null;
+			return mprivacy;
 		}
 	}
 
 	public Transform ccprivacyTransform {
 		get {
-			return null;
+			return mprivacyTransform;
 		}
 	}
 
 	public RectTransform ccprivacy_RectTransform {
 		get {
-			return null;
+			return mprivacy_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccprivacy_CanvasRenderer {
 		get {
-			return null;
+			return mprivacy_CanvasRenderer;
 		}
 	}
 
 	public Text ccprivacy_Text {
 		get {
-			return null;
+			return mprivacy_Text;
 		}
 	}
 
 	public CustomButton ccprivacy_CustomButton {
 		get {
-			return null;
+			return mprivacy_CustomButton;
 		}
 	}
 
 	public UGUIUnderLine ccprivacy_UGUIUnderLine {
 		get {
-			return null;
+			return mprivacy_UGUIUnderLine;
 		}
 	}
 
 	public GameObject ccversion {
 		get {
-			return null;
+			return mversion;
 		}
 	}
 
 	public Transform ccversionTransform {
 		get {
-			return null;
+			return mversionTransform;
 		}
 	}
 
 	public RectTransform ccversion_RectTransform {
 		get {
-			return null;
+			return mversion_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccversion_CanvasRenderer {
 		get {
-			return null;
+			return mversion_CanvasRenderer;
 		}
 	}
 
 	public Text ccversion_Text {
 		get {
-			return null;
+			return mversion_Text;
 		}
 	}
 
 	public CustomButton ccversion_CustomButton {
 		get {
-			return null;
+			return mversion_CustomButton;
 		}
 	}
 
 	public GameObject ccclose {
 		get {
-			return null;
+			return mclose;
 		}
 	}
 
 	public Transform cccloseTransform {
 		get {
-			return null;
+			return mcloseTransform;
 		}
 	}
 
 	public RectTransform ccclose_RectTransform {
 		get {
-			return null;
+			return mclose_RectTransform;
 		}
 	}
 
 	public CanvasRenderer ccclose_CanvasRenderer {
 		get {
-			return null;
+			return mclose_CanvasRenderer;
 		}
 	}
 
 	public Image ccclose_Image {
 		get {
-			return null;
+			return mclose_Image;
 		}
 	}
 
 	public CustomButton ccclose_CustomButton {
 		get {
-			return null;
+			return mclose_CustomButton;
 		}
 	}
 

@@ -36,6 +36,25 @@ public class ShopMotorItemAttributePanel : ShopItemAttributePanel
 	public override GameManager.eAdsTag buyAdsTag	{ get { return GameManager.eAdsTag.reward_shop_motor; } }
 	public override GameManager.eAdsTag upgradeAdsTag { get { return GameManager.eAdsTag.reward_shop_motor_upgrade; } }
 
+	private ConfigurationMotorcycle mPreviewMotorcycle;
+
+	/// <summary>
+	/// The motorcycle the panel holds (the garage's configuration or preview of it); the panel shows
+	/// its shop entry.
+	/// </summary>
+	public ConfigurationMotorcycle previewMotorcycle
+	{
+		get
+		{
+			return this.mPreviewMotorcycle;
+		}
+		set
+		{
+			this.mPreviewMotorcycle = value;
+			this.shopData = value.ccShopData;
+		}
+	}
+
 	/// <summary>
 	/// Typed shortcut for the generic base Create.
 	/// </summary>

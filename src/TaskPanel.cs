@@ -364,6 +364,10 @@ public class TaskPanel : PopupPanel
         mcountdown_RectTransform = mcountdown.GetComponent<RectTransform>();
         mcountdown_CanvasRenderer = mcountdown.GetComponent<CanvasRenderer>();
         mcountdown_Text = mcountdown.GetComponent<Text>();
+
+        mclose_CustomButton.onClick = Close;
+        mnothanks_CustomButton.onClick = Close;
+        mrefresh_CustomButton.onClick = OnClickRefresh;
         
         Debug.Log("CompletedTasksGroup: " + mTaskMgr.CompletedTasksGroup);
         // The page is filled and the display is reported only when a completed group exists. With
@@ -524,7 +528,7 @@ public class TaskPanel : PopupPanel
         int level = AppManager.Instance.Player.Level.CurLevel;
         for (int i = 0; i < taskcount; i++)
         {
-            TaskItemInfo iteminfo = mTaskMgr.GetDailyTaskInfo(taskindexes[i], id, level);
+            TaskTemplate iteminfo = mTaskMgr.GetDailyTaskInfo(taskindexes[i], id, level);
             var curLevel = AppManager.Instance.Player.Level.CurLevel;
             var cc = mTaskMgr.GetTaskCount(id, curLevel, taskindexes[i]);
             Debug.LogError(string.Format("Curcurlevel: {0} {1} {2}", curLevel, taskindexes[i], cc));
@@ -566,7 +570,7 @@ public class TaskPanel : PopupPanel
             {
                 // Reset before the upload so the uploaded data already holds the new tasks, and
                 // before ResetPage so the redraw reads them.
-                mTaskMgr.Resettask(3);
+                mTaskMgr.ResetTask(3);
 				TaskManager.UploadLocalData();
                 ResetPage();
             }
@@ -576,5 +580,18 @@ public class TaskPanel : PopupPanel
             //analytics
             AppManager.Instance.AnalyticsMgr.RewardFreshTracking();
         }));
+    }
+
+    protected override Transform[] popupTransforms
+    {
+        get { return new Transform[] { transform.Find("TaskPanel") }; }
+    }
+
+    /// <summary>
+    /// closeCallback runs when the popup closes.
+    /// </summary>
+    public void AssignCloseCallback(Action closeCallback)
+    {
+        onClose += closeCallback;
     }
 }

@@ -8,6 +8,7 @@ using UnityEngine.UI;
 /// RectTransform, CanvasRenderer and its visible Image or Text. The cc properties expose the same
 /// set to other classes.
 /// </summary>
+[DefaultExecutionOrder(-100)]
 public class TaskPanelItem : MonoBehaviour
 {
     private GameObject mTaskPanelItem;
@@ -182,11 +183,149 @@ public class TaskPanelItem : MonoBehaviour
     /// component is disabled, and before any Start. Set-up that the other methods rely on belongs
     /// here.
     /// </summary>
-    private void Awake() { }
+    private void Awake()
+    {
+        mTaskPanelItem = gameObject;
+        mTaskPanelItemTransform = transform;
+        mTaskPanelItem_RectTransform = mTaskPanelItem.GetComponent<RectTransform>();
 
-    private void SetProgress(int value) { }
+        mbgTransform = mTaskPanelItemTransform.Find("bg");
+        mbg = mbgTransform.gameObject;
+        mbg_RectTransform = mbg.GetComponent<RectTransform>();
+        mbg_CanvasRenderer = mbg.GetComponent<CanvasRenderer>();
+        mbg_Image = mbg.GetComponent<Image>();
 
-    private void ResetState() { }
+        mdescriptionTransform = mTaskPanelItemTransform.Find("description");
+        mdescription = mdescriptionTransform.gameObject;
+        mdescription_RectTransform = mdescription.GetComponent<RectTransform>();
+        mdescription_CanvasRenderer = mdescription.GetComponent<CanvasRenderer>();
+        mdescription_Text = mdescription.GetComponent<Text>();
 
-    private void OnClickComplete() { }
+        mfillbgTransform = mTaskPanelItemTransform.Find("bar_frame");
+        mfillbg = mfillbgTransform.gameObject;
+        mfillbg_RectTransform = mfillbg.GetComponent<RectTransform>();
+        mfillbg_CanvasRenderer = mfillbg.GetComponent<CanvasRenderer>();
+        mfillbg_Image = mfillbg.GetComponent<Image>();
+
+        mfillValueTransform = mfillbgTransform.Find("bar");
+        mfillValue = mfillValueTransform.gameObject;
+        mfillValue_RectTransform = mfillValue.GetComponent<RectTransform>();
+        mfillValue_CanvasRenderer = mfillValue.GetComponent<CanvasRenderer>();
+        mfillValue_Image = mfillValue.GetComponent<Image>();
+
+        mprogressTransform = mfillValueTransform.Find("progress");
+        mprogress = mprogressTransform.gameObject;
+        mprogress_RectTransform = mprogress.GetComponent<RectTransform>();
+        mprogress_CanvasRenderer = mprogress.GetComponent<CanvasRenderer>();
+        mprogress_Text = mprogress.GetComponent<Text>();
+
+        mImageTransform = mTaskPanelItemTransform.Find("image");
+        mImage = mImageTransform.gameObject;
+        mImage_RectTransform = mImage.GetComponent<RectTransform>();
+        mImage_CanvasRenderer = mImage.GetComponent<CanvasRenderer>();
+        mImage_Image = mImage.GetComponent<Image>();
+
+        mgemRewardCountTransform = mTaskPanelItemTransform.Find("GemRewardCount");
+        mgemRewardCount = mgemRewardCountTransform.gameObject;
+        mgemRewardCount_RectTransform = mgemRewardCount.GetComponent<RectTransform>();
+        mgemRewardCount_CanvasRenderer = mgemRewardCount.GetComponent<CanvasRenderer>();
+        mgemRewardCount_Text = mgemRewardCount.GetComponent<Text>();
+
+        mcompleteTransform = mTaskPanelItemTransform.Find("complete");
+        mcomplete = mcompleteTransform.gameObject;
+        mcomplete_RectTransform = mcomplete.GetComponent<RectTransform>();
+        mcomplete_CanvasRenderer = mcomplete.GetComponent<CanvasRenderer>();
+        mcomplete_Image = mcomplete.GetComponent<Image>();
+        mcomplete_CustomButton = mcomplete.GetComponent<CustomButton>();
+
+        mgettedTransform = mTaskPanelItemTransform.Find("TaskGetted");
+        mgetted = mgettedTransform.gameObject;
+        mgetted_RectTransform = mgetted.GetComponent<RectTransform>();
+        mgetted_CanvasRenderer = mgetted.GetComponent<CanvasRenderer>();
+        mgetted_Image = mgetted.GetComponent<Image>();
+
+        mcomplete_CustomButton.onClick = OnClickComplete;
+    }
+
+    /// <summary>
+    /// Shows the task at index of the task table in today's group: its text, progress and reward,
+    /// and the claim button while it is completed and unclaimed.
+    /// </summary>
+    public void SetData(int index, int ballId, int level)
+    {
+        TaskManager taskMgr = AppManager.Instance.Player.TaskMgr;
+        TaskTemplate template = taskMgr.GetDailyTaskInfo(index, ballId, level);
+        mTaskNode = taskMgr.GetTaskNode(index);
+        taskNode = mTaskNode;
+        mdescription_Text.text = GameManager.GetText(template.description.key, template.value);
+        mgemRewardCount_Text.text = template.gemRewardCount.ToString();
+        SetProgress(taskMgr.GetTaskCount(ballId, level, index));
+        ResetState();
+    }
+
+    /// <summary>
+    /// A slot without a task: no text, an empty bar, nothing to claim.
+    /// </summary>
+    public void SetDataNull()
+    {
+        mTaskNode = null;
+        taskNode = null;
+        mdescription_Text.text = "";
+        mgemRewardCount_Text.text = "";
+        mprogress_Text.text = "";
+        mfillValue_Image.fillAmount = 0;
+        ResetState();
+    }
+
+    /// <summary>
+    /// Grants the gem reward of the row's task when it is completed and not yet claimed, and answers
+    /// true; otherwise nothing changes and the answer is false.
+    /// </summary>
+    public void ClaimRewards(Action<bool> callback)
+    {
+        bool success = mTaskNode != null && AppManager.Instance.Player.TaskMgr.ClaimTask(mTaskNode.index);
+        if (success)
+        {
+            TaskTemplate template = mTaskNode.GetTemplate();
+            mTaskNode.claimed = true;
+            GameManager.AddGem(template.gemRewardCount, "task");
+            GameManager.TrackActivity(GameManager.eTrackActivityType.task, "gem", template.gemRewardCount, template.key);
+            ResetState();
+        }
+        callback(success);
+    }
+
+    /// <summary>
+    /// The bar and "count/target" of the row's task.
+    /// </summary>
+    private void SetProgress(int value)
+    {
+        int target = mTaskNode.GetTemplate().value;
+        mfillValue_Image.fillAmount = Mathf.Clamp01((float)value / target);
+        mprogress_Text.text = value + "/" + target;
+    }
+
+    /// <summary>
+    /// The claim button shows while the task is completed and unclaimed, the "got" mark once claimed.
+    /// </summary>
+    private void ResetState()
+    {
+        mcomplete.SetActive(mTaskNode != null && mTaskNode.IsCompleted() && !mTaskNode.claimed);
+        mgetted.SetActive(mTaskNode != null && mTaskNode.claimed);
+    }
+
+    private void OnClickComplete()
+    {
+        if (onGetTaskBegin != null)
+        {
+            onGetTaskBegin(this);
+        }
+        ClaimRewards(success =>
+        {
+            if (onGetTaskOver != null)
+            {
+                onGetTaskOver(this);
+            }
+        });
+    }
 }

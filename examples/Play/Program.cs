@@ -16,7 +16,8 @@ public static class Program
         // ---- scenes: one Host.RegisterScene line per scene name the game loads (others add theirs here) ----
         Host.RegisterScene("LoadingBlankScene", () => new GameObject("LoadingBlankScene").AddComponent<LoadingBlankScene>());
         Host.RegisterScene("LoadingScene", () => UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/LoadingScene")).name = "LoadingScene");
-        Host.RegisterScene(GameApplication.StartupScene, () => new GameObject(GameApplication.StartupScene)); // placeholder root until the race scene lands
+        Host.RegisterScene(GameApplication.StartupScene, () => UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Gameplay")).name = "Gameplay");
+        Host.RegisterScene("MotorcycleScene", () => UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/MotorcycleScene")).name = "MotorcycleScene"); // the garage
         // ---- end of scenes ----
 
         SceneManager.LoadScene(0);

@@ -32,17 +32,6 @@ namespace DG.Tweening
             return count;
         }
 
-        public static int KillAll(bool complete = false)
-        {
-            int count = 0;
-            foreach (Tween tween in TweenRunner.ActiveTweens())
-            {
-                tween.Kill(complete);
-                count++;
-            }
-            return count;
-        }
-
         public static int Play(object targetOrId)
         {
             int count = 0;
@@ -109,14 +98,6 @@ namespace DG.Tweening
         internal TweenCallback onKill;
 
         public TweenParams SetAutoKill(bool autoKillOnCompletion = true) { autoKill = autoKillOnCompletion; return this; }
-        public TweenParams SetId(object id) { this.id = id; return this; }
-        public TweenParams SetTarget(object target) { this.target = target; return this; }
-        public TweenParams SetLoops(int loops, LoopType? loopType = null)
-        {
-            this.loops = loops < -1 ? -1 : (loops == 0 ? 1 : loops);
-            if (loopType != null) { this.loopType = loopType.Value; }
-            return this;
-        }
         public TweenParams SetEase(Ease ease, float? overshootOrAmplitude = null, float? period = null)
         {
             easeType = ease;
@@ -126,19 +107,13 @@ namespace DG.Tweening
         }
         public TweenParams SetUpdate(bool isIndependentUpdate) { this.isIndependentUpdate = isIndependentUpdate; return this; }
         public TweenParams SetDelay(float delay) { this.delay = delay; return this; }
-        public TweenParams OnStart(TweenCallback action) { onStart = action; return this; }
-        public TweenParams OnUpdate(TweenCallback action) { onUpdate = action; return this; }
-        public TweenParams OnComplete(TweenCallback action) { onComplete = action; return this; }
-        public TweenParams OnKill(TweenCallback action) { onKill = action; return this; }
     }
 
     public static class TweenSettingsExtensions
     {
-        public static T SetAutoKill<T>(this T t) where T : Tween { return SetAutoKill(t, true); }
         public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion) where T : Tween { if (t != null) { t.autoKill = autoKillOnCompletion; } return t; }
         public static T SetId<T>(this T t, object id) where T : Tween { if (t != null) { t.id = id; } return t; }
         public static T SetTarget<T>(this T t, object target) where T : Tween { if (t != null) { t.target = target; } return t; }
-        public static T SetLoops<T>(this T t, int loops) where T : Tween { return SetLoops(t, loops, t == null ? LoopType.Restart : t.loopType); }
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             if (t != null)
@@ -149,12 +124,6 @@ namespace DG.Tweening
             return t;
         }
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { if (t != null) { t.easeType = ease; } return t; }
-        public static T SetEase<T>(this T t, Ease ease, float overshoot) where T : Tween { if (t != null) { t.easeType = ease; t.easeOvershootOrAmplitude = overshoot; } return t; }
-        public static T SetEase<T>(this T t, Ease ease, float amplitude, float period) where T : Tween
-        {
-            if (t != null) { t.easeType = ease; t.easeOvershootOrAmplitude = amplitude; t.easePeriod = period; }
-            return t;
-        }
         /// <summary>true: the tween runs on unscaled time (ignores Time.timeScale).</summary>
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { if (t != null) { t.isIndependentUpdate = isIndependentUpdate; } return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { if (t != null) { t.delay = delay; } return t; }
@@ -178,10 +147,7 @@ namespace DG.Tweening
             return t;
         }
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { if (t != null) { t.onStart = action; } return t; }
-        public static T OnPlay<T>(this T t, TweenCallback action) where T : Tween { if (t != null) { t.onPlay = action; } return t; }
-        public static T OnPause<T>(this T t, TweenCallback action) where T : Tween { if (t != null) { t.onPause = action; } return t; }
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { if (t != null) { t.onUpdate = action; } return t; }
-        public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) { t.onStepComplete = action; } return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) { t.onComplete = action; } return t; }
         public static T OnKill<T>(this T t, TweenCallback action) where T : Tween { if (t != null) { t.onKill = action; } return t; }
         /// <summary>The target jumps to the given end value at once and tweens back to where it was.</summary>
@@ -197,12 +163,8 @@ namespace DG.Tweening
             if (complete) { t.DoComplete(); }
             t.DoKill();
         }
-        public static void Complete(this Tween t) { if (t != null) { t.DoComplete(); } }
         public static T Pause<T>(this T t) where T : Tween { if (t != null) { t.DoPause(); } return t; }
         public static T Play<T>(this T t) where T : Tween { if (t != null) { t.DoPlay(); } return t; }
-        public static void Restart(this Tween t, bool includeDelay = true) { if (t != null) { t.DoRestart(includeDelay); } }
         public static bool IsActive(this Tween t) { return t != null && t.active; }
-        public static bool IsPlaying(this Tween t) { return t != null && t.active && t.isPlaying; }
-        public static bool IsComplete(this Tween t) { return t != null && t.active && t.isComplete; }
     }
 }

@@ -25,8 +25,6 @@ namespace DG.Tweening
         public abstract void DOPause();
 
         public abstract void DORestart(bool fromHere = false);
-
-        public abstract void DOKill();
     }
 
     public class DOTweenAnimation : ABSAnimationComponent
@@ -146,11 +144,5 @@ namespace DG.Tweening
 
         /// <summary>fromHere only matters to relative tweens in DOTween Pro; there are none here.</summary>
         public override void DORestart(bool fromHere = false) { DOTween.Restart(gameObject); }
-
-        public override void DOKill()
-        {
-            DOTween.Kill(gameObject);
-            tween = null;
-        }
     }
 }

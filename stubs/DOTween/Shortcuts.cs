@@ -9,8 +9,6 @@ namespace DG.Tweening
     {
         internal static float Float(float a, float b, float t) { return a + (b - a) * t; }
 
-        internal static Vector2 V2(Vector2 a, Vector2 b, float t) { return new Vector2(Float(a.x, b.x, t), Float(a.y, b.y, t)); }
-
         internal static Vector3 V3(Vector3 a, Vector3 b, float t) { return new Vector3(Float(a.x, b.x, t), Float(a.y, b.y, t), Float(a.z, b.z, t)); }
 
         internal static Color Col(Color a, Color b, float t) { return new Color(Float(a.r, b.r, t), Float(a.g, b.g, t), Float(a.b, b.b, t), Float(a.a, b.a, t)); }
@@ -31,29 +29,9 @@ namespace DG.Tweening
             return new TweenerCore<Vector3>(target, () => target.position, v => target.position = Lerp.Snap(v, snapping), endValue, duration, Lerp.V3);
         }
 
-        public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return new TweenerCore<float>(target, () => target.position.x, v => { Vector3 p = target.position; target.position = new Vector3(Lerp.Snap(v, snapping), p.y, p.z); }, endValue, duration, Lerp.Float);
-        }
-
-        public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return new TweenerCore<float>(target, () => target.position.y, v => { Vector3 p = target.position; target.position = new Vector3(p.x, Lerp.Snap(v, snapping), p.z); }, endValue, duration, Lerp.Float);
-        }
-
-        public static Tweener DOMoveZ(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return new TweenerCore<float>(target, () => target.position.z, v => { Vector3 p = target.position; target.position = new Vector3(p.x, p.y, Lerp.Snap(v, snapping)); }, endValue, duration, Lerp.Float);
-        }
-
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
             return new TweenerCore<Vector3>(target, () => target.localPosition, v => target.localPosition = Lerp.Snap(v, snapping), endValue, duration, Lerp.V3);
-        }
-
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return new TweenerCore<float>(target, () => target.localPosition.x, v => { Vector3 p = target.localPosition; target.localPosition = new Vector3(Lerp.Snap(v, snapping), p.y, p.z); }, endValue, duration, Lerp.Float);
         }
 
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
@@ -107,8 +85,6 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this Text target, float endValue, float duration) { return FadeGraphic(target, endValue, duration); }
 
-        public static Tweener DOFade(this RawImage target, float endValue, float duration) { return FadeGraphic(target, endValue, duration); }
-
         public static Tweener DOFade(this Outline target, float endValue, float duration)
         {
             return new TweenerCore<float>(target, () => target.effectColor.a, v => target.effectColor = Lerp.WithAlpha(target.effectColor, v), endValue, duration, Lerp.Float);
@@ -119,29 +95,10 @@ namespace DG.Tweening
             return new TweenerCore<Color>(target, () => target.color, v => target.color = v, endValue, duration, Lerp.Col);
         }
 
-        public static Tweener DOColor(this Image target, Color endValue, float duration) { return DOColor((Graphic)target, endValue, duration); }
-
-        public static Tweener DOColor(this Text target, Color endValue, float duration) { return DOColor((Graphic)target, endValue, duration); }
-
         public static Tweener DOFillAmount(this Image target, float endValue, float duration)
         {
             endValue = endValue < 0f ? 0f : (endValue > 1f ? 1f : endValue);
             return new TweenerCore<float>(target, () => target.fillAmount, v => target.fillAmount = v, endValue, duration, Lerp.Float);
-        }
-
-        public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
-        {
-            return new TweenerCore<Vector2>(target, () => target.anchoredPosition, v => target.anchoredPosition = snapping ? new Vector2(Lerp.Snap(v.x, true), Lerp.Snap(v.y, true)) : v, endValue, duration, Lerp.V2);
-        }
-
-        public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false)
-        {
-            return new TweenerCore<float>(target, () => target.anchoredPosition.x, v => target.anchoredPosition = new Vector2(Lerp.Snap(v, snapping), target.anchoredPosition.y), endValue, duration, Lerp.Float);
-        }
-
-        public static Tweener DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false)
-        {
-            return new TweenerCore<float>(target, () => target.anchoredPosition.y, v => target.anchoredPosition = new Vector2(target.anchoredPosition.x, Lerp.Snap(v, snapping)), endValue, duration, Lerp.Float);
         }
     }
 }

@@ -2,8 +2,6 @@
 namespace UnityEngine.EventSystems
 {
     public interface IEventSystemHandler { }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
@@ -15,18 +13,6 @@ namespace UnityEngine.EventSystems
     public class BaseEventData
     {
         public BaseEventData(EventSystem eventSystem) { }
-
-        public bool used { get; private set; }
-
-        public virtual void Use() { used = true; }
-
-        public virtual void Reset() { used = false; }
-    }
-
-    public struct RaycastResult
-    {
-        public GameObject gameObject;
-        public Vector2 screenPosition;
     }
 
     public class PointerEventData : BaseEventData
@@ -35,23 +21,13 @@ namespace UnityEngine.EventSystems
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
-        public int pointerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
-        public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
-        public GameObject rawPointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
-        public RaycastResult pointerCurrentRaycast { get; set; }
-        public RaycastResult pointerPressRaycast { get; set; }
         public bool eligibleForClick { get; set; }
         public bool dragging { get; set; }
-        public bool useDragThreshold { get; set; }
-        public int clickCount { get; set; }
-        public float clickTime { get; set; }
         public InputButton button { get; set; }
-        public Camera enterEventCamera { get { return null; } }
         public Camera pressEventCamera { get { return null; } }
     }
 
@@ -66,8 +42,6 @@ namespace UnityEngine.EventSystems
         public static EventSystem current { get; set; }
 
         public GameObject currentSelectedGameObject { get; private set; }
-
-        public int pixelDragThreshold = 10;
 
         public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
 

@@ -55,19 +55,11 @@ namespace UnityEngine
             Vector2 position = RectTransformUtility.WorldToScreenPoint(null, go.transform.position);
             PointerEventData ped = new PointerEventData(EventSystem.current);
             ped.position = position;
-            ped.pressPosition = position;
             ped.delta = new Vector2(0f, 0f);
             ped.button = PointerEventData.InputButton.Left;
             ped.eligibleForClick = true;
-            ped.useDragThreshold = true;
-            ped.pointerEnter = go;
-            ped.pointerCurrentRaycast = new RaycastResult { gameObject = go, screenPosition = position };
-            ped.pointerPressRaycast = ped.pointerCurrentRaycast;
-            ped.rawPointerPress = go;
             GameObject press = ExecuteEvents.ExecuteHierarchy(go, ped, ExecuteEvents.pointerDownHandler);
             ped.pointerPress = press ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
-            ped.clickCount = 1;
-            ped.clickTime = Time.unscaledTime;
             ped.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(go);
             if (ped.pointerDrag != null)
             {
@@ -90,7 +82,6 @@ namespace UnityEngine
             }
             ped.eligibleForClick = false;
             ped.pointerPress = null;
-            ped.rawPointerPress = null;
             ped.dragging = false;
             ped.pointerDrag = null;
         }
@@ -146,7 +137,6 @@ namespace UnityEngine
                     ExecuteEvents.Execute(ped.pointerPress, ped, ExecuteEvents.pointerUpHandler);
                     ped.eligibleForClick = false;
                     ped.pointerPress = null;
-                    ped.rawPointerPress = null;
                 }
                 ExecuteEvents.Execute(ped.pointerDrag, ped, ExecuteEvents.dragHandler);
             }

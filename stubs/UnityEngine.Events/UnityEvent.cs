@@ -6,11 +6,9 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     public abstract class UnityEventBase
     {
-        public abstract void RemoveAllListeners();
     }
 
     public class UnityEvent : UnityEventBase
@@ -18,10 +16,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction> mCalls = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { mCalls.Add(call); }
-
-        public void RemoveListener(UnityAction call) { mCalls.Remove(call); }
-
-        public override void RemoveAllListeners() { mCalls.Clear(); }
 
         public void Invoke()
         {
@@ -35,12 +29,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         private readonly List<UnityAction<T0>> mCalls = new List<UnityAction<T0>>();
-
-        public void AddListener(UnityAction<T0> call) { mCalls.Add(call); }
-
-        public void RemoveListener(UnityAction<T0> call) { mCalls.Remove(call); }
-
-        public override void RemoveAllListeners() { mCalls.Clear(); }
 
         public void Invoke(T0 arg0)
         {

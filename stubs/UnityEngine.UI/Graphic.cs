@@ -7,30 +7,12 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         private Color m_Color = new Color(1f, 1f, 1f, 1f);
-        private bool m_RaycastTarget = true;
-        private Material m_Material;
 
         public virtual Color color
         {
             get { return m_Color; }
             set { m_Color = value; SetVerticesDirty(); }
         }
-
-        public virtual bool raycastTarget
-        {
-            get { return m_RaycastTarget; }
-            set { m_RaycastTarget = value; }
-        }
-
-        public virtual Material material
-        {
-            get { return m_Material; }
-            set { m_Material = value; SetMaterialDirty(); }
-        }
-
-        public RectTransform rectTransform { get { return GetComponent<RectTransform>(); } }
-
-        public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
 
         // Nothing is drawn, so there is no mesh or material to rebuild.
         public virtual void SetAllDirty() { SetVerticesDirty(); SetMaterialDirty(); }
@@ -42,13 +24,6 @@ namespace UnityEngine.UI
 
     public abstract class MaskableGraphic : Graphic
     {
-        private bool m_Maskable = true;
-
-        public bool maskable
-        {
-            get { return m_Maskable; }
-            set { m_Maskable = value; }
-        }
     }
 
     public class Text : MaskableGraphic
@@ -73,11 +48,8 @@ namespace UnityEngine.UI
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
 
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-
         private Sprite m_Sprite;
         private Type m_Type = Type.Simple;
-        private FillMethod m_FillMethod = FillMethod.Radial360;
         private float m_FillAmount = 1f;
 
         public Sprite sprite
@@ -90,12 +62,6 @@ namespace UnityEngine.UI
         {
             get { return m_Type; }
             set { m_Type = value; SetVerticesDirty(); }
-        }
-
-        public FillMethod fillMethod
-        {
-            get { return m_FillMethod; }
-            set { m_FillMethod = value; SetVerticesDirty(); }
         }
 
         /// <summary>Clamped to 0..1, as in Unity.</summary>
@@ -119,12 +85,5 @@ namespace UnityEngine.UI
 
     public class Mask : UIBehaviour
     {
-        private bool m_ShowMaskGraphic = true;
-
-        public bool showMaskGraphic
-        {
-            get { return m_ShowMaskGraphic; }
-            set { m_ShowMaskGraphic = value; }
-        }
     }
 }

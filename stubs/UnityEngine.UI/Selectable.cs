@@ -8,25 +8,6 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
     {
         private bool m_Interactable = true;
-        private Graphic m_TargetGraphic;
-
-        public bool interactable
-        {
-            get { return m_Interactable; }
-            set { m_Interactable = value; }
-        }
-
-        public Graphic targetGraphic
-        {
-            get { return m_TargetGraphic; }
-            set { m_TargetGraphic = value; }
-        }
-
-        public Image image
-        {
-            get { return m_TargetGraphic as Image; }
-            set { m_TargetGraphic = value; }
-        }
 
         /// <summary>As in Unity: off when it or a CanvasGroup above it is not interactable.</summary>
         public virtual bool IsInteractable()
@@ -115,24 +96,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public Text textComponent
-        {
-            get { return m_TextComponent; }
-            set { m_TextComponent = value; }
-        }
-
-        public int characterLimit
-        {
-            get { return m_CharacterLimit; }
-            set { m_CharacterLimit = value; }
-        }
-
-        public OnChangeEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
-        }
-
         public SubmitEvent onEndEdit
         {
             get { return m_OnEndEdit; }
@@ -157,10 +120,6 @@ namespace UnityEngine.UI
         private bool mDragging;
 
         public RectTransform content { get { return m_Content; } set { m_Content = value; } }
-        public RectTransform viewport { get { return m_Viewport; } set { m_Viewport = value; } }
-        public bool horizontal { get { return m_Horizontal; } set { m_Horizontal = value; } }
-        public bool vertical { get { return m_Vertical; } set { m_Vertical = value; } }
-        public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
         public Vector2 velocity { get; set; }
 
         private RectTransform viewRect
@@ -226,8 +185,6 @@ namespace UnityEngine.UI
             m_Content.anchoredPosition = position;
             m_OnValueChanged.Invoke(normalizedPosition);
         }
-
-        public void StopMovement() { velocity = new Vector2(0f, 0f); }
 
         public virtual void OnBeginDrag(PointerEventData eventData)
         {

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's script attributes (inspector and component hints). RequireComponent and
-// DisallowMultipleComponent are honoured by AddComponent; the others only mark code.
+// DisallowMultipleComponent are honoured by AddComponent, a negative DefaultExecutionOrder by a tree joining
+// the scene (it wakes first); the others only mark code.
 using System;
 
 namespace UnityEngine
@@ -10,12 +11,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute { }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class NonReorderableAttribute : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
-    public sealed class SerializeReference : Attribute { }
-
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
@@ -24,35 +19,16 @@ namespace UnityEngine
         public Type m_Type2;
 
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class AddComponentMenu : Attribute
     {
-        public AddComponentMenu(string menuName) { componentMenu = menuName; }
-        public AddComponentMenu(string menuName, int order) { componentMenu = menuName; componentOrder = order; }
-        public string componentMenu { get; }
-        public int componentOrder { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class CreateAssetMenuAttribute : Attribute
-    {
-        public string menuName { get; set; }
-        public string fileName { get; set; }
-        public int order { get; set; }
+        public AddComponentMenu(string menuName, int order) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class DisallowMultipleComponent : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteAlways : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class DefaultExecutionOrder : Attribute
@@ -64,68 +40,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public abstract class PropertyAttribute : Attribute
     {
-        public int order { get; set; }
     }
-
-    public sealed class HeaderAttribute : PropertyAttribute
-    {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
-    }
-
-    public sealed class RangeAttribute : PropertyAttribute
-    {
-        public readonly float min;
-        public readonly float max;
-        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
-    }
-
-    public sealed class TooltipAttribute : PropertyAttribute
-    {
-        public readonly string tooltip;
-        public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
-    }
-
-    public sealed class SpaceAttribute : PropertyAttribute
-    {
-        public readonly float height;
-        public SpaceAttribute() { height = 8f; }
-        public SpaceAttribute(float height) { this.height = height; }
-    }
-
-    public sealed class TextAreaAttribute : PropertyAttribute
-    {
-        public readonly int minLines;
-        public readonly int maxLines;
-        public TextAreaAttribute() { minLines = 3; maxLines = 3; }
-        public TextAreaAttribute(int minLines, int maxLines) { this.minLines = minLines; this.maxLines = maxLines; }
-    }
-
-    public sealed class MultilineAttribute : PropertyAttribute
-    {
-        public MultilineAttribute() { }
-        public MultilineAttribute(int lines) { }
-    }
-
-    public sealed class ContextMenuItemAttribute : PropertyAttribute
-    {
-        public ContextMenuItemAttribute(string name, string function) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-    public sealed class ContextMenu : Attribute
-    {
-        public ContextMenu(string itemName) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Method)]
-    public sealed class RuntimeInitializeOnLoadMethodAttribute : Attribute
-    {
-        public RuntimeInitializeOnLoadMethodAttribute() { }
-        public RuntimeInitializeOnLoadMethodAttribute(RuntimeInitializeLoadType loadType) { }
-    }
-
-    public enum RuntimeInitializeLoadType { AfterSceneLoad, BeforeSceneLoad }
 }
 
 namespace UnityEngine.Scripting

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AudioSource and AudioListener: nothing is heard; a source "plays" its clip for the
+// Stand-in for UnityEngine.AudioSource: nothing is heard; a source "plays" its clip for the
 // clip's length of (unscaled) game time, or until stopped when it loops.
 namespace UnityEngine
 {
@@ -15,8 +15,6 @@ namespace UnityEngine
         public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
         public float spatialBlend { get; set; }
-        public int priority { get; set; } = 128;
-        public bool ignoreListenerPause { get; set; }
         public float time { get; set; }
         public bool isPlaying => mPlaying && !mPaused;
 
@@ -36,25 +34,12 @@ namespace UnityEngine
             mDelay = delay;
         }
 
-        /// <summary>One-shots overlap the source's own clip and are not tracked.</summary>
-        public void PlayOneShot(AudioClip shot) { }
-
-        public void PlayOneShot(AudioClip shot, float volumeScale) { }
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-
         public void Stop()
         {
             mPlaying = false;
             mPaused = false;
             time = 0f;
         }
-
-        public void Pause() => mPaused = true;
-
-        public void UnPause() => mPaused = false;
 
         internal override void EngineEnable()
         {
@@ -82,11 +67,5 @@ namespace UnityEngine
                 else { mPlaying = false; time = 0f; }
             }
         }
-    }
-
-    public sealed class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 }

@@ -33,8 +33,6 @@ namespace UnityEngine
 
         internal static void RemoveRoot(GameObject go) => sRoots.Remove(go);
 
-        internal static int RootIndex(GameObject go) => sRoots.IndexOf(go);
-
         internal static void SetRootIndex(GameObject go, int index)
         {
             if (!sRoots.Remove(go)) return;
@@ -175,7 +173,28 @@ namespace UnityEngine
         internal static void EnterScene(GameObject go)
         {
             MarkInScene(go);
-            if (go.activeInHierarchy) ActivationChanged(go, true);
+            if (go.activeInHierarchy)
+            {
+                AwakenEarly(go);
+                ActivationChanged(go, true);
+            }
+        }
+
+        /// <summary>
+        /// Unity's script execution order: in a tree that joins the scene, scripts marked
+        /// [DefaultExecutionOrder(n)] with n below 0 wake (Awake, OnEnable) first, lowest n first.
+        /// </summary>
+        private static void AwakenEarly(GameObject root)
+        {
+            var early = new List<(int order, Component c)>();
+            foreach (Component c in root.GetComponentsInChildren<Component>())
+            {
+                var attribute = (DefaultExecutionOrder)Attribute.GetCustomAttribute(c.GetType(), typeof(DefaultExecutionOrder));
+                if (attribute != null && attribute.order < 0) early.Add((attribute.order, c));
+            }
+            early.Sort((a, b) => a.order.CompareTo(b.order));
+            foreach (var e in early)
+                if (!e.c.mAwoken && !e.c.mDestroyed && e.c.gameObject.activeInHierarchy) Awaken(e.c);
         }
 
         private static void MarkInScene(GameObject go)
@@ -405,9 +424,6 @@ namespace UnityEngine
         {
             sInvokes.RemoveAll(e => e.owner == (object)owner && (method == null || e.method == method));
         }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-            => sInvokes.Exists(e => e.owner == (object)owner && (method == null || e.method == method));
 
         internal static void RunInvokes()
         {

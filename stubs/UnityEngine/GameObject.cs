@@ -5,10 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> mComponents = new List<Component>();
@@ -44,13 +40,9 @@ namespace UnityEngine
 
         public Transform transform => mTransform;
 
-        public GameObject gameObject => this;
-
         public string tag { get; set; } = "Untagged";
 
         public int layer { get; set; }
-
-        public bool isStatic { get; set; }
 
         public bool activeSelf => mActiveSelf;
 
@@ -66,8 +58,6 @@ namespace UnityEngine
 
         [Obsolete("use activeSelf/activeInHierarchy/SetActive")]
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-
-        public SceneManagement.Scene scene => SceneManagement.SceneManager.GetActiveScene();
 
         public bool CompareTag(string tag) => this.tag == tag;
 
@@ -146,21 +136,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in mComponents)
-            {
-                if (!c.mDestroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-            }
-            return null;
-        }
-
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
         public T[] GetComponents<T>()
         {
             var list = new List<T>();
@@ -171,27 +146,9 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            var list = new List<Component>();
-            foreach (Component c in mComponents)
-            {
-                if (!c.mDestroyed && type.IsInstanceOfType(c)) list.Add(c);
-            }
-            return list.ToArray();
-        }
-
-        public void GetComponents<T>(List<T> results)
-        {
-            results.Clear();
-            results.AddRange(GetComponents<T>());
-        }
-
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 
         public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-
-        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -215,14 +172,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear();
-            CollectInChildren(results, includeInactive);
-        }
-
-        public void GetComponentsInChildren<T>(List<T> results) => GetComponentsInChildren(false, results);
-
         private void CollectInChildren<T>(List<T> list, bool includeInactive)
         {
             if (!includeInactive && !activeInHierarchy) return;
@@ -242,60 +191,6 @@ namespace UnityEngine
                 if (c != null) return c;
             }
             return default;
-        }
-
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = mTransform; t != null; t = t.mParent)
-            {
-                Component c = t.gameObject.GetComponent(type);
-                if (c != null) return c;
-            }
-            return null;
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (Transform t = mTransform; t != null; t = t.mParent)
-            {
-                if (includeInactive || t.gameObject.activeInHierarchy)
-                    list.AddRange(t.gameObject.GetComponents<T>());
-            }
-            return list.ToArray();
-        }
-
-        // ---- messages ----
-
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            bool any = false;
-            foreach (Component c in mComponents.ToArray())
-            {
-                if (c is MonoBehaviour && !c.mDestroyed)
-                    any |= Engine.Send(c, methodName, value == null ? Array.Empty<object>() : new[] { value });
-            }
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in mTransform.mChildren.ToArray())
-                child.gameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-        }
-
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = mTransform; t != null; t = t.mParent)
-                t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
         }
 
         // ---- find ----
@@ -324,33 +219,6 @@ namespace UnityEngine
                 if (found != null) return found;
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in Engine.AllSceneObjects(false))
-            {
-                if (go.tag == tag) list.Add(go);
-            }
-            return list.ToArray();
-        }
-
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            var go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>();
-            go.AddComponent<MeshRenderer>();
-            go.AddComponent<BoxCollider>();
-            return go;
         }
     }
 }

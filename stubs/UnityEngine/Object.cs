@@ -8,9 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [Flags]
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
     public class Object
     {
         private static int sNextInstanceId;
@@ -24,8 +21,6 @@ namespace UnityEngine
             get { return mName; }
             set { mName = value; }
         }
-
-        public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() => mInstanceId;
 
@@ -54,31 +49,12 @@ namespace UnityEngine
 
         // ---- Instantiate ----
 
-        public static Object Instantiate(Object original) => CloneInto(original, null, false, null, null);
-
-        public static Object Instantiate(Object original, Transform parent) => CloneInto(original, parent, false, null, null);
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-            => CloneInto(original, parent, instantiateInWorldSpace, null, null);
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-            => CloneInto(original, null, false, position, rotation);
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-            => CloneInto(original, parent, false, position, rotation);
-
         public static T Instantiate<T>(T original) where T : Object => (T)CloneInto(original, null, false, null, null);
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)CloneInto(original, parent, false, null, null);
 
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
             => (T)CloneInto(original, parent, worldPositionStays, null, null);
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-            => (T)CloneInto(original, null, false, position, rotation);
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-            => (T)CloneInto(original, parent, false, position, rotation);
 
         /// <summary>Copy of a plain asset (not a GameObject or component).</summary>
         internal virtual Object CloneAsset()
@@ -283,24 +259,5 @@ namespace UnityEngine
                 return o;
             return null;
         }
-
-        public static T FindObjectOfType<T>(bool includeInactive) where T : Object
-        {
-            foreach (Object o in Engine.FindObjects(typeof(T), includeInactive))
-                return (T)o;
-            return null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
-
-        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
-        {
-            var list = new List<T>();
-            foreach (Object o in Engine.FindObjects(typeof(T), includeInactive))
-                list.Add((T)o);
-            return list.ToArray();
-        }
-
-        public static Object[] FindObjectsOfType(Type type) => new List<Object>(Engine.FindObjects(type, false)).ToArray();
     }
 }

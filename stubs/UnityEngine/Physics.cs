@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's physics: every collider is an axis-aligned box in world space (BoxCollider:
-// center/size scaled by the transform; other shapes: their bounding box). Raycast/BoxCast/Overlap test
+// center/size scaled by the transform). Raycast/BoxCast/Overlap test
 // against the boxes. Each frame step, rigidbodies move by their velocity (no gravity, no response) and a pair
 // of overlapping colliders, one with a Rigidbody, raises OnCollisionEnter (or OnTriggerEnter when either is a
 // trigger) once when the contact begins, Stay while it lasts and Exit when it ends; IgnoreCollision holds.
@@ -8,43 +8,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-
     public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
-
-    [Flags]
-    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-
-    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic, ContinuousSpeculative }
-
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
 
     public struct LayerMask
     {
-        private int mMask;
-
-        public int value { get { return mMask; } set { mMask = value; } }
-
-        public static implicit operator int(LayerMask mask) => mask.mMask;
-
-        public static implicit operator LayerMask(int mask) => new LayerMask { mMask = mask };
-
         private static readonly string[] sNames = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
 
-        public static string LayerToName(int layer) => layer >= 0 && layer < sNames.Length ? sNames[layer] : "";
-
         public static int NameToLayer(string layerName) => Array.IndexOf(sNames, layerName);
-
-        public static int GetMask(params string[] layerNames)
-        {
-            int m = 0;
-            foreach (string n in layerNames)
-            {
-                int l = NameToLayer(n);
-                if (l >= 0) m |= 1 << l;
-            }
-            return m;
-        }
     }
 
     public class Collider : Component
@@ -53,8 +23,6 @@ namespace UnityEngine
 
         public bool enabled { get { return mEnabled; } set { mEnabled = value; } }
         public bool isTrigger { get; set; }
-        public PhysicMaterial material { get; set; }
-        public PhysicMaterial sharedMaterial { get; set; }
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>(true);
 
         /// <summary>The world-space box the stand-in collides with.</summary>
@@ -81,18 +49,6 @@ namespace UnityEngine
         internal virtual Vector3 LocalSize => Vector3.one;
 
         internal bool IsActive => mEnabled && !mDestroyed && gameObject.mInScene && gameObject.activeInHierarchy;
-
-        public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
-
-        public Vector3 ClosestPointOnBounds(Vector3 position) => bounds.ClosestPoint(position);
-
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = default;
-            if (!bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
-            hitInfo = Physics.MakeHit(this, ray, d);
-            return true;
-        }
     }
 
     public class BoxCollider : Collider
@@ -103,87 +59,10 @@ namespace UnityEngine
         internal override Vector3 LocalSize => size;
     }
 
-    public class SphereCollider : Collider
-    {
-        public Vector3 center { get; set; } = Vector3.zero;
-        public float radius { get; set; } = 0.5f;
-        internal override Vector3 LocalCenter => center;
-        internal override Vector3 LocalSize => Vector3.one * (radius * 2f);
-    }
-
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center { get; set; } = Vector3.zero;
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
-        public int direction { get; set; } = 1;
-        internal override Vector3 LocalCenter => center;
-        internal override Vector3 LocalSize
-        {
-            get
-            {
-                Vector3 s = Vector3.one * (radius * 2f);
-                s[direction] = Math.Max(height, radius * 2f);
-                return s;
-            }
-        }
-    }
-
-    public class MeshCollider : Collider
-    {
-        public Mesh sharedMesh { get; set; }
-        public bool convex { get; set; }
-    }
-
-    public sealed class PhysicMaterial : Object
-    {
-        public float bounciness { get; set; }
-        public float dynamicFriction { get; set; } = 0.6f;
-        public float staticFriction { get; set; } = 0.6f;
-    }
-
     public sealed class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }
-        public float mass { get; set; } = 1f;
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
-        public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public bool detectCollisions { get; set; } = true;
-        public RigidbodyConstraints constraints { get; set; }
-        public CollisionDetectionMode collisionDetectionMode { get; set; }
-        public RigidbodyInterpolation interpolation { get; set; }
-        public Vector3 centerOfMass { get; set; }
-        public float maxAngularVelocity { get; set; } = 7f;
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void MoveRotation(Quaternion r) => transform.rotation = r;
-
-        public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
-
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            if (isKinematic) return;
-            switch (mode)
-            {
-                case ForceMode.Force: velocity += force * (Time.deltaTime / Math.Max(mass, 1e-6f)); break;
-                case ForceMode.Acceleration: velocity += force * Time.deltaTime; break;
-                case ForceMode.Impulse: velocity += force / Math.Max(mass, 1e-6f); break;
-                default: velocity += force; break;
-            }
-        }
-
-        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) => AddForce(transform.TransformDirection(force), mode);
-        public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
-        public void AddExplosionForce(float force, Vector3 position, float radius) { }
-        public void Sleep() => velocity = Vector3.zero;
-        public void WakeUp() { }
-        public bool IsSleeping() => velocity == Vector3.zero;
     }
 
     public struct ContactPoint
@@ -192,7 +71,6 @@ namespace UnityEngine
         public Vector3 normal { get; internal set; }
         public Collider thisCollider { get; internal set; }
         public Collider otherCollider { get; internal set; }
-        public float separation => 0f;
     }
 
     public class Collision
@@ -201,14 +79,7 @@ namespace UnityEngine
         internal ContactPoint[] mContacts;
 
         public Collider collider => mCollider;
-        public GameObject gameObject => mCollider != null ? mCollider.gameObject : null;
-        public Transform transform => mCollider != null ? mCollider.transform : null;
-        public Rigidbody rigidbody => mCollider != null ? mCollider.attachedRigidbody : null;
         public Vector3 relativeVelocity { get; internal set; }
-        public Vector3 impulse => Vector3.zero;
-        public ContactPoint[] contacts => mContacts;
-        public int contactCount => mContacts.Length;
-        public ContactPoint GetContact(int index) => mContacts[index];
     }
 
     public struct RaycastHit
@@ -219,40 +90,24 @@ namespace UnityEngine
         public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Collider collider => mCollider;
-        public Transform transform => mCollider != null ? mCollider.transform : null;
-        public Rigidbody rigidbody => mCollider != null ? mCollider.attachedRigidbody : null;
     }
 
     public static class Physics
     {
         public const int DefaultRaycastLayers = -5;
         public const int AllLayers = -1;
-        public const int IgnoreRaycastLayer = 4;
 
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
         public static bool queriesHitTriggers { get; set; } = true;
 
         private static readonly HashSet<(Collider, Collider)> sIgnored = new HashSet<(Collider, Collider)>();
         private static readonly HashSet<(int, int)> sIgnoredLayers = new HashSet<(int, int)>();
         private static Dictionary<(Collider, Collider), bool> sContacts = new Dictionary<(Collider, Collider), bool>();
 
-        public static void IgnoreCollision(Collider a, Collider b) => IgnoreCollision(a, b, true);
-
         public static void IgnoreCollision(Collider a, Collider b, bool ignore)
         {
             if (ignore) { sIgnored.Add((a, b)); sIgnored.Add((b, a)); }
             else { sIgnored.Remove((a, b)); sIgnored.Remove((b, a)); }
         }
-
-        public static bool GetIgnoreCollision(Collider a, Collider b) => sIgnored.Contains((a, b));
-
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
-        {
-            if (ignore) { sIgnoredLayers.Add((layer1, layer2)); sIgnoredLayers.Add((layer2, layer1)); }
-            else { sIgnoredLayers.Remove((layer1, layer2)); sIgnoredLayers.Remove((layer2, layer1)); }
-        }
-
-        public static bool GetIgnoreLayerCollision(int layer1, int layer2) => sIgnoredLayers.Contains((layer1, layer2));
 
         internal static void Reset()
         {
@@ -298,12 +153,6 @@ namespace UnityEngine
             return true;
         }
 
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => CastAll(ray, Vector3.zero, maxDistance, layerMask, q);
-
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => CastAll(new Ray(origin, direction), Vector3.zero, maxDistance, layerMask, q);
-
         private static RaycastHit[] CastAll(Ray ray, Vector3 halfExtents, float maxDistance, int layerMask, QueryTriggerInteraction q)
         {
             var hits = new List<RaycastHit>();
@@ -323,22 +172,6 @@ namespace UnityEngine
             return hits.ToArray();
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-        {
-            RaycastHit[] all = CastAll(ray, Vector3.zero, maxDistance, layerMask, q);
-            hitInfo = all.Length > 0 ? all[0] : default;
-            return all.Length > 0;
-        }
-
-        public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Raycast(ray, out _, maxDistance, layerMask, q);
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask, q);
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask, q);
-
         public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo, Quaternion orientation, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
         {
             RaycastHit[] all = CastAll(new Ray(center, direction), halfExtents, maxDistance, layerMask, q);
@@ -346,32 +179,14 @@ namespace UnityEngine
             return all.Length > 0;
         }
 
-        public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo)
-            => BoxCast(center, halfExtents, direction, out hitInfo, Quaternion.identity);
-
-        public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, Quaternion orientation = default, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => BoxCast(center, halfExtents, direction, out _, orientation, maxDistance, layerMask, q);
-
-        public static RaycastHit[] BoxCastAll(Vector3 center, Vector3 halfExtents, Vector3 direction, Quaternion orientation = default, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => CastAll(new Ray(center, direction), halfExtents, maxDistance, layerMask, q);
-
-        public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => BoxCast(ray.origin, Vector3.one * radius, ray.direction, out hitInfo, Quaternion.identity, maxDistance, layerMask, q);
-
         public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation = default, int layerMask = AllLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
         {
             var box = new Bounds(center, halfExtents * 2f);
             return ActiveColliders().FindAll(c => Accept(c, layerMask, q) && c.bounds.Intersects(box)).ToArray();
         }
 
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => ActiveColliders().FindAll(c => Accept(c, layerMask, q) && (c.bounds.ClosestPoint(position) - position).sqrMagnitude <= radius * radius).ToArray();
-
         public static bool CheckBox(Vector3 center, Vector3 halfExtents, Quaternion orientation = default, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
             => OverlapBox(center, halfExtents, orientation, layerMask, q).Length > 0;
-
-        public static bool CheckSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => OverlapSphere(position, radius, layerMask, q).Length > 0;
 
         // ---- the frame step ----
 

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's rendering components (Camera, Canvas, CanvasGroup, CanvasRenderer, Renderer,
-// MeshRenderer, SkinnedMeshRenderer, MeshFilter, SpriteRenderer), Gizmos and RectTransformUtility: plain
+// MeshRenderer, SkinnedMeshRenderer, MeshFilter), Gizmos and RectTransformUtility: plain
 // state, nothing is drawn. The camera projects with its transform and a fixed perspective (or orthographic)
 // lens onto the Screen.
 using System;
@@ -7,10 +7,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
     public sealed class Camera : Behaviour
     {
         private static readonly List<Camera> sCameras = new List<Camera>();
@@ -19,11 +15,6 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public Color backgroundColor { get; set; } = Color.black;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public RenderTexture targetTexture { get; set; }
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public int pixelWidth => (int)(Screen.width * rect.width);
@@ -46,12 +37,6 @@ namespace UnityEngine
                 return null;
             }
         }
-
-        public static Camera current => main;
-
-        public static Camera[] allCameras => sCameras.FindAll(c => c.isActiveAndEnabled).ToArray();
-
-        public static int allCamerasCount => allCameras.Length;
 
         public Vector3 WorldToViewportPoint(Vector3 p)
         {
@@ -79,12 +64,7 @@ namespace UnityEngine
             return t.position + t.rotation * local;
         }
 
-        public Vector3 ScreenToWorldPoint(Vector3 s)
-            => ViewportToWorldPoint(new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z));
-
         public Vector3 ScreenToViewportPoint(Vector3 s) => new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z);
-
-        public Vector3 ViewportToScreenPoint(Vector3 v) => new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
 
         public Ray ViewportPointToRay(Vector3 v)
         {
@@ -108,15 +88,7 @@ namespace UnityEngine
     [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; } = RenderMode.ScreenSpaceOverlay;
-        public Camera worldCamera { get; set; }
-        public float planeDistance { get; set; } = 100f;
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool overrideSorting { get; set; }
-        public bool pixelPerfect { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-        public bool isRootCanvas => transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null;
         public Canvas rootCanvas
         {
             get
@@ -130,8 +102,6 @@ namespace UnityEngine
                 return c;
             }
         }
-
-        public static void ForceUpdateCanvases() { }
 
         /// <summary>A root canvas covers the screen, as Unity sizes it.</summary>
         internal override void EngineAwake()
@@ -149,46 +119,20 @@ namespace UnityEngine
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
         public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     public sealed class CanvasRenderer : Component
     {
-        public bool cull { get; set; }
-        public float GetAlpha() => mAlpha;
-        public void SetAlpha(float alpha) => mAlpha = alpha;
-        private float mAlpha = 1f;
-        public Color GetColor() => mColor;
-        public void SetColor(Color color) => mColor = color;
-        private Color mColor = Color.white;
-        public void Clear() { }
     }
 
     public class Renderer : Component
     {
         private Material[] mMaterials = new Material[0];
-        private bool mEnabled = true;
-
-        public bool enabled { get { return mEnabled; } set { mEnabled = value; } }
-        public bool isVisible => mEnabled && gameObject.activeInHierarchy;
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
-        public bool receiveShadows { get; set; } = true;
-        public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
-
-        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
 
         public Material sharedMaterial
         {
             get { return mMaterials.Length > 0 ? mMaterials[0] : null; }
             set { if (mMaterials.Length == 0) mMaterials = new Material[1]; mMaterials[0] = value; }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])mMaterials.Clone(); }
-            set { mMaterials = (Material[])value.Clone(); }
         }
 
         /// <summary>The renderer's own copy of its first material (made on first use, as Unity does).</summary>
@@ -204,54 +148,18 @@ namespace UnityEngine
         }
 
         private bool mOwnCopy;
-
-        public Material[] materials
-        {
-            get { return sharedMaterials; }
-            set { sharedMaterials = value; }
-        }
     }
 
     public sealed class MeshRenderer : Renderer { }
 
     public sealed class SkinnedMeshRenderer : Renderer
     {
-        public Mesh sharedMesh { get; set; }
         public Transform rootBone { get; set; }
         public Transform[] bones { get; set; } = new Transform[0];
     }
 
-    public sealed class SpriteRenderer : Renderer
-    {
-        public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
-    }
-
-    public sealed class LineRenderer : Renderer
-    {
-        private Vector3[] mPositions = new Vector3[0];
-        public int positionCount { get { return mPositions.Length; } set { Array.Resize(ref mPositions, value); } }
-        public void SetPosition(int index, Vector3 p) => mPositions[index] = p;
-        public Vector3 GetPosition(int index) => mPositions[index];
-        public void SetPositions(Vector3[] p) { mPositions = (Vector3[])p.Clone(); }
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public bool useWorldSpace { get; set; } = true;
-    }
-
     public sealed class MeshFilter : Component
     {
-        public Mesh sharedMesh { get; set; }
-        public Mesh mesh { get { return sharedMesh ?? (sharedMesh = new Mesh()); } set { sharedMesh = value; } }
-    }
-
-    public sealed class Light : Behaviour
-    {
-        public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
-        public float range { get; set; } = 10f;
     }
 
     public static class Gizmos
@@ -259,11 +167,6 @@ namespace UnityEngine
         public static Color color { get; set; } = Color.white;
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
         public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawSphere(Vector3 center, float radius) { }
-        public static void DrawLine(Vector3 from, Vector3 to) { }
-        public static void DrawWireCube(Vector3 center, Vector3 size) { }
-        public static void DrawCube(Vector3 center, Vector3 size) { }
-        public static void DrawRay(Vector3 from, Vector3 direction) { }
     }
 
     public static class RectTransformUtility
@@ -290,16 +193,6 @@ namespace UnityEngine
             return true;
         }
 
-        public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
-        {
-            bool ok = ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out Vector2 local);
-            worldPoint = rect.TransformPoint(local);
-            return ok;
-        }
-
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint)
-            => RectangleContainsScreenPoint(rect, screenPoint, null);
-
         public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
             => ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out Vector2 p) && rect.rect.Contains(p);
 
@@ -313,5 +206,4 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
 }

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
-
     public class Transform : Component, IEnumerable
     {
         internal Vector3 mLocalPosition = Vector3.zero;
@@ -16,8 +14,6 @@ namespace UnityEngine
         internal Vector3 mLocalScale = Vector3.one;
         internal Transform mParent;
         internal readonly List<Transform> mChildren = new List<Transform>();
-
-        public bool hasChanged { get; set; }
 
         // ---- tree ----
 
@@ -40,8 +36,6 @@ namespace UnityEngine
         public int childCount => mChildren.Count;
 
         public Transform GetChild(int index) => mChildren[index];
-
-        public void SetParent(Transform p) => SetParent(p, true);
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
@@ -110,30 +104,7 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string n) => Find(n);
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.mParent)
-            {
-                if (t == p) return true;
-            }
-            return false;
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in mChildren.ToArray())
-                c.SetParent(null, true);
-        }
-
         private List<Transform> Siblings => mParent != null ? mParent.mChildren : null;
-
-        public int GetSiblingIndex()
-        {
-            List<Transform> s = Siblings;
-            return s != null ? s.IndexOf(this) : Engine.RootIndex(gameObject);
-        }
 
         public void SetSiblingIndex(int index)
         {
@@ -147,10 +118,6 @@ namespace UnityEngine
             s.Insert(Math.Max(0, Math.Min(index, s.Count)), this);
         }
 
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
         public IEnumerator GetEnumerator() => mChildren.ToArray().GetEnumerator();
 
         // ---- pose ----
@@ -158,19 +125,19 @@ namespace UnityEngine
         public Vector3 localPosition
         {
             get { return mLocalPosition; }
-            set { mLocalPosition = value; hasChanged = true; }
+            set { mLocalPosition = value; }
         }
 
         public Quaternion localRotation
         {
             get { return mLocalRotation; }
-            set { mLocalRotation = value.normalized; hasChanged = true; }
+            set { mLocalRotation = value.normalized; }
         }
 
         public Vector3 localScale
         {
             get { return mLocalScale; }
-            set { mLocalScale = value; hasChanged = true; }
+            set { mLocalScale = value; }
         }
 
         public Vector3 localEulerAngles
@@ -205,31 +172,11 @@ namespace UnityEngine
             set { rotation = Quaternion.LookRotation(value); }
         }
 
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-            set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
-        }
-
-        public void SetPositionAndRotation(Vector3 p, Quaternion r)
-        {
-            position = p;
-            rotation = r;
-        }
-
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 v = mLocalPosition + mLocalRotation * Vector3.Scale(mLocalScale, p);
             return mParent != null ? mParent.TransformPoint(v) : v;
         }
-
-        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
 
         public Vector3 InverseTransformPoint(Vector3 p)
         {
@@ -237,16 +184,6 @@ namespace UnityEngine
             v = Quaternion.Inverse(mLocalRotation) * (v - mLocalPosition);
             return new Vector3(Div(v.x, mLocalScale.x), Div(v.y, mLocalScale.y), Div(v.z, mLocalScale.z));
         }
-
-        public Vector3 InverseTransformPoint(float x, float y, float z) => InverseTransformPoint(new Vector3(x, y, z));
-
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-
-        public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
-
-        public Vector3 InverseTransformVector(Vector3 v) => InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero);
 
         public Matrix4x4 localToWorldMatrix
         {
@@ -256,72 +193,10 @@ namespace UnityEngine
                 return mParent != null ? mParent.localToWorldMatrix * m : m;
             }
         }
-
-        public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
-
-        public void Translate(Vector3 translation) => Translate(translation, Space.Self);
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            position += relativeTo == Space.World ? translation : TransformDirection(translation);
-        }
-
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
-
-        public void Translate(float x, float y, float z, Space relativeTo) => Translate(new Vector3(x, y, z), relativeTo);
-
-        public void Translate(Vector3 translation, Transform relativeTo)
-        {
-            position += relativeTo != null ? relativeTo.TransformDirection(translation) : translation;
-        }
-
-        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion e = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = mLocalRotation * e;
-            else rotation = e * rotation;
-        }
-
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-
-        public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z), relativeTo);
-
-        public void Rotate(Vector3 axis, float angle) => Rotate(axis, angle, Space.Self);
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            if (relativeTo == Space.Self) localRotation = mLocalRotation * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-
-        public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
-
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            Vector3 d = worldPosition - position;
-            if (d.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(d, worldUp);
-        }
     }
 
     public sealed class RectTransform : Transform
     {
-        public enum Axis { Horizontal, Vertical }
-
-        public enum Edge { Left, Right, Top, Bottom }
-
         private Vector2 mAnchorMin = new Vector2(0.5f, 0.5f);
         private Vector2 mAnchorMax = new Vector2(0.5f, 0.5f);
         private Vector2 mPivot = new Vector2(0.5f, 0.5f);
@@ -330,8 +205,6 @@ namespace UnityEngine
         public Vector2 anchorMin { get { return mAnchorMin; } set { Vector2 p = anchoredPosition; mAnchorMin = value; anchoredPosition = p; } }
 
         public Vector2 anchorMax { get { return mAnchorMax; } set { Vector2 p = anchoredPosition; mAnchorMax = value; anchoredPosition = p; } }
-
-        public Vector2 pivot { get { return mPivot; } set { Vector2 p = anchoredPosition; mPivot = value; anchoredPosition = p; } }
 
         public Vector2 sizeDelta { get { return mSizeDelta; } set { Vector2 p = anchoredPosition; mSizeDelta = value; anchoredPosition = p; } }
 
@@ -372,12 +245,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 anchoredPosition3D
-        {
-            get { Vector2 p = anchoredPosition; return new Vector3(p.x, p.y, mLocalPosition.z); }
-            set { anchoredPosition = value; mLocalPosition.z = value.z; }
-        }
-
         public Rect rect
         {
             get
@@ -411,44 +278,5 @@ namespace UnityEngine
                 anchoredPosition = p + Vector2.Scale(d, mPivot);
             }
         }
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            int i = (int)axis;
-            Vector2 sd = mSizeDelta;
-            sd[i] = size - ParentRect.size[i] * (mAnchorMax[i] - mAnchorMin[i]);
-            sizeDelta = sd;
-        }
-
-        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-        {
-            int axis = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-            bool end = edge == Edge.Top || edge == Edge.Right;
-            float anchor = end ? 1f : 0f;
-            Vector2 amin = mAnchorMin, amax = mAnchorMax;
-            amin[axis] = anchor; amax[axis] = anchor;
-            Vector2 p = anchoredPosition;
-            mAnchorMin = amin; mAnchorMax = amax;
-            Vector2 sd = mSizeDelta; sd[axis] = size; mSizeDelta = sd;
-            p[axis] = end ? -inset - size * (1f - mPivot[axis]) : inset + size * mPivot[axis];
-            anchoredPosition = p;
-        }
-
-        public void GetLocalCorners(Vector3[] corners)
-        {
-            Rect r = rect;
-            corners[0] = new Vector3(r.xMin, r.yMin, 0f);
-            corners[1] = new Vector3(r.xMin, r.yMax, 0f);
-            corners[2] = new Vector3(r.xMax, r.yMax, 0f);
-            corners[3] = new Vector3(r.xMax, r.yMin, 0f);
-        }
-
-        public void GetWorldCorners(Vector3[] corners)
-        {
-            GetLocalCorners(corners);
-            for (int i = 0; i < 4; i++) corners[i] = TransformPoint(corners[i]);
-        }
-
-        public void ForceUpdateRectTransforms() { }
     }
 }

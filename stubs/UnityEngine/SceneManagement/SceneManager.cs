@@ -12,24 +12,9 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         internal string mName;
-        internal int mIndex;
 
         public string name => mName;
-        public int buildIndex => mIndex;
         public bool isLoaded => mName != null;
-        public bool IsValid() => mName != null;
-        public string path => "Assets/Scenes/" + mName + ".unity";
-        public int rootCount => GetRootGameObjects().Length;
-
-        public GameObject[] GetRootGameObjects()
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in Engine.RootsSnapshot())
-            {
-                if (!go.mDontDestroyOnLoad) list.Add(go);
-            }
-            return list.ToArray();
-        }
 
         public static bool operator ==(Scene a, Scene b) => a.mName == b.mName;
         public static bool operator !=(Scene a, Scene b) => a.mName != b.mName;
@@ -47,12 +32,7 @@ namespace UnityEngine.SceneManagement
         public static event Action<Scene> sceneUnloaded;
         public static event Action<Scene, Scene> activeSceneChanged;
 
-        public static int sceneCount => sActive.isLoaded ? 1 : 0;
-        public static int sceneCountInBuildSettings => sScenes.Count;
-
         public static Scene GetActiveScene() => sActive;
-
-        public static Scene GetSceneByName(string name) => sActive.mName == name ? sActive : default;
 
         private static int IndexOf(string name) => sScenes.FindIndex(p => p.Key == name);
 
@@ -83,9 +63,6 @@ namespace UnityEngine.SceneManagement
 
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
 
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
-            => sceneBuildIndex >= 0 && sceneBuildIndex < sScenes.Count ? LoadSceneAsync(sScenes[sceneBuildIndex].Key) : null;
-
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             if (IndexOf(sceneName) < 0)
@@ -94,20 +71,12 @@ namespace UnityEngine.SceneManagement
                 return null;
             }
             var op = new AsyncOperation();
-            op.mProgress = 0.9f;
             Engine.sPendingOps.Add((op, () =>
             {
                 if (!op.allowSceneActivation) return false;
                 Load(sceneName, mode);
                 return true;
             }));
-            return op;
-        }
-
-        public static AsyncOperation UnloadSceneAsync(string sceneName)
-        {
-            var op = new AsyncOperation();
-            op.Finish();
             return op;
         }
 
@@ -129,8 +98,7 @@ namespace UnityEngine.SceneManagement
                     if (!go.mDontDestroyOnLoad) Engine.DestroyNow(go);
                 }
                 if (old.isLoaded) sceneUnloaded?.Invoke(old);
-                sActive = new Scene { mName = sceneName, mIndex = index };
-                Time.sLevelLoadTime = Time.sTime;
+                sActive = new Scene { mName = sceneName };
             }
             try
             {
@@ -140,7 +108,7 @@ namespace UnityEngine.SceneManagement
             {
                 Debug.LogException(e);
             }
-            Scene loaded = new Scene { mName = sceneName, mIndex = index };
+            Scene loaded = new Scene { mName = sceneName };
             sceneLoaded?.Invoke(loaded, mode);
             if (mode == LoadSceneMode.Single) activeSceneChanged?.Invoke(old, sActive);
         }
@@ -154,7 +122,5 @@ namespace UnityEngine.SceneManagement
             sceneUnloaded = null;
             activeSceneChanged = null;
         }
-
-        public static bool SetActiveScene(Scene scene) => scene == sActive;
     }
 }
