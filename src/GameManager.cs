@@ -170,6 +170,8 @@ public static class GameManager {
 	/// </summary>
 	public static Action onAdsRemoved;
 
+	public static Action<string, string> onIapRestored;
+
 	public static Action onSignin;
 
 	private static int sSigninTimes;
@@ -858,6 +860,10 @@ public static class GameManager {
 			if (productIdentifiers != null && productIdentifiers.Contains(noadsIapProduct.productIdentifier))
 			{
 				OnAdsRemoved();
+			}
+			for (int i = 0; productIdentifiers != null && onIapRestored != null && i < productIdentifiers.Count; i++)
+			{
+				onIapRestored(productIdentifiers[i], receipts != null && i < receipts.Count ? receipts[i] : null);
 			}
 			if (callback != null)
 			{

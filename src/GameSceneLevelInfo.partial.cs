@@ -6,14 +6,13 @@ public partial class GameSceneLevelInfo
     /// <summary>
     /// The root's Animator (play, show, hold, hide).
     /// </summary>
-    private Animator levelInfoAni;
+    private Animator levelInfoAni { get { return gameObject.GetComponent<Animator>(); } }
 
     /// <summary>
     /// Binds the nodes Update and ShowAttackAI use, from this view and the level-info view SetType
     /// put under it; the nodes of the other level types stay null.
     /// </summary>
     private void Start(){
-        this.levelInfoAni = gameObject.GetComponent<Animator>();
         this.mMainCamera = Camera.main;
         // The race's canvas is Screen Space Overlay, drawn by no camera.
         this.mCanvasCamera = null;

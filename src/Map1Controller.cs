@@ -73,6 +73,8 @@ public class Map1Controller : MonoBehaviour, IDragHandler
         levelInfo.gameWorldMap = gameWorldMap;
         levelInfo.host = host;
         levelInfo.boss = boss;
+        levelInfo.Show();
+        levelInfo.Play();
         bloodGroove = GameSceneBloodGroove.Create(canvas, host);
         mCooldownTips = AttackCooldownTips.Create();
         Instantiate(Resources.Load<GameObject>("UIPrefabs/DragToControlPanel"), canvas).name = "DragToControlPanel";
@@ -157,6 +159,7 @@ public class Map1Controller : MonoBehaviour, IDragHandler
         GameManager.TrackEndPlay(GameManager.EndPlayType.success, Time.time - mStartTime, ccScore, 1f, rank, "", 0, "", levelGems, 1, coins);
         GameManager.AddGem(levelGems, "race");
         DragToControlPanel.Hide();
+        levelInfo.Hide();
         RewardBox.Create(RewardBox.RewardType.coin, coins);
         ReportTaskProgress(rank);
         if (LevelTemplate.Tem("level" + (GameManager.playerLevel + 1)) != null)
@@ -164,10 +167,14 @@ public class Map1Controller : MonoBehaviour, IDragHandler
     }
 
     /// <summary>
-    /// The one point where a finished race reports to the tasks (issue 12 fills it): the level,
-    /// the rank, the riders knocked down (ccScore) and the gems picked up.
+    /// The one point where a finished race reports to the tasks: the level, the riders knocked down
+    /// (ccScore) and a win.
     /// </summary>
     private void ReportTaskProgress(int rank)
     {
+        TaskManager.AddProgress(TaskType.kCompleteLevel, 1);
+        TaskManager.AddProgress(TaskType.kDefeatPlayer, ccScore);
+        if (rank == 1)
+            TaskManager.AddProgress(TaskType.kWinRace, 1);
     }
 }

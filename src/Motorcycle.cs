@@ -183,26 +183,12 @@ public class Motorcycle : MonoBehaviour
         if (isFallen)
             return;
         fightAI = aggressor;
-        Hurt(aggressor.weaponAttribute.ATK);
-        if (onBeAttacked != null)
-            onBeAttacked(this, aggressor, combo);
-    }
-
-    /// <summary>
-    /// A hit of damage from what is not a rider (a boss's grenade or shot).
-    /// </summary>
-    public void BeAttacked(int damage)
-    {
-        if (!isFallen)
-            Hurt(damage);
-    }
-
-    private void Hurt(int damage)
-    {
         mLastHp = ccCurrHp;
-        ccCurrHp = Mathf.Max(0, ccCurrHp - damage);
+        ccCurrHp = Mathf.Max(0, ccCurrHp - aggressor.weaponAttribute.ATK);
         if (ccCurrHp == 0)
             mFallTime = kFallDuration;
+        if (onBeAttacked != null)
+            onBeAttacked(this, aggressor, combo);
     }
 
     /// <summary>

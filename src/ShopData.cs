@@ -79,6 +79,7 @@ public abstract class ShopData
 
 	protected ShopData()
 	{
+		GameManager.onIapRestored += this.OnIapRestored;
 	}
 
 	/// <summary>
@@ -178,6 +179,7 @@ public abstract class ShopData
 			{ "level", this.level },
 			{ "site", site }
 		});
+		TaskManager.AddProgress(TaskType.kUpgrade, 1);
 		if (this.onUpgraded != null)
 		{
 			this.onUpgraded(this);

@@ -26,8 +26,6 @@ namespace UnityEngine
             time = 0f;
         }
 
-        public void Play(ulong delaySamples) => PlayDelayed(delaySamples / 44100f);
-
         public void PlayDelayed(float delay)
         {
             Play();

@@ -22,8 +22,6 @@ namespace UnityEngine
             set { mName = value; }
         }
 
-        public int GetInstanceID() => mInstanceId;
-
         internal static bool IsNull(Object o) => (object)o == null || o.mDestroyed;
 
         public static bool operator ==(Object a, Object b)
