@@ -40,14 +40,14 @@ public class Player
 public class PlayerLevel
 {
 	/// <summary>
-	/// The motorcycle the player rides (the one the race gives the player): its place in the
-	/// motorcycle table.
+	/// The motorcycle the player rides (the one chosen in the garage): its place in the motorcycle
+	/// table.
 	/// </summary>
 	public int BallId
 	{
 		get
 		{
-			return MotorcycleTemplate.Lis().IndexOf(GameManager.config.Shop_Motorcycle);
+			return PlayerData.GetCustomer().selectMotorcycleIndex;
 		}
 	}
 

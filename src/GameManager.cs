@@ -721,8 +721,6 @@ public static class GameManager {
 				information.dayRemainTimes--;
 				information.lastPlayTime = Time.unscaledTime;
 				playRewardsVideoTimes++;
-				// No interstitial right after a rewarded video.
-				ResetInterstitialAdTime();
 			}
 			TrackAd(eTrackAdBehavior.gt_ad_show_end, adsTag, result ? "success" : "fail");
 			if (callback != null)
@@ -1182,9 +1180,7 @@ public static class GameManager {
 
 		if (sOnlineTime == null)
 		{
-			GameObject onlineTime = new GameObject("OnlineTime");
-			UnityEngine.Object.DontDestroyOnLoad(onlineTime);
-			sOnlineTime = onlineTime.AddComponent<OnlineTime>();
+			sOnlineTime = new GameObject("OnlineTime").AddComponent<OnlineTime>();
 		}
 	}
 }

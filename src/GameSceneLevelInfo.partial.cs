@@ -16,13 +16,6 @@ public partial class GameSceneLevelInfo
         this.mMainCamera = Camera.main;
         // The race's canvas is Screen Space Overlay, drawn by no camera.
         this.mCanvasCamera = null;
-        this.mlevel = FindNode("level");
-        if (this.mlevel != null)
-        {
-            this.mlevelTransform = this.mlevel.transform;
-            this.mlevel_RectTransform = this.mlevel.GetComponent<RectTransform>();
-            this.mlevel_Text = this.mlevel.GetComponent<Text>();
-        }
         this.mbossHpBG = FindNode("bossHpBG");
         if (this.mbossHpBG != null)
         {

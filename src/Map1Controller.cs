@@ -25,7 +25,6 @@ public class Map1Controller : MonoBehaviour, IDragHandler
     public MotorcycleHost host { get; private set; }
     public Boss boss { get; private set; }
     public GameSceneLevelInfo levelInfo { get; private set; }
-    public GameSceneBloodGroove bloodGroove { get; private set; }
     /// <summary>
     /// The race's score: the riders the player has knocked down.
     /// </summary>
@@ -53,8 +52,9 @@ public class Map1Controller : MonoBehaviour, IDragHandler
     {
         level = LevelTemplate.Tem("level" + GameManager.playerLevel);
         gameWorldMap.Serialize(level.resPath, true);
-        host = MotorcycleHost.Create(GameManager.config.Shop_Motorcycle, 1, gameWorldMap);
-        host.SetWeapon(GameManager.config.Shop_Weapon, 1);
+        ShopDataMotorcycle motorcycle = ShopDataMotorcycle.list[PlayerData.GetCustomer().selectMotorcycleIndex];
+        host = MotorcycleHost.Create(motorcycle.template, motorcycle.level, gameWorldMap);
+        host.SetWeapon(GameManager.config.Shop_Weapon, ShopDataWeapon.list.Find(w => w.template == GameManager.config.Shop_Weapon).level);
         host.onAttack += OnHostAttack;
         host.onHitObstacle += OnHostHitObstacle;
         host.onGetRocket += OnHostGetRocket;
@@ -75,7 +75,7 @@ public class Map1Controller : MonoBehaviour, IDragHandler
         levelInfo.boss = boss;
         levelInfo.Show();
         levelInfo.Play();
-        bloodGroove = GameSceneBloodGroove.Create(canvas, host);
+        GameSceneBloodGroove.Create(canvas, host);
         mCooldownTips = AttackCooldownTips.Create();
         Instantiate(Resources.Load<GameObject>("UIPrefabs/DragToControlPanel"), canvas).name = "DragToControlPanel";
         DragToControlPanel.Show();
@@ -127,12 +127,12 @@ public class Map1Controller : MonoBehaviour, IDragHandler
     }
 
     /// <summary>
-    /// 吃到火箭：射向Boss，没有Boss就射向前面最近的骑手。
+    /// 吃到火箭：射向活着的Boss，没有就射向最近的骑手。
     /// </summary>
     private void OnHostGetRocket(Collider other)
     {
         Rocket rocket = other.GetComponentInParent<Rocket>();
-        Transform target = boss != null ? boss.transform : null;
+        Transform target = boss != null && boss.GetCurrentRace() > 0 ? boss.transform : null;
         if (target == null)
         {
             Motorcycle ahead = host.FindNearestRider(gameWorldMap.ActivateRange);

@@ -38,7 +38,6 @@ public class Motorcycle : MonoBehaviour
     public Motorcycle fightAI { get; protected set; }
     public int ccCurrHp { get; private set; }
     public int maxHp { get; private set; }
-    public bool isPlaying { get { return mIsPlaying; } }
     public bool isFallen { get { return mFallTime > 0f; } }
     /// <summary>
     /// The x the rider steers to; kept within the road.

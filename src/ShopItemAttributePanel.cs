@@ -1009,7 +1009,7 @@ public abstract class ShopItemAttributePanel : MonoBehaviour
 	private void OnClickCoinUpgrade()
 	{
 		int cost = this.mShopData.upgradeCoinCost;
-		if (this.mShopData.isMaxLevel || GameManager.coin < cost)
+		if (GameManager.coin < cost)
 		{
 			return;
 		}
@@ -1020,10 +1020,6 @@ public abstract class ShopItemAttributePanel : MonoBehaviour
 	private void OnClickAdsUpgrade()
 	{
 		ShopData sd = this.mShopData;
-		if (sd.isMaxLevel)
-		{
-			return;
-		}
 		GameManager.PlayRewardsVideoAds(this.upgradeAdsTag, success =>
 		{
 			if (success)

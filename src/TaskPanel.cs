@@ -522,6 +522,11 @@ public class TaskPanel : PopupPanel
                     mItems[i] = go.GetComponent<TaskPanelItem>();
                 }
             }
+            foreach (TaskPanelItem item in mItems)
+            {
+                item.onGetTaskBegin += OnGetTaskBegin;
+                item.onGetTaskOver += OnGetTaskOver;
+            }
         }
 
         int id = AppManager.Instance.Player.Level.BallId;
@@ -551,9 +556,12 @@ public class TaskPanel : PopupPanel
 
     }
 
+    /// <summary>
+    /// After a claim the page is laid out again: with nothing left to claim it takes the narrow layout.
+    /// </summary>
     private void OnGetTaskOver(TaskPanelItem sender)
     {
-
+        ResetPage();
     }
 
 

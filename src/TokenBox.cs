@@ -164,8 +164,7 @@ public class TokenBox : MonoBehaviour
     }
 
     /// <summary>
-    /// The newest box is the one the fly effects aim at. The flag count shows only while the
-    /// national-day activity runs.
+    /// The newest box is the one the fly effects aim at.
     /// </summary>
     private void Awake()
     {
@@ -176,7 +175,6 @@ public class TokenBox : MonoBehaviour
         OnCoinChanged(GameManager.coin);
         OnGemChanged(GameManager.gem);
         OnFlagChanged(GameManager.flag);
-        ccflag.SetActive(GameManager.hasNationalDayActivity);
     }
 
     private void OnDestroy()

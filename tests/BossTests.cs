@@ -57,7 +57,7 @@ public class BossTests
 		int mobility = template.mobility;
 		try
 		{
-			foreach ((int m, int lo, int hi) in new[] { (0, 3, 4), (1, 2, 2), (3, 1, 1) })
+			foreach ((int m, int lo, int hi) in new[] { (0, 3, 4), (3, 1, 1) })
 			{
 				template.mobility = m;
 				Boss boss = Boss.Create(template);

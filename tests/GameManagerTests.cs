@@ -145,16 +145,39 @@ public class GameManagerTests
 	}
 
 	[Fact]
-	public void RewardBoxGetAddsTheCurrencyAndCloses()
+	public void RewardBoxGetAddsTheCurrencyFliesItToTheTokenBoxAndCloses()
 	{
 		Fresh();
 		int gem = GameManager.gem;
+		TokenBox box = TokenBox.Create(new GameObject("Canvas").transform);
 		RewardBox.Create(RewardBox.RewardType.gem, 30);
 		Host.Step(0.1f);
 		Assert.True(Host.Click("RewardBox(Clone)/RewardBox/get"));
 		Assert.Equal(gem + 30, GameManager.gem);
+		Assert.Equal((gem + 30).ToString(), box.ccgemCount_Text.text);
+		Assert.NotNull(Host.Find("Canvas/TokenBox(Clone)/TokenBox/FlyGem(Clone)"));
 		Host.Run(1f);
 		Assert.Null(Host.Find("RewardBox(Clone)"));
+		Assert.Null(Host.Find("Canvas/TokenBox(Clone)/TokenBox/FlyGem(Clone)"));
+	}
+
+	[Fact]
+	public void CurrencyTipShowsTheCountWithTheTargetsIconAndReplacesTheLastTip()
+	{
+		Fresh();
+		ccU3DEngine.GamePlayCameraLogic cameras = new GameObject("Cameras").AddComponent<ccU3DEngine.GamePlayCameraLogic>();
+		cameras.mainCamera = new GameObject("Main").AddComponent<Camera>();
+		cameras.canvasCamera = new GameObject("Hud").AddComponent<Camera>();
+		GameObject target = new GameObject("Target");
+		target.AddComponent<ccU3DEngine.CurrencyIcon>().iconType = 1;
+		CurrencyTips.Show(5, target.transform, true);
+		CurrencyTips first = Host.Find("CurrencyTips(Clone)").GetComponent<CurrencyTips>();
+		Assert.Equal("5", first.cccount_Text.text);
+		Assert.Equal("gem", first.ccicon_Image.sprite.name);
+		CurrencyTips.Show(-3, target.transform);
+		Host.Step(0.1f);
+		Assert.True(first == null);
+		Assert.Equal("-3", Host.Find("CurrencyTips(Clone)").GetComponent<CurrencyTips>().cccount_Text.text);
 	}
 
 	[Fact]

@@ -151,6 +151,12 @@ public class ShopTests
 		YHApplicationStandaloneImp.PassNextPurchase("com.game.motor2");
 		motorPanel.ccIapBuy_CustomButton.onClick();
 		Assert.True(motor2.getted);
+
+		// A restore that reports the product bought gives the item back.
+		YHPlayerPrefs.SetInt(motor2.id + "_getted", 0);
+		YHApplicationStandaloneImp.PassNextPurchase("com.game.motor2");
+		GameManager.Restore();
+		Assert.True(motor2.getted);
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using LitJson;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,10 +9,7 @@ public class TaskTests
 	/// <summary>A new game (empty save of its own, clean engine) with one root canvas.</summary>
 	private static Transform Fresh()
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "task-tests-" + Guid.NewGuid().ToString("N")));
-		Host.Reset();
-		YHPlayerPrefs.Serialize(JsonMapper.ToObject("{}"));
-		GameManager.Init();
+		GameManagerTests.Fresh();
 		return new GameObject("Canvas", typeof(RectTransform), typeof(Canvas)).transform;
 	}
 
@@ -172,8 +168,10 @@ public class TaskTests
 		Assert.Equal(before, Mgr.CurrentTasksGroup.taskindexes);
 		Assert.Equal(0, Mgr.FreshenedTasksCount);
 
-		done.ClaimRewards(success => answer = success);
-		Assert.True(answer);
+		// The claim button; with nothing left to claim the page takes the narrow layout.
+		Assert.Equal(new Vector2(56, 0), panel.ccrefresh_RectTransform.offsetMin);
+		Click(Row(panel, 2).Find("complete"));
+		Assert.Equal(new Vector2(227, 0), panel.ccrefresh_RectTransform.offsetMin);
 		done.ClaimRewards(success => answer = success);
 		Assert.False(answer);
 		Assert.Equal(gem + third.gemRewardCount, GameManager.gem);

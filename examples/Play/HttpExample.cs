@@ -1,6 +1,7 @@
 // The HTTP example (`http [HOST]` in the example program): the caller's part of ALVOFEN's HttpManager - a
 // LitJson convertor, a responser, the header - and a post to HOST (default: the stand-in server started here
-// on 127.0.0.1) whose answer's fields are printed, then a post to a closed port that reaches the failure callback.
+// on 127.0.0.1) whose answer's fields are printed, a post to a closed port that reaches the failure callback, and a
+// post whose session is killed in flight, which calls neither.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -60,13 +61,14 @@ public static class HttpExample
         HttpManager.HTTPHeader = new Dictionary<string, string> { { "Content-Type", "application/json" } };
         HttpManager.DataConvertor = new JsonConvertor();
         HttpManager.HttpResponser = new LogResponser();
-        Post();
+        Post(false);
+        Post(true);
 
         HttpManager.HTTP_HOST_IP = "http://127.0.0.1:" + StandInHttpServer.FreePort();
-        Post();
+        Post(false);
     }
 
-    private static void Post()
+    private static void Post(bool kill)
     {
         bool done = false;
         var package = new ScoreSendPackage { NetMsg = "score", Path = "/score", name = "rider", score = 12, RevPackage = new ScoreRevPackage() };
@@ -82,12 +84,18 @@ public static class HttpExample
                 Console.WriteLine("http: failed: " + error);
                 done = true;
             });
+        if (kill)
+        {
+            Host.Step(1f / 30f);
+            HttpManager.KillSession(package.NetMsg);
+        }
         // Frames go on while the answer travels.
-        DateTime end = DateTime.UtcNow.AddSeconds(10);
+        DateTime end = DateTime.UtcNow.AddSeconds(kill ? 1 : 10);
         while (!done && DateTime.UtcNow < end)
         {
             Host.Step(1f / 30f);
             Thread.Sleep(5);
         }
+        if (kill) Console.WriteLine("http: killed session: " + (done ? "called back" : "no callback"));
     }
 }

@@ -21,7 +21,7 @@ public static class Program
         // ---- end of scenes ----
 
         SceneManager.LoadScene(0);
-        Host.Step(1f / 30f);
+        do Host.Step(1f / 30f); while (LoadingScene.Loading); // the boot, through the loading scene
 
         string line;
         while (!Host.QuitRequested && (line = Console.ReadLine()) != null)

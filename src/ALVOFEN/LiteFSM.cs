@@ -12,13 +12,11 @@ namespace ALVOFEN
 
         public LiteFSMState CurrentState { get; private set; }
 
-        public LiteFSMState AddState(string name, Action<LiteFSMState> onUpdate, Action<LiteFSMState> onEnter = null, Action<LiteFSMState> onExit = null)
+        public LiteFSMState AddState(string name, Action<LiteFSMState> onUpdate)
         {
             LiteFSMState state = new LiteFSMState();
             state.Name = name;
             state.OnUpdate = onUpdate;
-            state.OnEnter = onEnter;
-            state.OnExit = onExit;
             return AddState(state);
         }
 

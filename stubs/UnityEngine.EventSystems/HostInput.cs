@@ -202,6 +202,7 @@ namespace UnityEngine
                 sb.Append(" [Image");
                 if (image.type == Image.Type.Filled || image.fillAmount != 1f) { sb.Append(" fill=").Append(Num(image.fillAmount)); }
                 if (image.color.a != 1f) { sb.Append(" a=").Append(Num(image.color.a)); }
+                if (go.transform.localScale.x != 1f) { sb.Append(" scaleX=").Append(Num(go.transform.localScale.x)); } // bars drawn by scale
                 sb.Append(']');
             }
             RawImage raw = go.GetComponent<RawImage>();

@@ -24,6 +24,7 @@ namespace UnityEngine
             mPaused = false;
             mDelay = 0f;
             time = 0f;
+            if (mPlaying) Debug.Log(gameObject.name + " plays " + clip.name);
         }
 
         public void PlayDelayed(float delay)

@@ -158,7 +158,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    if (f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType))
                         continue;
                     object v = f.GetValue(from);
                     if (TryCopyValue(v, f.FieldType, map, depth, out object nv))
