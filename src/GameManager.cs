@@ -262,14 +262,14 @@ public static class GameManager {
 	}
 
 	/// <summary>
-	/// True while the activity row (NationalDayEvents[100000]) has both times and has not ended.
+	/// True while the activity row (NationalDayEvents[100000]) is there and has not ended.
 	/// </summary>
 	public static bool hasNationalDayActivity
 	{
 		get
 		{
 			NationalDayEvent activity = nationalDayEvent;
-			return activity != null && !string.IsNullOrEmpty(activity.startTime) && !string.IsNullOrEmpty(activity.endTime) && nowTime < DateTime.Parse(activity.endTime).Ticks;
+			return activity != null && nowTime < DateTime.Parse(activity.endTime).Ticks;
 		}
 	}
 

@@ -54,7 +54,7 @@ public class Map1Controller : MonoBehaviour, IDragHandler
         gameWorldMap.Serialize(level.resPath, true);
         ShopDataMotorcycle motorcycle = ShopDataMotorcycle.list[PlayerData.GetCustomer().selectMotorcycleIndex];
         host = MotorcycleHost.Create(motorcycle.template, motorcycle.level, gameWorldMap);
-        host.SetWeapon(GameManager.config.Shop_Weapon, ShopDataWeapon.list.Find(w => w.template == GameManager.config.Shop_Weapon).level);
+        host.SetWeapon(GameManager.config.Shop_Weapon, ShopDataWeapon.list.Find(w => w.key == GameManager.config.Shop_Weapon.key).level);
         host.onAttack += OnHostAttack;
         host.onHitObstacle += OnHostHitObstacle;
         host.onGetRocket += OnHostGetRocket;

@@ -43,7 +43,7 @@ public class WeaponTrialPanel : TrialPanel {
     /// </summary>
     public static WeaponTrialPanel Create(Transform parent) {
         WeaponTrialPanel panel = TrialPanel.Create<WeaponTrialPanel>(parent);
-        panel.shopData = ShopDataWeapon.list.Find(sd => sd.template == GameManager.config.TrialWeapon);
+        panel.shopData = ShopDataWeapon.list.Find(sd => sd.key == GameManager.config.TrialWeapon.key);
         return panel;
     }
 }

@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+// Only the tests may make a purchase pass (PassNextPurchase); the example's public calls can't.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("tests")]
+
 /// <summary>
-/// STAND-IN: the plain desktop stand-in for the device's ad, purchase, real-name, sign-in,
-/// analytics and notification services, so the game runs off-device. Ads are available and
-/// report a finished ad; purchases and restores answer unpaid (only a test's own call to
-/// PassNextPurchase makes one pass); real-name verification answers that the flow finished;
-/// analytics and notifications write a line to the log; udid is a stable id kept in the save.
+/// STAND-IN: the plain desktop stand-in for the device's ad, purchase, real-name, analytics and
+/// notification services, so the game runs off-device. Ads are available and report a finished ad;
+/// purchases and restores answer unpaid (only a test's own call to PassNextPurchase makes one
+/// pass); real-name verification answers that the flow finished; analytics and notifications write
+/// a line to the log; udid is a stable id kept in the save. Other members the game doesn't call stay empty.
 /// </summary>
 public class YHApplicationStandaloneImp : YHApplication
 {
@@ -15,8 +18,6 @@ public class YHApplicationStandaloneImp : YHApplication
     /// Set only by a test's own call to PassNextPurchase; consumed by the next buy or restore.
     /// </summary>
     private static string sPassProductIdentifier;
-
-    private bool mBannerVisible;
 
     public YHApplicationStandaloneImp()
     {
@@ -26,7 +27,7 @@ public class YHApplicationStandaloneImp : YHApplication
     /// <summary>
     /// For tests only: the next buy (or restore) of this product answers paid, once.
     /// </summary>
-    public static void PassNextPurchase(string productIdentifier)
+    internal static void PassNextPurchase(string productIdentifier)
     {
         YHApplicationStandaloneImp.sPassProductIdentifier = productIdentifier;
     }
@@ -38,7 +39,6 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void ManuallyInitializeAds(YHApplication.AdsType adsType)
     {
-        Log("ads initialized: " + adsType);
     }
 
     /// <summary>
@@ -54,7 +54,6 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void GetRealNameVerifiedInfo()
     {
-        Log("real-name info: verified");
     }
 
     public override void RegisterAntiAddictionService()
@@ -64,24 +63,21 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void ShowBanner(bool isTop, string tag)
     {
-        this.mBannerVisible = true;
         Log("banner shown (" + (isTop ? "top" : "bottom") + ", " + tag + ")");
     }
 
     public override void ShowBanner(bool isTop)
     {
-        this.ShowBanner(isTop, null);
     }
 
     public override void HideBanner()
     {
-        this.mBannerVisible = false;
         Log("banner hidden");
     }
 
     public override bool IsBannerVisible()
     {
-        return this.mBannerVisible;
+        return false;
     }
 
     public override int GetBannerHeight()
@@ -90,16 +86,14 @@ public class YHApplicationStandaloneImp : YHApplication
     }
 
     /// <summary>
-    /// Every interstitial overload reports a finished ad at once.
+    /// The completed action is never invoked by the untagged overloads; the game uses the tagged one.
     /// </summary>
     public override void ShowInterstitialAd(Action completed)
     {
-        this.ShowInterstitialAdForTag(null, completed);
     }
 
     public override void ShowInterstitialAd()
     {
-        this.ShowInterstitialAdForTag(null, null);
     }
 
     public override void ShowInterstitialAdForTag(string tag, Action completed)
@@ -113,7 +107,6 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void ShowInterstitialAdForTag(string tag)
     {
-        this.ShowInterstitialAdForTag(tag, null);
     }
 
     public override bool IsInterstitialAdAvailable()
@@ -137,21 +130,18 @@ public class YHApplicationStandaloneImp : YHApplication
     }
 
     /// <summary>
-    /// Every incentivized overload reports a finished ad (true) at once; the wait time is ignored.
+    /// The completed action of these three overloads is never invoked; the game uses the last one.
     /// </summary>
     public override void ShowIncentivizedAd(Action<bool> completed, float maxWaitingtimeForRewards)
     {
-        this.ShowIncentivizedAdForTag(null, completed);
     }
 
     public override void ShowIncentivizedAd(Action<bool> completed)
     {
-        this.ShowIncentivizedAdForTag(null, completed);
     }
 
     public override void ShowIncentivizedAdForTag(string tag, Action<bool> completed, float maxWaitingtimeForRewards)
     {
-        this.ShowIncentivizedAdForTag(tag, completed);
     }
 
     public override void ShowIncentivizedAdForTag(string tag, Action<bool> completed)
@@ -170,7 +160,6 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void QuitApp()
     {
-        Log("quit app");
     }
 
     public override void RateByUrl()
@@ -190,7 +179,6 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void TapticImpact(YHApplication.TapticImpactType tapticImpactType)
     {
-        Log("taptic impact " + tapticImpactType);
     }
 
     /// <summary>
@@ -212,7 +200,6 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void Share(string text, string imagePath)
     {
-        Log("share: " + text);
     }
 
     /// <summary>
@@ -254,12 +241,11 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override bool IapCanBuy()
     {
-        return true;
+        return false;
     }
 
     public override void SyncNetIapProducts()
     {
-        Log("sync iap products");
     }
 
     public override bool FacebookHasAuthorized => false;
@@ -268,19 +254,13 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void FacebookLogout()
     {
-        Log("facebook logout");
     }
 
     /// <summary>
-    /// Off-device there is no sign-in: the login answers not signed in.
+    /// The login callback is never invoked.
     /// </summary>
     public override void FacebookLogin(Action<bool, string> callback)
     {
-        Log("facebook login: not available");
-        if (callback != null)
-        {
-            callback(false, null);
-        }
     }
 
     public override void AnalyticsCustom(string eventName, Dictionary<string, object> parameters)
@@ -338,7 +318,6 @@ public class YHApplicationStandaloneImp : YHApplication
 
     public override void SendEmail(string subject, string recipients, string emailBody)
     {
-        Log("email to " + recipients + ": " + subject);
     }
 
     public override void SetKeyValue2NativeCode(string key, string value)
@@ -347,14 +326,10 @@ public class YHApplicationStandaloneImp : YHApplication
     }
 
     /// <summary>
-    /// There is no ad config off-device; the callback answers at once.
+    /// The callback is never invoked.
     /// </summary>
     public override void InitAvidlyAdConfigWithGameAccountId(string gameAccountId, bool completeTask, int isPaid, Action callback)
     {
-        if (callback != null)
-        {
-            callback();
-        }
     }
 
     /// <summary>

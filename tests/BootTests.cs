@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -8,23 +5,10 @@ using Xunit;
 
 public class BootTests
 {
-	// A new process: engine and unsaved prefs dropped, the save read again from GAME_DATA_DIR.
-	static void Restart()
-	{
-		Host.Reset();
-		typeof(YHPlayerPrefs).GetField("sJsonRoot", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-	}
-
-	static void FreshSave()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "boot-tests-" + Guid.NewGuid().ToString("N")));
-		Restart();
-	}
-
 	[Fact]
 	public void FirstSceneBootsThroughTheLoadingSceneToTheStartupScene()
 	{
-		FreshSave();
+		UtilitiesTests.FreshSave();
 		Host.RegisterScene("LoadingBlankScene", () => new GameObject("LoadingBlankScene").AddComponent<LoadingBlankScene>());
 		Host.RegisterScene("LoadingScene", () => UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/LoadingScene")).name = "LoadingScene");
 		Host.RegisterScene(GameApplication.StartupScene, () => new GameObject(GameApplication.StartupScene));
@@ -55,16 +39,16 @@ public class BootTests
 	[Fact]
 	public void GuidIsMadeOnceAndKeptAcrossARestart()
 	{
-		FreshSave();
+		UtilitiesTests.FreshSave();
 		string guid = GameDataManager.GetInstance().gameData.GUID;
 		Assert.False(string.IsNullOrEmpty(guid));
 		Assert.Equal(guid, GameDataManager.GetInstance().gameData.GUID);
 
-		Restart();
+		UtilitiesTests.Restart();
 		Assert.Equal(guid, GameDataManager.GetInstance().gameData.GUID);
 
 		// Another player's save gets another id.
-		FreshSave();
+		UtilitiesTests.FreshSave();
 		Assert.NotEqual(guid, GameDataManager.GetInstance().gameData.GUID);
 	}
 }

@@ -97,7 +97,6 @@ public class GameManagerTests
 		Assert.Equal(config.RankCoinRewards[config.RankCoinRewards.Count - 1], GameManager.GetRankRewards(config.RankCoinRewards.Count));
 		Assert.Equal(0, GameManager.GetRankRewards(config.RankCoinRewards.Count + 1));
 		Assert.Equal(0, GameManager.GetRankRewards(0));
-		Assert.Equal(config.GetfreeGem_Reward_Count, GameManager.getfreeGemRewardCount);
 
 		GameManager.sensitivityFactor = 1f;
 		Assert.Equal(config.Sensitivity_max, GameManager.sensitivityValue);

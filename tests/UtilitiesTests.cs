@@ -9,13 +9,13 @@ using Xunit;
 public class UtilitiesTests
 {
 	// A new process: engine and unsaved prefs dropped, the save read again from GAME_DATA_DIR.
-	static void Restart()
+	internal static void Restart()
 	{
 		Host.Reset();
 		typeof(YHPlayerPrefs).GetField("sJsonRoot", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
 
-	static void FreshSave()
+	internal static void FreshSave()
 	{
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "util-tests-" + Guid.NewGuid().ToString("N")));
 		Restart();
