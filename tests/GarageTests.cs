@@ -14,7 +14,7 @@ public class GarageTests
 	{
 		GameManagerTests.Fresh();
 		Host.RegisterScene("LoadingScene", () => Object.Instantiate(Resources.Load<GameObject>("Scenes/LoadingScene")).name = "LoadingScene");
-		Host.RegisterScene(GameApplication.StartupScene, () => new GameObject(GameApplication.StartupScene));
+		Host.RegisterScene(GameApplication.StartupScene, () => Object.Instantiate(Resources.Load<GameObject>("Scenes/Gameplay")).name = "Gameplay");
 		Host.RegisterScene("MotorcycleScene", () => Object.Instantiate(Resources.Load<GameObject>("Scenes/MotorcycleScene")).name = "MotorcycleScene");
 		SceneManager.LoadScene("MotorcycleScene");
 		Host.Step(1f / 30f);
@@ -61,13 +61,16 @@ public class GarageTests
 		Host.Run(0.1f);
 		Assert.Equal(Bike(0), Shown());
 
-		// The first bike is free at level 1: take it, then play through the curtain and the loading scene.
-		Click(Panel + "lockedNode/Unlock");
+		// Own the second bike, then play it through the curtain and the loading scene: the race rides it.
+		Click(Page + "rightArrow");
+		ShopDataMotorcycle.list[1].Get("test");
+		Host.Step(1f / 30f);
 		Click(Panel + "buttons/Play");
 		Assert.Equal("MotorcycleScene", SceneManager.GetActiveScene().name);
 		Host.Run(3f);
 		Assert.Equal(GameApplication.StartupScene, SceneManager.GetActiveScene().name);
-		Assert.Equal(0, PlayerData.GetCustomer().selectMotorcycleIndex);
+		Assert.Equal(1, PlayerData.GetCustomer().selectMotorcycleIndex);
+		Assert.Equal(ShopDataMotorcycle.list[1].key, Map1Controller.mapController.host.template.key);
 
 		SceneManager.LoadScene("MotorcycleScene");
 		Host.Step(1f / 30f);
