@@ -22,13 +22,12 @@ public static class ABTestManager {
 		Set(autoName, variantCount);
 	}
 	public static void Set(string name, int variantCount) {
-		int variant = YHPlayerPrefs.GetInt("abtest_" + name, -1);
-		if (variant < 0) {
-			variant = Random.Range(0, variantCount);
-			YHPlayerPrefs.SetInt("abtest_" + name, variant);
-			Log("new variant " + name + " = " + variant);
+		// Equal weights: every variant as likely.
+		int[] weights = new int[variantCount];
+		for (int i = 0; i < variantCount; ++i) {
+			weights[i] = 1;
 		}
-		functions[name] = variant;
+		SetWithWeights(name, weights);
 	}
 
 	public static void SetWithWeights(string name, params int[] weights) {
@@ -48,7 +47,7 @@ public static class ABTestManager {
 				r -= weights[i];
 			}
 			YHPlayerPrefs.SetInt("abtest_" + name, variant);
-			Log("new weighted variant " + name + " = " + variant);
+			Log("new variant " + name + " = " + variant);
 		}
 		functions[name] = variant;
 	}

@@ -3,19 +3,7 @@
 /// </summary>
 public class AppManager
 {
-	private static AppManager sInstance;
-
-	public static AppManager Instance
-	{
-		get
-		{
-			if (sInstance == null)
-			{
-				sInstance = new AppManager();
-			}
-			return sInstance;
-		}
-	}
+	public static readonly AppManager Instance = new AppManager();
 
 	public readonly ResourceMgr mResourcesManager = ResourceMgr.Instance;
 

@@ -22,40 +22,52 @@ public class ConfigManager
     }
 
     /// <summary>
+    /// Every table: its file under Resources/Config/ and what takes its CSV text. In load order: a
+    /// table that links to another comes after it, because a link is looked up while its row is read.
+    /// </summary>
+    private static readonly (string name, Action<string> setCsv)[] sTables =
+    {
+        // The text table's CSV goes through onLanguageConvert first, when one is set.
+        ("StringTemplate", csv => StringTemplate.SetSerializeCsv(csv != null && onLanguageConvert != null ? onLanguageConvert(csv) : csv)),
+        ("SoundTemplate", SoundTemplate.SetSerializeCsv),
+        ("HatTemplate", HatTemplate.SetSerializeCsv),
+        ("SuitTemplate", SuitTemplate.SetSerializeCsv),
+        ("QualityTemplate", QualityTemplate.SetSerializeCsv),
+        ("WeaponAttributeTemplate", WeaponAttributeTemplate.SetSerializeCsv),
+        ("WeaponMotionTemplate", WeaponMotionTemplate.SetSerializeCsv),
+        ("WeaponTemplate", WeaponTemplate.SetSerializeCsv),
+        ("MotorcycleAttributeTemplate", MotorcycleAttributeTemplate.SetSerializeCsv),
+        ("MotorcycleTemplate", MotorcycleTemplate.SetSerializeCsv),
+        ("AITemplate", AITemplate.SetSerializeCsv),
+        ("BossAttributeTemplate", BossAttributeTemplate.SetSerializeCsv),
+        ("BossTemplate", BossTemplate.SetSerializeCsv),
+        ("TaskTemplate", TaskTemplate.SetSerializeCsv),
+        ("UrgentTaskTemplate", UrgentTaskTemplate.SetSerializeCsv),
+        ("LevelTemplate", LevelTemplate.SetSerializeCsv),
+        ("ThemeTemplate", ThemeTemplate.SetSerializeCsv),
+        ("ThemeListTemplate", ThemeListTemplate.SetSerializeCsv),
+        ("CombKillTemplate", CombKillTemplate.SetSerializeCsv),
+        ("CommonConfigActivityExchangeTemplate", CommonConfigActivityExchangeTemplate.SetSerializeCsv),
+        ("CommonConfigTemplate", CommonConfigTemplate.SetSerializeCsv),
+        ("SigninTemplate", SigninTemplate.SetSerializeCsv),
+        ("MessageTemplate", MessageTemplate.SetSerializeCsv),
+        ("NationalDayEvent", csv => TableManager.GetInstance().SetNationalDayEventsCsv(csv)),
+    };
+
+    /// <summary>
     /// Empties every table, so the next Initialize reads them again.
     /// </summary>
     public static void Reset()
     {
         sInitialized = false;
-        StringTemplate.SetSerializeCsv(null);
-        SoundTemplate.SetSerializeCsv(null);
-        HatTemplate.SetSerializeCsv(null);
-        SuitTemplate.SetSerializeCsv(null);
-        QualityTemplate.SetSerializeCsv(null);
-        WeaponAttributeTemplate.SetSerializeCsv(null);
-        WeaponMotionTemplate.SetSerializeCsv(null);
-        WeaponTemplate.SetSerializeCsv(null);
-        MotorcycleAttributeTemplate.SetSerializeCsv(null);
-        MotorcycleTemplate.SetSerializeCsv(null);
-        AITemplate.SetSerializeCsv(null);
-        BossAttributeTemplate.SetSerializeCsv(null);
-        BossTemplate.SetSerializeCsv(null);
-        TaskTemplate.SetSerializeCsv(null);
-        UrgentTaskTemplate.SetSerializeCsv(null);
-        LevelTemplate.SetSerializeCsv(null);
-        ThemeTemplate.SetSerializeCsv(null);
-        ThemeListTemplate.SetSerializeCsv(null);
-        CombKillTemplate.SetSerializeCsv(null);
-        CommonConfigActivityExchangeTemplate.SetSerializeCsv(null);
-        CommonConfigTemplate.SetSerializeCsv(null);
-        SigninTemplate.SetSerializeCsv(null);
-        MessageTemplate.SetSerializeCsv(null);
-        TableManager.GetInstance().SetNationalDayEventsCsv(null);
+        foreach (var table in sTables)
+        {
+            table.setCsv(null);
+        }
     }
 
     /// <summary>
-    /// Loads every table once. A table that links to another is loaded after it, because a link
-    /// is looked up while its row is read.
+    /// Loads every table once.
     /// </summary>
     public static void Initialize()
     {
@@ -63,35 +75,10 @@ public class ConfigManager
         {
             return;
         }
-        string strings = GetConfigText("StringTemplate");
-        if (strings != null && onLanguageConvert != null)
+        foreach (var table in sTables)
         {
-            strings = onLanguageConvert(strings);
+            table.setCsv(GetConfigText(table.name));
         }
-        StringTemplate.SetSerializeCsv(strings);
-        SoundTemplate.SetSerializeCsv(GetConfigText("SoundTemplate"));
-        HatTemplate.SetSerializeCsv(GetConfigText("HatTemplate"));
-        SuitTemplate.SetSerializeCsv(GetConfigText("SuitTemplate"));
-        QualityTemplate.SetSerializeCsv(GetConfigText("QualityTemplate"));
-        WeaponAttributeTemplate.SetSerializeCsv(GetConfigText("WeaponAttributeTemplate"));
-        WeaponMotionTemplate.SetSerializeCsv(GetConfigText("WeaponMotionTemplate"));
-        WeaponTemplate.SetSerializeCsv(GetConfigText("WeaponTemplate"));
-        MotorcycleAttributeTemplate.SetSerializeCsv(GetConfigText("MotorcycleAttributeTemplate"));
-        MotorcycleTemplate.SetSerializeCsv(GetConfigText("MotorcycleTemplate"));
-        AITemplate.SetSerializeCsv(GetConfigText("AITemplate"));
-        BossAttributeTemplate.SetSerializeCsv(GetConfigText("BossAttributeTemplate"));
-        BossTemplate.SetSerializeCsv(GetConfigText("BossTemplate"));
-        TaskTemplate.SetSerializeCsv(GetConfigText("TaskTemplate"));
-        UrgentTaskTemplate.SetSerializeCsv(GetConfigText("UrgentTaskTemplate"));
-        LevelTemplate.SetSerializeCsv(GetConfigText("LevelTemplate"));
-        ThemeTemplate.SetSerializeCsv(GetConfigText("ThemeTemplate"));
-        ThemeListTemplate.SetSerializeCsv(GetConfigText("ThemeListTemplate"));
-        CombKillTemplate.SetSerializeCsv(GetConfigText("CombKillTemplate"));
-        CommonConfigActivityExchangeTemplate.SetSerializeCsv(GetConfigText("CommonConfigActivityExchangeTemplate"));
-        CommonConfigTemplate.SetSerializeCsv(GetConfigText("CommonConfigTemplate"));
-        SigninTemplate.SetSerializeCsv(GetConfigText("SigninTemplate"));
-        MessageTemplate.SetSerializeCsv(GetConfigText("MessageTemplate"));
-        TableManager.GetInstance().SetNationalDayEventsCsv(GetConfigText("NationalDayEvent"));
         sInitialized = true;
     }
 }

@@ -5,19 +5,7 @@ namespace ZALMENEX
 	/// </summary>
 	public class AudioDriver
 	{
-		private static AudioDriver sInstance;
-
-		public static AudioDriver Instance
-		{
-			get
-			{
-				if (sInstance == null)
-				{
-					sInstance = new AudioDriver();
-				}
-				return sInstance;
-			}
-		}
+		public static readonly AudioDriver Instance = new AudioDriver();
 
 		public void PlayEffect(string key)
 		{
