@@ -29,7 +29,6 @@ public class Motorcycle : MonoBehaviour
 
     public MotorcycleTemplate template { get; protected set; }
     public MotorcycleAttributeTemplate attribute { get; protected set; }
-    public WeaponTemplate weapon { get; protected set; }
     public WeaponAttributeTemplate weaponAttribute { get; protected set; }
     public GameWorldMap gameWorldMap { get; private set; }
     /// <summary>
@@ -59,7 +58,6 @@ public class Motorcycle : MonoBehaviour
 
     public void SetWeapon(WeaponTemplate weapon, int weaponLevel)
     {
-        this.weapon = weapon;
         this.weaponAttribute = weapon.attributeList[Mathf.Clamp(weaponLevel, 1, weapon.attributeList.Count) - 1];
     }
 
@@ -182,16 +180,13 @@ public class Motorcycle : MonoBehaviour
         if (isFallen)
             return;
         fightAI = aggressor;
-        mLastHp = ccCurrHp;
-        ccCurrHp = Mathf.Max(0, ccCurrHp - aggressor.weaponAttribute.ATK);
-        if (ccCurrHp == 0)
-            mFallTime = kFallDuration;
+        BeAttacked(aggressor.weaponAttribute.ATK);
         if (onBeAttacked != null)
             onBeAttacked(this, aggressor, combo);
     }
 
     /// <summary>
-    /// A boss's hit (grenade, shot): HP down by atk, falling at zero.
+    /// A hit of atk (a rider's weapon, a boss's grenade or shot): HP down by atk, falling at zero.
     /// </summary>
     public void BeAttacked(int atk)
     {

@@ -87,7 +87,6 @@ public class MotorcycleAI : Motorcycle
         mEmojiTransform.gameObject.SetActive(false);
         mRevengeObject = transform.Find("revenge");
         mRevengeObject.gameObject.SetActive(false);
-        mBodyMeshRenderer = GetComponentInChildren<SkinnedMeshRenderer>();
 
         mAIControllerFSM = new LiteFSM();
         mAIControllerFSM.AddState("running", OnRunningUpdate);

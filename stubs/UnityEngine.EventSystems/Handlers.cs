@@ -17,7 +17,7 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left = 0, Right = 1, Middle = 2 }
+        public enum InputButton { Left = 0 }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
@@ -40,10 +40,6 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         public static EventSystem current { get; set; }
-
-        public GameObject currentSelectedGameObject { get; private set; }
-
-        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
 
         protected virtual void OnEnable()
         {

@@ -27,13 +27,8 @@ namespace UnityEngine.UI
             return true;
         }
 
-        public virtual void OnPointerDown(PointerEventData eventData)
-        {
-            if (IsInteractable() && EventSystem.current != null)
-            {
-                EventSystem.current.SetSelectedGameObject(gameObject);
-            }
-        }
+        /// <summary>Takes the press, as in Unity: the click then goes to this object, not a parent's handler.</summary>
+        public virtual void OnPointerDown(PointerEventData eventData) { }
 
         public virtual void OnPointerUp(PointerEventData eventData) { }
     }
@@ -47,7 +42,6 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick
         {
             get { return m_OnClick; }
-            set { m_OnClick = value; }
         }
 
         public virtual void OnPointerClick(PointerEventData eventData)
@@ -99,7 +93,6 @@ namespace UnityEngine.UI
         public SubmitEvent onEndEdit
         {
             get { return m_OnEndEdit; }
-            set { m_OnEndEdit = value; }
         }
     }
 
@@ -120,7 +113,6 @@ namespace UnityEngine.UI
         private bool mDragging;
 
         public RectTransform content { get { return m_Content; } set { m_Content = value; } }
-        public Vector2 velocity { get; set; }
 
         private RectTransform viewRect
         {
@@ -147,12 +139,6 @@ namespace UnityEngine.UI
                 float hidden = hiddenSize.x;
                 return hidden <= 0f || m_Content == null ? 0f : Mathf.Clamp01(-m_Content.anchoredPosition.x / hidden);
             }
-            set
-            {
-                if (m_Content == null) { return; }
-                Vector2 pos = m_Content.anchoredPosition;
-                SetContentPosition(new Vector2(-Mathf.Clamp01(value) * hiddenSize.x, pos.y));
-            }
         }
 
         public float verticalNormalizedPosition
@@ -162,18 +148,11 @@ namespace UnityEngine.UI
                 float hidden = hiddenSize.y;
                 return hidden <= 0f || m_Content == null ? 1f : Mathf.Clamp01(1f - m_Content.anchoredPosition.y / hidden);
             }
-            set
-            {
-                if (m_Content == null) { return; }
-                Vector2 pos = m_Content.anchoredPosition;
-                SetContentPosition(new Vector2(pos.x, (1f - Mathf.Clamp01(value)) * hiddenSize.y));
-            }
         }
 
         public Vector2 normalizedPosition
         {
             get { return new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); }
-            set { horizontalNormalizedPosition = value.x; verticalNormalizedPosition = value.y; }
         }
 
         private void SetContentPosition(Vector2 position)
@@ -193,7 +172,6 @@ namespace UnityEngine.UI
                 return;
             }
             mDragging = true;
-            velocity = new Vector2(0f, 0f);
         }
 
         public virtual void OnDrag(PointerEventData eventData)
@@ -205,8 +183,6 @@ namespace UnityEngine.UI
             Vector2 delta = eventData.delta;
             Vector2 pos = m_Content.anchoredPosition;
             SetContentPosition(new Vector2(pos.x + (m_Horizontal ? delta.x : 0f), pos.y + (m_Vertical ? delta.y : 0f)));
-            float dt = Time.unscaledDeltaTime > 0f ? Time.unscaledDeltaTime : 1f / 60f;
-            velocity = new Vector2((m_Horizontal ? delta.x : 0f) / dt, (m_Vertical ? delta.y : 0f) / dt);
         }
 
         public virtual void OnEndDrag(PointerEventData eventData)

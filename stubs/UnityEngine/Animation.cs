@@ -8,7 +8,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+    public enum AnimatorUpdateMode { Normal, UnscaledTime }
 
     public struct AnimatorStateInfo
     {
@@ -45,15 +45,10 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
         public AnimatorUpdateMode updateMode { get; set; }
 
-        /// <summary>The number of layers (settable in the stand-in, for tests).</summary>
+        /// <summary>The number of layers: one in the stand-in.</summary>
         public int layerCount
         {
             get { return mLayers.Count; }
-            set
-            {
-                while (mLayers.Count < value) mLayers.Add(new Layer());
-                if (value >= 1 && mLayers.Count > value) mLayers.RemoveRange(value, mLayers.Count - value);
-            }
         }
 
         public static int StringToHash(string name)

@@ -79,7 +79,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
                 return null;
             }
-            return Engine.StartCoroutine(this, routine, null);
+            return Engine.StartCoroutine(this, routine);
         }
 
         private bool IsCoroutineHost() => !mDestroyed && mGameObject != null && (!mGameObject.mInScene || mGameObject.activeInHierarchy);
@@ -100,8 +100,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour mOwner;
-        internal IEnumerator mRoot;
-        internal string mMethodName;
         internal readonly Stack<IEnumerator> mStack = new Stack<IEnumerator>();
         internal object mWait;
         internal double mWaitEnd;

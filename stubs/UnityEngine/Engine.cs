@@ -116,7 +116,7 @@ namespace UnityEngine
             if (m == null) return false;
             object result = Call(c, m, m.GetParameters().Length == 0 ? null : args);
             if (result is IEnumerator routine && c is MonoBehaviour mb && !mb.mDestroyed)
-                StartCoroutine(mb, routine, message);
+                StartCoroutine(mb, routine);
             return true;
         }
 
@@ -326,9 +326,9 @@ namespace UnityEngine
 
         // ---- coroutines ----
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { mOwner = owner, mRoot = routine, mMethodName = methodName };
+            var co = new Coroutine { mOwner = owner };
             co.mStack.Push(routine);
             sCoroutines.Add(co);
             Advance(co);

@@ -52,7 +52,6 @@ namespace UnityEngine
         public float this[int i]
         {
             get { return i == 0 ? x : (i == 1 ? y : z); }
-            set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
         }
 
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
@@ -73,7 +72,6 @@ namespace UnityEngine
 
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
         public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-        public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         public static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
@@ -87,7 +85,6 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
         public static bool operator ==(Vector3 a, Vector3 b) => (a - b).sqrMagnitude < 9.99999944E-11f;
@@ -205,46 +202,6 @@ namespace UnityEngine
                 }
                 return new Vector3(Mathf.Repeat(ex * Mathf.Rad2Deg, 360f), Mathf.Repeat(ey * Mathf.Rad2Deg, 360f), Mathf.Repeat(ez * Mathf.Rad2Deg, 360f));
             }
-            set { this = Euler(value); }
-        }
-
-        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
-
-        public static Quaternion LookRotation(Vector3 forward, Vector3 up)
-        {
-            Vector3 f = forward.normalized;
-            if (f.sqrMagnitude < 1e-10f) return identity;
-            Vector3 r = Vector3.Cross(up, f);
-            if (r.sqrMagnitude < 1e-10f) r = Vector3.Cross(Vector3.forward, f);
-            r = r.normalized;
-            Vector3 u = Vector3.Cross(f, r);
-            // Rotation matrix with columns r, u, f.
-            float m00 = r.x, m01 = u.x, m02 = f.x;
-            float m10 = r.y, m11 = u.y, m12 = f.y;
-            float m20 = r.z, m21 = u.z, m22 = f.z;
-            float trace = m00 + m11 + m22;
-            Quaternion q;
-            if (trace > 0f)
-            {
-                float s = (float)Math.Sqrt(trace + 1f) * 2f;
-                q = new Quaternion((m21 - m12) / s, (m02 - m20) / s, (m10 - m01) / s, 0.25f * s);
-            }
-            else if (m00 > m11 && m00 > m22)
-            {
-                float s = (float)Math.Sqrt(1f + m00 - m11 - m22) * 2f;
-                q = new Quaternion(0.25f * s, (m01 + m10) / s, (m02 + m20) / s, (m21 - m12) / s);
-            }
-            else if (m11 > m22)
-            {
-                float s = (float)Math.Sqrt(1f + m11 - m00 - m22) * 2f;
-                q = new Quaternion((m01 + m10) / s, 0.25f * s, (m12 + m21) / s, (m02 - m20) / s);
-            }
-            else
-            {
-                float s = (float)Math.Sqrt(1f + m22 - m00 - m11) * 2f;
-                q = new Quaternion((m02 + m20) / s, (m12 + m21) / s, 0.25f * s, (m10 - m01) / s);
-            }
-            return q.normalized;
         }
 
         public bool Equals(Quaternion o) => x == o.x && y == o.y && z == o.z && w == o.w;
@@ -356,12 +313,12 @@ namespace UnityEngine
 
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
-        public Vector2 position { get { return new Vector2(x, y); } set { x = value.x; y = value.y; } }
-        public Vector2 size { get { return new Vector2(width, height); } set { width = value.x; height = value.y; } }
-        public float xMin { get { return Math.Min(x, x + width); } set { float m = xMax; x = value; width = m - x; } }
-        public float yMin { get { return Math.Min(y, y + height); } set { float m = yMax; y = value; height = m - y; } }
-        public float xMax { get { return Math.Max(x, x + width); } set { width = value - x; } }
-        public float yMax { get { return Math.Max(y, y + height); } set { height = value - y; } }
+        public Vector2 position { get { return new Vector2(x, y); } }
+        public Vector2 size { get { return new Vector2(width, height); } }
+        public float xMin { get { return Math.Min(x, x + width); } }
+        public float yMin { get { return Math.Min(y, y + height); } }
+        public float xMax { get { return Math.Max(x, x + width); } }
+        public float yMax { get { return Math.Max(y, y + height); } }
 
         public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
 
@@ -378,7 +335,7 @@ namespace UnityEngine
 
         public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
 
-        public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
+        public Vector3 size { get { return extents * 2f; } }
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
 
@@ -390,8 +347,6 @@ namespace UnityEngine
             Vector3 lo = Vector3.Min(min, p), hi = Vector3.Max(max, p);
             center = (lo + hi) * 0.5f; extents = (hi - lo) * 0.5f;
         }
-
-        public Vector3 ClosestPoint(Vector3 p) => Vector3.Min(Vector3.Max(p, min), max);
 
         /// <summary>Slab test; distance along the ray to the box, 0 when the origin is inside.</summary>
         public bool IntersectRay(Ray ray, out float distance)
@@ -426,7 +381,7 @@ namespace UnityEngine
 
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; mDirection = direction.normalized; }
 
-        public Vector3 direction { get { return mDirection; } set { mDirection = value.normalized; } }
+        public Vector3 direction { get { return mDirection; } }
 
         public Vector3 GetPoint(float distance) => origin + mDirection * distance;
 

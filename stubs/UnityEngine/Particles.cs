@@ -2,22 +2,15 @@
 // settings (MainModule as a view onto the system, as in Unity) and its play state.
 namespace UnityEngine
 {
-    public enum ParticleSystemCurveMode { Constant, Curve, TwoCurves, TwoConstants }
-
-    public enum ParticleSystemSimulationSpace { Local, World, Custom }
+    public enum ParticleSystemSimulationSpace { Local, Custom }
 
     public sealed class ParticleSystem : Component
     {
         public struct MinMaxCurve
         {
-            private float mMin;
-            private float mMax;
+            public MinMaxCurve(float constant) { this.constant = constant; }
 
-            public MinMaxCurve(float constant) { mode = ParticleSystemCurveMode.Constant; mMin = mMax = constant; }
-
-            public ParticleSystemCurveMode mode { get; set; }
-            public float constant { get { return mMax; } set { mMax = value; mMin = value; } }
-            public float constantMax { get { return mMax; } set { mMax = value; } }
+            public float constant { get; }
 
             public static implicit operator MinMaxCurve(float constant) => new MinMaxCurve(constant);
         }
@@ -81,7 +74,7 @@ namespace UnityEngine
             if (time >= mDuration)
             {
                 if (mLoop) time %= System.Math.Max(mDuration, 1e-6f);
-                else if (time >= mDuration + mStartLifetime.constantMax) { mPlaying = false; time = 0f; }
+                else if (time >= mDuration + mStartLifetime.constant) { mPlaying = false; time = 0f; }
             }
         }
     }

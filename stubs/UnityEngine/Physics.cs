@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's physics: every collider is an axis-aligned box in world space (BoxCollider:
-// center/size scaled by the transform). Raycast/BoxCast/Overlap test
+// center/size scaled by the transform). BoxCast/Overlap test
 // against the boxes. Each frame step, rigidbodies move by their velocity (no gravity, no response) and a pair
 // of overlapping colliders, one with a Rigidbody, raises OnCollisionEnter (or OnTriggerEnter when either is a
 // trigger) once when the contact begins, Stay while it lasts and Exit when it ends; IgnoreCollision holds.
@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
+    public enum QueryTriggerInteraction { UseGlobal, Ignore }
 
     public struct LayerMask
     {
@@ -65,29 +65,17 @@ namespace UnityEngine
         public bool isKinematic { get; set; }
     }
 
-    public struct ContactPoint
-    {
-        public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
-        public Collider thisCollider { get; internal set; }
-        public Collider otherCollider { get; internal set; }
-    }
-
     public class Collision
     {
         internal Collider mCollider;
-        internal ContactPoint[] mContacts;
 
         public Collider collider => mCollider;
-        public Vector3 relativeVelocity { get; internal set; }
     }
 
     public struct RaycastHit
     {
         internal Collider mCollider;
 
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Collider collider => mCollider;
     }
@@ -132,20 +120,6 @@ namespace UnityEngine
 
         // ---- queries ----
 
-        internal static RaycastHit MakeHit(Collider c, Ray ray, float d)
-        {
-            Vector3 p = ray.GetPoint(d);
-            Bounds b = c.bounds;
-            Vector3 local = p - b.center, e = b.extents, n = Vector3.zero;
-            float best = float.MaxValue;
-            for (int i = 0; i < 3; i++)
-            {
-                float gap = e[i] - Math.Abs(local[i]);
-                if (gap < best) { best = gap; n = Vector3.zero; n[i] = local[i] >= 0f ? 1f : -1f; }
-            }
-            return new RaycastHit { mCollider = c, point = p, distance = d, normal = d == 0f ? -ray.direction : n };
-        }
-
         private static bool Accept(Collider c, int layerMask, QueryTriggerInteraction q)
         {
             if (((1 << c.gameObject.layer) & layerMask) == 0) return false;
@@ -162,11 +136,7 @@ namespace UnityEngine
                 Bounds b = c.bounds;
                 b.extents += halfExtents;
                 if (b.IntersectRay(ray, out float d) && d <= maxDistance)
-                {
-                    RaycastHit h = MakeHit(c, ray, d);
-                    if (halfExtents != Vector3.zero) h.point = c.bounds.ClosestPoint(h.point);
-                    hits.Add(h);
-                }
+                    hits.Add(new RaycastHit { mCollider = c, distance = d });
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();
@@ -237,23 +207,9 @@ namespace UnityEngine
             }
             else
             {
-                Vector3 va = a.attachedRigidbody != null ? a.attachedRigidbody.velocity : Vector3.zero;
-                Vector3 vb = b.attachedRigidbody != null ? b.attachedRigidbody.velocity : Vector3.zero;
-                Deliver(a, "OnCollision" + phase, MakeCollision(a, b, vb - va));
-                Deliver(b, "OnCollision" + phase, MakeCollision(b, a, va - vb));
+                Deliver(a, "OnCollision" + phase, new Collision { mCollider = b });
+                Deliver(b, "OnCollision" + phase, new Collision { mCollider = a });
             }
-        }
-
-        private static Collision MakeCollision(Collider self, Collider other, Vector3 relative)
-        {
-            Vector3 p = other.bounds.ClosestPoint(self.bounds.center);
-            Vector3 n = (self.bounds.center - p).normalized;
-            return new Collision
-            {
-                mCollider = other,
-                relativeVelocity = relative,
-                mContacts = new[] { new ContactPoint { point = p, normal = n, thisCollider = self, otherCollider = other } }
-            };
         }
 
         /// <summary>To the collider's object and, when different, to its rigidbody's object.</summary>

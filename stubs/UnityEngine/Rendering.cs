@@ -144,7 +144,6 @@ namespace UnityEngine
                 if (!mOwnCopy) { mMaterials[0] = new Material(mMaterials[0]); mOwnCopy = true; }
                 return mMaterials[0];
             }
-            set { sharedMaterial = value; mOwnCopy = true; }
         }
 
         private bool mOwnCopy;

@@ -20,7 +20,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return mParent; }
-            set { SetParent(value, true); }
         }
 
         public Transform root
@@ -169,7 +168,6 @@ namespace UnityEngine
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
-            set { rotation = Quaternion.LookRotation(value); }
         }
 
         public Vector3 TransformPoint(Vector3 p)

@@ -36,7 +36,7 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequest : IDisposable
     {
-        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError }
 
         public const string kHttpVerbGET = "GET";
         public const string kHttpVerbPOST = "POST";
