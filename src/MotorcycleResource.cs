@@ -78,13 +78,13 @@ public class MotorcycleResource
 
     /// <summary>
     /// Brings the motorcycle at motorcycleIndex to the front, at its body's ready z, and the others
-    /// behind it in order along the row. With loop an index past the end goes round to the start,
+    /// behind it in order along the row. With loop an index past either end goes round the row,
     /// without it stops at the last motorcycle. Returns the index brought to the front.
     /// </summary>
     public int SwitchMotorcycle(int motorcycleIndex, bool loop)
     {
         int count = this.mPreviewMotorcycles.Length;
-        int front = loop ? motorcycleIndex % count : Mathf.Min(motorcycleIndex, count - 1);
+        int front = loop ? (motorcycleIndex % count + count) % count : Mathf.Min(motorcycleIndex, count - 1);
         for (int i = 0; i < count; i++)
         {
             PreviewMotorcycle previewMotorcycle = this.mPreviewMotorcycles[i];

@@ -572,9 +572,9 @@ public partial class MotorcycleScene : SceneBase
                 }
             }
         }
-        // Adding mCount before the modulo keeps the result non-negative as long as the step is no
-        // larger than mCount. For example, with mCount 5, index 0 and step 1: (0 - 1 + 5) % 5 = 4.
-        this.selectIndex = (this.selectIndex - (int)num + this.mCount) % this.mCount;
+        // Adding mCount after the first modulo keeps the result non-negative for any step. For
+        // example, with mCount 5, index 0 and step 1: ((0 - 1) % 5 + 5) % 5 = 4.
+        this.selectIndex = ((this.selectIndex - (int)num) % this.mCount + this.mCount) % this.mCount;
         for (int j = 0; j < this.mCount; j++)
         {
             int motorcycleIndex = this.selectIndex + j;

@@ -102,6 +102,9 @@ public class GarageTests
 		// 0.3 gives 2.7: two steps back, round past the first bike to the end of the row.
 		Swipe(540f, 162f);
 		Assert.Equal(Bike((last - 3 + ShopDataMotorcycle.list.Count) % ShopDataMotorcycle.list.Count), Shown());
+		// 0.8 gives 19.2: a long swipe goes round the row as many times as it takes.
+		Swipe(540f, -432f);
+		Assert.Equal(Bike(((last - 3 - 19) % ShopDataMotorcycle.list.Count + ShopDataMotorcycle.list.Count) % ShopDataMotorcycle.list.Count), Shown());
 
 		// On the first bike a swipe stays: the panel already holds it.
 		Click(Page + "leftArrow");
