@@ -148,7 +148,7 @@ public class Map1Controller : MonoBehaviour, IDragHandler
     }
 
     /// <summary>
-    /// 比赛结束：统计上报，金币奖励（击倒数和名次）进奖励框，宝石（拾取加关卡奖励）直接加，任务进度，玩家升级。
+    /// 比赛结束：统计上报，金币奖励（击倒数和名次）进奖励框，宝石（拾取加关卡奖励）直接加，任务进度，玩家升级；还活着的Boss随比赛结束。
     /// </summary>
     private void OnGameCompleted()
     {
@@ -160,6 +160,8 @@ public class Map1Controller : MonoBehaviour, IDragHandler
         GameManager.AddGem(levelGems, "race");
         DragToControlPanel.Hide();
         levelInfo.Hide();
+        if (boss != null)
+            Destroy(boss.gameObject);
         RewardBox.Create(RewardBox.RewardType.coin, coins);
         ReportTaskProgress(rank);
         if (LevelTemplate.Tem("level" + (GameManager.playerLevel + 1)) != null)

@@ -50,6 +50,24 @@ public class BossTests
 	}
 
 	[Fact]
+	public void TheRaceEndStopsALivingBoss()
+	{
+		Map1Controller race = RaceTests.StartRace(3);
+		while (!race.isCompleted)
+		{
+			// The player misses every rocket the boss drops: the boss lives to the end.
+			foreach (Rocket rocket in race.gameWorldMap.GetComponentsInChildren<Rocket>(false))
+				UnityEngine.Object.Destroy(rocket.gameObject);
+			Host.Step(1f / 30f);
+		}
+		Assert.Equal(race.boss.template.maxHP, race.boss.GetHp());
+		int hp = race.host.ccCurrHp;
+		Host.Run(16f);
+		Assert.Equal(hp, race.host.ccCurrHp);
+		Assert.Empty(race.gameWorldMap.GetComponentsInChildren<BossCar.Grenade>(false));
+	}
+
+	[Fact]
 	public void FollowOffsetComesFromMobility()
 	{
 		GameManagerTests.Fresh();
