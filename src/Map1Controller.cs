@@ -19,7 +19,6 @@ public class Map1Controller : MonoBehaviour, IDragHandler
     public FollowCamera followCamera;
     public Transform canvas;
     public Text rankText;
-    public Text progressText;
 
     public LevelTemplate level { get; private set; }
     public MotorcycleHost host { get; private set; }
@@ -96,7 +95,6 @@ public class Map1Controller : MonoBehaviour, IDragHandler
         if (host == null)
             return;
         rankText.text = GameManager.GetRank(host.GetRank());
-        progressText.text = Mathf.FloorToInt(gameWorldMap.GetMapProgress() * 100f) + "%";
     }
 
     public void OnDrag(PointerEventData eventData)

@@ -23,12 +23,11 @@ namespace LTool.Custom
         protected abstract void MapComponent();
 
         /// <summary>
-        /// The view is bound before anything else runs; the page shown is reported to analytics.
+        /// The view is bound before anything else runs.
         /// </summary>
         protected virtual void Awake()
         {
             this.MapComponent();
-            GameManager.Track("page_show", "page", this.page.ToString());
         }
 
         /// <summary>

@@ -29,7 +29,6 @@ public class RaceTests
 	{
 		Map1Controller race = StartRace(1);
 		Assert.Equal(4, race.gameWorldMap.players.Count);
-		Assert.Equal("0%", race.progressText.text);
 		Host.Run(10f);
 		Assert.InRange(race.gameWorldMap.GetMapProgress(), 0.3f, 0.6f);
 		// The riders pursue the player and hit it.
@@ -40,7 +39,6 @@ public class RaceTests
 		Assert.Equal(0, race.host.GetCurrentRace());
 		int rank = race.host.GetRank();
 		Assert.Equal(GameManager.GetRank(rank), race.rankText.text);
-		Assert.Equal("100%", race.progressText.text);
 		int coins = GameManager.GetRewards(race.ccScore, rank);
 		Assert.Equal(coins.ToString(), Host.Find("RewardBox(Clone)/RewardBox/count").GetComponent<Text>().text);
 		Assert.Equal(GameManager.config.initialGem + race.gems + race.level.gemReward, GameManager.gem);

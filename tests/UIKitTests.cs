@@ -123,9 +123,9 @@ public class UIKitTests
 		UGUIUnderLine underLine = link.AddComponent<UGUIUnderLine>();
 		VertexHelper vh = new VertexHelper();
 		Color32 white = new Color32(255, 255, 255, 255);
-		vh.AddVert(new Vector3(10f, 5f, 0f), white, Vector2.zero);
-		vh.AddVert(new Vector3(60f, 5f, 0f), white, Vector2.zero);
-		vh.AddVert(new Vector3(60f, 30f, 0f), white, Vector2.zero);
+		vh.AddVert(new Vector3(10f, 5f, 0f), white, Vector4.zero);
+		vh.AddVert(new Vector3(60f, 5f, 0f), white, Vector4.zero);
+		vh.AddVert(new Vector3(60f, 30f, 0f), white, Vector4.zero);
 		vh.AddTriangle(0, 1, 2);
 		underLine.ModifyMesh(vh);
 		Assert.Equal(7, vh.currentVertCount);

@@ -1,7 +1,7 @@
 // Stand-in for DOTween Pro's ABSAnimationComponent and DOTweenAnimation: a component whose serialized fields describe
-// one tween (move, rotate, scale, colour or fade), made in Awake when autoGenerate is on, and played, paused and
+// one tween (local move or fade), made in Awake when autoGenerate is on, and played, paused and
 // restarted by target (its GameObject), as DOTween Pro does. With no target set, Fade takes the CanvasGroup on the
-// object (else its Graphic) and Color its Graphic; the transform kinds take the object's Transform.
+// object (else its Graphic); LocalMove takes the object's Transform.
 using System;
 using UnityEngine;
 using UnityEngine.Events;
@@ -29,7 +29,7 @@ namespace DG.Tweening
 
     public class DOTweenAnimation : ABSAnimationComponent
     {
-        public enum AnimationType { None, Move, LocalMove, Rotate, LocalRotate, Scale, Color, Fade }
+        public enum AnimationType { None, LocalMove, Fade }
 
         public float delay;
         public float duration = 1f;
@@ -46,11 +46,8 @@ namespace DG.Tweening
         public Component target;
         public AnimationType animationType;
         public bool autoPlay = true;
-        /// <summary>Scale: true = uniform scale to endValueFloat.</summary>
-        public bool optionalBool0;
         public float endValueFloat;
         public Vector3 endValueV3;
-        public Color endValueColor = new Color(1f, 1f, 1f, 1f);
 
         private void Awake()
         {
@@ -88,19 +85,7 @@ namespace DG.Tweening
             Tweener created = null;
             switch (animationType)
             {
-                case AnimationType.Move: created = targetTransform.DOMove(endValueV3, duration); break;
                 case AnimationType.LocalMove: created = targetTransform.DOLocalMove(endValueV3, duration); break;
-                case AnimationType.Rotate: created = targetTransform.DORotate(endValueV3, duration); break;
-                case AnimationType.LocalRotate: created = targetTransform.DOLocalRotate(endValueV3, duration); break;
-                case AnimationType.Scale:
-                    created = targetTransform.DOScale(optionalBool0 ? new Vector3(endValueFloat, endValueFloat, endValueFloat) : endValueV3, duration);
-                    break;
-                case AnimationType.Color:
-                {
-                    Graphic graphic = target as Graphic ?? GetComponent<Graphic>();
-                    if (graphic != null) { created = graphic.DOColor(endValueColor, duration); }
-                    break;
-                }
                 case AnimationType.Fade:
                 {
                     CanvasGroup group = target != null ? target as CanvasGroup : GetComponent<CanvasGroup>();

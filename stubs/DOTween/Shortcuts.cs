@@ -11,8 +11,6 @@ namespace DG.Tweening
 
         internal static Vector3 V3(Vector3 a, Vector3 b, float t) { return new Vector3(Float(a.x, b.x, t), Float(a.y, b.y, t), Float(a.z, b.z, t)); }
 
-        internal static Color Col(Color a, Color b, float t) { return new Color(Float(a.r, b.r, t), Float(a.g, b.g, t), Float(a.b, b.b, t), Float(a.a, b.a, t)); }
-
         internal static Color WithAlpha(Color c, float alpha) { return new Color(c.r, c.g, c.b, alpha); }
 
         internal static float Snap(float v, bool snapping) { return snapping ? (float)System.Math.Round(v) : v; }
@@ -49,12 +47,6 @@ namespace DG.Tweening
             return DOScale(target, new Vector3(endValue, endValue, endValue), duration);
         }
 
-        /// <summary>Tweens the Euler angles component by component (no shortest-path wrapping).</summary>
-        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
-        {
-            return new TweenerCore<Vector3>(target, () => target.eulerAngles, v => target.eulerAngles = v, endValue, duration, Lerp.V3);
-        }
-
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
             return new TweenerCore<Vector3>(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration, Lerp.V3);
@@ -88,11 +80,6 @@ namespace DG.Tweening
         public static Tweener DOFade(this Outline target, float endValue, float duration)
         {
             return new TweenerCore<float>(target, () => target.effectColor.a, v => target.effectColor = Lerp.WithAlpha(target.effectColor, v), endValue, duration, Lerp.Float);
-        }
-
-        public static Tweener DOColor(this Graphic target, Color endValue, float duration)
-        {
-            return new TweenerCore<Color>(target, () => target.color, v => target.color = v, endValue, duration, Lerp.Col);
         }
 
         public static Tweener DOFillAmount(this Image target, float endValue, float duration)

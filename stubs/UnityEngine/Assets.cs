@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine's asset types (TextAsset, AudioClip, Sprite, Texture, Texture2D, RenderTexture,
 // Material, Shader, Mesh, ScriptableObject) as plain state, and Resources.Load, which reads files under
 // Resources/ beside the program: a view (X.prefab, see View.cs) gives a template GameObject tree,
-// .csv/.json/.txt/.bytes give a TextAsset, .wav/.ogg/.mp3 an AudioClip, any other file (a blank placeholder) gives the asset type asked for.
+// .csv/.json/.txt/.bytes give a TextAsset, .wav/.ogg/.mp3 an AudioClip, a .spriteatlas (its sprite names, one a line) a
+// SpriteAtlas, any other file (a blank placeholder) gives the asset type asked for.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -242,6 +243,7 @@ namespace UnityEngine
             if (type == typeof(Material)) return new Material((Shader)null);
             if (type == typeof(TextAsset)) return new TextAsset(File.ReadAllBytes(file));
             if (type == typeof(Mesh)) return new Mesh();
+            if (type == typeof(U2D.SpriteAtlas)) return new U2D.SpriteAtlas(File.ReadAllLines(file));
             if (typeof(ScriptableObject).IsAssignableFrom(type)) return ScriptableObject.CreateInstance(type);
             try
             {

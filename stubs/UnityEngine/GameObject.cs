@@ -56,9 +56,6 @@ namespace UnityEngine
             }
         }
 
-        [Obsolete("use activeSelf/activeInHierarchy/SetActive")]
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-
         public bool CompareTag(string tag) => this.tag == tag;
 
         public void SetActive(bool value)

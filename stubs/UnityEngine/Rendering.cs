@@ -88,7 +88,6 @@ namespace UnityEngine
     [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
-        public int sortingOrder { get; set; }
         public Canvas rootCanvas
         {
             get
