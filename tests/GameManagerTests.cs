@@ -163,17 +163,13 @@ public class GameManagerTests
 	[Fact]
 	public void CurrencyTipShowsTheCountWithTheTargetsIconAndReplacesTheLastTip()
 	{
-		Fresh();
-		ccU3DEngine.GamePlayCameraLogic cameras = new GameObject("Cameras").AddComponent<ccU3DEngine.GamePlayCameraLogic>();
-		cameras.mainCamera = new GameObject("Main").AddComponent<Camera>();
-		cameras.canvasCamera = new GameObject("Hud").AddComponent<Camera>();
-		GameObject target = new GameObject("Target");
-		target.AddComponent<ccU3DEngine.CurrencyIcon>().iconType = 1;
-		CurrencyTips.Show(5, target.transform, true);
+		Map1Controller race = RaceTests.StartRace(1);
+		Transform target = TokenBox.Create(race.canvas).ccgemIconTransform;
+		CurrencyTips.Show(5, target, true);
 		CurrencyTips first = Host.Find("CurrencyTips(Clone)").GetComponent<CurrencyTips>();
 		Assert.Equal("5", first.cccount_Text.text);
 		Assert.Equal("gem", first.ccicon_Image.sprite.name);
-		CurrencyTips.Show(-3, target.transform);
+		CurrencyTips.Show(-3, target);
 		Host.Step(0.1f);
 		Assert.True(first == null);
 		Assert.Equal("-3", Host.Find("CurrencyTips(Clone)").GetComponent<CurrencyTips>().cccount_Text.text);
