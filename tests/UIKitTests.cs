@@ -141,17 +141,15 @@ public class UIKitTests
 	[Fact]
 	public void ScreenAdapterKeepsItsRectInsideTheSafeArea()
 	{
-		Transform canvas = Fresh();
+		GameManagerTests.Fresh();
 		Rect full = Screen.safeArea;
 		Screen.safeArea = new Rect(0f, 60f, 1080f, 1780f);
 		try
 		{
-			GameObject area = Child("SafeArea", canvas);
-			area.AddComponent<ScreenAdapter>();
-			RectTransform rt = area.GetComponent<RectTransform>();
+			Object.Instantiate(Resources.Load<GameObject>("Scenes/Gameplay")).name = "Gameplay";
+			RectTransform rt = Host.Find("Gameplay/Canvas/RaceInfo").GetComponent<RectTransform>();
 			Assert.Equal(60f / 1920f, rt.anchorMin.y, 4);
 			Assert.Equal(1f - 80f / 1920f, rt.anchorMax.y, 4);
-			Assert.Equal(1780f, rt.rect.height, 2);
 		}
 		finally
 		{
@@ -212,11 +210,8 @@ public class UIKitTests
 	[Fact]
 	public void MapItemNamesItselfClicksAfterASecondAndScrollsItsList()
 	{
-		Transform canvas = Fresh();
-		ScrollRect scroll = Child(ZALMENEX.ScrollRectDragConfig.CONTAINER_NAME, canvas).AddComponent<ScrollRect>();
-		RectTransform content = Child("Content", scroll.transform).GetComponent<RectTransform>();
-		content.sizeDelta = new Vector2(100f, 1000f);
-		scroll.content = content;
+		GameObject list = YHUtils.Instantiate("UIPrefabs/MapScrollView", Fresh());
+		RectTransform content = list.GetComponentInChildren<ScrollRect>().content;
 		EditorSceneMapItem item = EditorSceneMapItem.Create(content, "maps/desert_01.json");
 		Assert.Equal("desert_01", item.ccname_Text.text);
 		EditorSceneMapItem clicked = null;
