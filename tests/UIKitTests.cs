@@ -146,10 +146,11 @@ public class UIKitTests
 		Screen.safeArea = new Rect(0f, 60f, 1080f, 1780f);
 		try
 		{
-			Object.Instantiate(Resources.Load<GameObject>("Scenes/Gameplay")).name = "Gameplay";
-			RectTransform rt = Host.Find("Gameplay/Canvas/RaceInfo").GetComponent<RectTransform>();
+			Object.Instantiate(Resources.Load<GameObject>("Scenes/MotorcycleScene")).name = "MotorcycleScene";
+			RectTransform rt = Host.Find("MotorcycleScene/Canvas/BottomPage").GetComponent<RectTransform>();
 			Assert.Equal(60f / 1920f, rt.anchorMin.y, 4);
 			Assert.Equal(1f - 80f / 1920f, rt.anchorMax.y, 4);
+			Assert.Equal(1780f, rt.rect.height, 2);
 		}
 		finally
 		{
