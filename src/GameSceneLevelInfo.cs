@@ -907,9 +907,9 @@ public partial class GameSceneLevelInfo : MonoBehaviour
             case LevelType.kGameLevel:
             {
                 GameObject original = (GameObject) Resources.Load("Prefabs/UI/LevelInfo/LevelInfo");
-                // No local reset follows here, so the child keeps the prefab's values as
-                // world-space position and scale.
-                GameObject gameObject = (GameObject) Instantiate(original, transform, true);
+                // worldPositionStays false: the child keeps the prefab's values as local position
+                // and scale under this object.
+                GameObject gameObject = (GameObject) Instantiate(original, transform, false);
                 gameObject.name = "LevelInfo";
                 // UI siblings draw in order, so index 0 puts the overlay behind children already
                 // under this object.
@@ -919,7 +919,7 @@ public partial class GameSceneLevelInfo : MonoBehaviour
             case LevelType.kRaceBoss:
             {
                 GameObject original2 = (GameObject) Resources.Load("Prefabs/UI/LevelInfo/BossLevelInfo");
-                GameObject gameObject2 = (GameObject) Instantiate(original2, transform, true);
+                GameObject gameObject2 = (GameObject) Instantiate(original2, transform, false);
                 gameObject2.name = "BossLevelInfo";
                 gameObject2.transform.SetSiblingIndex(0);
                 break;

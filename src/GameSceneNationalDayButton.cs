@@ -39,12 +39,7 @@ public class GameSceneNationalDayButton : MonoBehaviour
 			TimeSpan timeSpan = t.Subtract(GameTimeManager.GetInstance().GetCurrentDateTime());
 			if (timeSpan.TotalSeconds >= 0.0)
 			{
-				// Whole weeks are removed so Days stays in 0–6. For example, 9 days 3 hours shows
-				// "2D 3H 0M 0S".
-				while (timeSpan.Days >= 7)
-				{
-					timeSpan = timeSpan.Add(TimeSpan.FromDays(-7.0));
-				}
+				// For example, 9 days 3 hours shows "9D 3H 0M 0S".
 				this.countdownText.text = $"{timeSpan.Days}D {timeSpan.Hours}H {timeSpan.Minutes}M {timeSpan.Seconds}S";
 				return;
 			}

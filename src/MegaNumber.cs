@@ -4,8 +4,8 @@ using Random = UnityEngine.Random;
 public partial struct MegaNumber
 {
     /// <summary>
-    /// pow1000[i] is 1000 to the power i, and index 6 is the largest that fits in a ulong. The step
-    /// gaps used in + and - must therefore stay within 0..6.
+    /// pow1000[i] is 1000 to the power i, and index 6 is the largest that fits in a ulong. Past a step
+    /// gap of 6, + and - drop the smaller operand.
     /// </summary>
     static readonly ulong[] pow1000 = new ulong[7] { 1UL, 1000UL, 1000000UL, 1000000000UL, 1000000000000UL, 1000000000000000UL, 1000000000000000000UL };
 
@@ -72,6 +72,9 @@ public partial struct MegaNumber
 
     public static MegaNumber operator +(MegaNumber a, MegaNumber b) {
         MegaNumber result;
+        if (System.Math.Abs(a.step - b.step) >= pow1000.Length) {
+            return a.step > b.step ? a : b;
+        }
         if (a.step > b.step) {
             // The smaller operand drops by a factor of 1000 per step of difference and rounds up
             // on any remainder. Step 2 value 5000 plus step 1 value 1500 gives 5000+1+1 = 5002.
@@ -89,6 +92,9 @@ public partial struct MegaNumber
     /// </summary>
     public static MegaNumber operator -(MegaNumber a, MegaNumber b) {
         MegaNumber result;
+        if (a.step - b.step >= pow1000.Length) {
+            return a;
+        }
         if (a.step > b.step) {
             // Like +, the smaller operand is rounded up on any remainder before it is taken away.
             result = new MegaNumber(a.value - b.value / pow1000[(a.step - b.step)] - (b.value % pow1000[(a.step - b.step)] > 0 ? 1UL : 0UL), a.step);

@@ -21,12 +21,14 @@ public class MoreGameView : MonoBehaviour
 
     /// <summary>
     /// Clears the static reference only while it still points at this view, so a newer view's
-    /// reference is left in place.
+    /// reference is left in place, and frees the view's render texture.
     /// </summary>
     void OnDestroy()
     {
         if (sLastMoreGameView == this)
             sLastMoreGameView = null;
+        if (mVideoRT != null)
+            Destroy(mVideoRT);
     }
 
     private MoreGameGroup mMoreGameGroup;

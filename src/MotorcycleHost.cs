@@ -74,7 +74,7 @@ public class MotorcycleHost : Motorcycle
                 onStrikeAI(1);
             }
         }
-        else if (collision.collider.transform.parent.parent.CompareTag(Tags.colliders))    //撞障碍物
+        else if (collision.collider.transform.parent?.parent?.CompareTag(Tags.colliders) == true)    //撞障碍物
         {
             if (onHitObstacle != null)
             {

@@ -537,10 +537,10 @@ public partial class MotorcycleScene : SceneBase
         float offset = this.GetOffset(ped);
         float num = offset - this.mLastTouchScreenPosX;
         this.mLastTouchScreenPosX = offset;
-        // The step is 30 times the square of the movement. A delta of 0.2 gives 0.04 * 30 = 1.2,
-        // and the int cast on the step below keeps 1 of it. A delta under about 0.18 truncates to
-        // no step.
-        num *= num * 30f;
+        // The step is 30 times the square of the movement, with the movement's sign. A delta of 0.2
+        // gives 0.04 * 30 = 1.2, and the int cast on the step below keeps 1 of it. A delta under
+        // about 0.18 truncates to no step.
+        num *= Mathf.Abs(num) * 30f;
         int num2 = this.mCount;
         for (int i = 0; i < num2; i++)
         {

@@ -142,9 +142,9 @@ public class ScrollRectDrag : MonoBehaviour , IEventSystemHandler , IPointerDown
 			ExecuteEvents.ExecuteHierarchy(mMainScrollRect.gameObject , eventData , ExecuteEvents.pointerUpHandler);
 		}
 
-		// A release within the one-second window after a tap still reaches the list, but gives no
-		// vibration, sound or second click.
-		if(mTouched)
+		// A release within the one-second window after a tap, or at the end of a drag, still reaches
+		// the list, but gives no vibration, sound or click.
+		if(mTouched || eventData.dragging)
 		{
 			return;
 		}

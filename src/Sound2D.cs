@@ -220,7 +220,7 @@ public sealed class Sound2D : MonoBehaviour
     }
 
     /// <summary>
-    /// Unknown or finished ids are ignored.
+    /// Unknown or finished ids are ignored. A stopped source goes to the pool like a finished one.
     /// </summary>
     public static void StopEffect (int id)
     {
@@ -228,11 +228,16 @@ public sealed class Sound2D : MonoBehaviour
         if (sAudioEffectSources.TryGetValue (id, out sampleSound)) {
             sampleSound.Stop ();
             sAudioEffectSources.Remove (id);
+            if (sAudioEffectSourceBuffer.Count >= 5)
+                Destroy (sampleSound.gameObject);
+            else
+                sAudioEffectSourceBuffer.Add (sampleSound);
         }
     }
 
     /// <summary>
-    /// Clears the whole map, so no id handed out before this call resolves afterwards.
+    /// Clears the whole map, so no id handed out before this call resolves afterwards. The sources
+    /// go to the pool like finished ones.
     /// </summary>
     public static void StopAllEffect ()
     {
@@ -244,6 +249,10 @@ public sealed class Sound2D : MonoBehaviour
             s.loop = false;
             s.volume = 0f;
             s.Stop ();
+            if (sAudioEffectSourceBuffer.Count >= 5)
+                Destroy (s.gameObject);
+            else
+                sAudioEffectSourceBuffer.Add (s);
         }
         sAudioEffectSources.Clear ();
     }

@@ -97,18 +97,20 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
                 mLayerLastStateNameHash [l] = currentStateHash;
                 mLayerStateIsInTranslated [l] = isInTranslation;
             } else {
-                // Same state but transitioning: exit fires for the recorded state, enter for the
-                // target, and the target becomes the recorded state.
+                // Same state but transitioning: once per target, exit fires for the recorded state
+                // and enter for the target, whose info is recorded. The recorded hash stays the
+                // source's until the transition ends.
                 if (isInTranslation) {
                     nextStateInfo = mAnimator.GetNextAnimatorStateInfo (l);
                     nextStateHash = nextStateInfo.shortNameHash;
+                    if (nextStateHash == mLayerLastStateInfos [l].shortNameHash)
+                        continue;
                     if (nextStateHash != mLayerLastStateNameHash [l]) {
                         OnStateEnterCompleted (mAnimator, mLayerLastStateInfos [l], l);
                     }
                     OnStateExit (mAnimator, mLayerLastStateInfos [l], l);
                     OnStateEnter (mAnimator, nextStateInfo, l);
                     mLayerLastStateInfos [l] = nextStateInfo;
-                    mLayerLastStateNameHash [l] = nextStateHash;
                     mLayerStateIsInTranslated [l] = mAnimator.IsInTransition (l);
                 } else {
                     // Enter-completed fires every frame while a layer stays in one state outside a

@@ -386,9 +386,9 @@ public class TaskPanel : PopupPanel
     }
 
     /// <summary>
-    /// Replaces the slots that the manager flags as today's fresh tasks and rebinds their rows.
-    /// mItems must already hold one row per task index, which ResetPage provides, because rows are
-    /// addressed by the same position i.
+    /// Replaces the slots that the manager flags as today's fresh tasks and rebinds their rows, when
+    /// ResetPage has built them (rows are addressed by the same position i); the ResetPage that
+    /// follows builds and binds them otherwise.
     /// </summary>
     private void ResetTask()
     {
@@ -405,7 +405,7 @@ public class TaskPanel : PopupPanel
             {
                 Debug.LogError("ResetTask by self");
                 mTaskMgr.ResetTask(3, id, curLevel, i);
-                mItems[i].SetData(taskindexes[i], id, curLevel);
+                mItems?[i].SetData(taskindexes[i], id, curLevel);
             }
         }
 

@@ -40,8 +40,8 @@ public class Tips : MonoBehaviour
 			// x stays 0; only the height changes.
 			Tips.sLastTips.mTips_RectTransform.anchoredPosition = new Vector2(0f, posY);
 			Tips.sLastTips.mText_Text.fontSize = fontSize;
-			// Fades the background in over 2 seconds; the text animation starts only after that.
-			Tips.sLastTips.mTips_Image.DOFade(1f, 2f).OnComplete(() =>
+			// Fades the background in over duration seconds; the text animation starts only after that.
+			Tips.sLastTips.mTips_Image.DOFade(1f, duration).OnComplete(() =>
 			{
 				// sLastTips is read when the fade ends, not when Show ran.
 				DOTweenAnimation component = Tips.sLastTips.mText.GetComponent<DOTweenAnimation>();

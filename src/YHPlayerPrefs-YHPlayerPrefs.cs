@@ -27,6 +27,7 @@ public partial class YHPlayerPrefs {
             float ret = defaultValue;
             if (!float.TryParse(v, out ret)) {
                 UnityEngine.Debug.LogError("YHPlayerPrefs.GetFloat Failed. Key = " + key);
+                ret = defaultValue;
             }
             return ret;
         } else {
@@ -47,6 +48,7 @@ public partial class YHPlayerPrefs {
         if (v != null) {
             if (!int.TryParse(v, out ret)) {
                 UnityEngine.Debug.LogError("YHPlayerPrefs.GetInt Failed. Key = " + key);
+                ret = defaultValue;
             }
             return ret;
         } else {

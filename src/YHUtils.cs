@@ -673,14 +673,16 @@ public sealed class YHUtils
         }
 
         v = max;
-        // s holds the chroma max-min. For (0.5,0.25,0.25) the result is s 0.25 and v 0.5.
-        s = max - min;
+        // s is the chroma over the largest channel (0 for black). For (0.5,0.25,0.25) the result is
+        // s 0.5 and v 0.5.
+        s = max == 0 ? 0 : (max - min) / max;
     }
 
     //hsv 色调，饱和度，明度
-    // The inverse of RGB2HSV: s is the chroma (largest minus smallest channel) and v the largest.
+    // The inverse of RGB2HSV: s times v is the chroma (largest minus smallest channel) and v the largest.
     public static Color HSV2RGB(float h, float s = 1, float v = 1, float alpha = 1)
     {
+        s *= v;
         float h6 = Mathf.Repeat(h, 1f) * 6f;
         float x = s * (1f - Mathf.Abs(h6 % 2f - 1f));
         float m = v - s;

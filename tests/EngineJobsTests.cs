@@ -35,9 +35,9 @@ public class EngineJobsTests
         Host.Step(1f / 30f);
         Assert.Equal(new[] { "enter:Run", "completed:Run", "update:Run" }, log);
 
-        // A 0.1s transition over three frames: the transition flag counts as entering, then the recorded
-        // state completes and exits as the target enters, then the target completes when it is reached.
-        animator.CrossFadeInFixedTime("Jump", 0.1f);
+        // A 0.2s transition: the transition flag counts as entering, then the recorded state completes
+        // and exits as the target enters, then only updates until the target completes when it is reached.
+        animator.CrossFadeInFixedTime("Jump", 0.2f);
         log.Clear();
         Host.Step(1f / 30f);
         Assert.Equal(new[] { "enter:Run", "update:Run" }, log);
@@ -46,11 +46,16 @@ public class EngineJobsTests
         Assert.Equal(new[] { "completed:Run", "exit:Run", "enter:Jump", "update:Run" }, log);
         log.Clear();
         Host.Step(1f / 30f);
-        Assert.Equal(new[] { "enter:Jump", "completed:Jump", "update:Jump" }, log);
+        Assert.Equal(new[] { "update:Run" }, log);
+        log.Clear();
+        Host.Run(0.2f, 1f / 30f);
+        Assert.False(animator.IsInTransition(0));
+        Assert.Equal(new[] { "enter:Jump" }, log.FindAll(e => e.StartsWith("enter") || e.StartsWith("exit")));
+        Assert.Equal("completed:Jump", log[log.IndexOf("enter:Jump") + 1]);
     }
 
     [Fact]
-    public void ParticleSystemTargetSetsDurationAndLifetimeFromTheDistanceToItsTarget()
+    public void ParticleSystemTargetSetsLifetimeFromTheDistanceToItsTargetAndLeavesAPlayingDuration()
     {
         Host.Reset();
         var parent = new GameObject("parent");
@@ -68,17 +73,22 @@ public class EngineJobsTests
         follow.Speed = 2f;
         follow.SpeedSmoothness = 0.3f;
         follow.Target = target.transform;
+        string errors = "";
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Error) errors += text; };
+        Application.logMessageReceived += onLog;
 
-        // World distance 5 at 5x2 units/s: 0.5s, split 0.35s emission + 0.15s lifetime.
+        // World distance 5 at 5x2 units/s: 0.5s, of which 0.15s is lifetime. The system plays (on
+        // awake), so its duration stays as it was, with no error.
         Host.Step(1f / 30f);
-        Assert.Equal(0.35f, system.main.duration, 4);
+        Assert.Equal(5f, system.main.duration, 4);
         Assert.Equal(0.15f, system.main.startLifetime.constant, 4);
 
         // It follows the target every frame.
         parent.transform.position = new Vector3(0f, 0f, 10f);
         go.transform.position = new Vector3(0f, 3f, 0f);
         Host.Step(1f / 30f);
-        Assert.Equal(0.7f, system.main.duration, 4);
+        Application.logMessageReceived -= onLog;
         Assert.Equal(0.3f, system.main.startLifetime.constant, 4);
+        Assert.Equal("", errors);
     }
 }

@@ -81,7 +81,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void ArrowsStopAtBothEndsAndASwipeStepsBackBy30TimesTheSquaredMove()
+	public void ArrowsStopAtBothEndsAndASwipeStepsAgainstItsMoveBy30TimesItsSquare()
 	{
 		OpenGarage();
 		int last = ShopDataMotorcycle.list.Count - 1;
@@ -96,15 +96,18 @@ public class GarageTests
 		// Offsets run -1..1 across the 1080 wide canvas. 0.1 gives 0.3: no step.
 		Swipe(540f, 54f);
 		Assert.Equal(Bike(last), Shown());
-		// 0.2 gives 1.2: one step back, whichever way the finger goes.
-		Swipe(540f, -108f);
+		// 0.2 gives 1.2: a drag to the right steps one back, a drag to the left one on.
+		Swipe(540f, 108f);
 		Assert.Equal(Bike(last - 1), Shown());
-		// 0.3 gives 2.7: two steps back, round past the first bike to the end of the row.
-		Swipe(540f, 162f);
-		Assert.Equal(Bike((last - 3 + ShopDataMotorcycle.list.Count) % ShopDataMotorcycle.list.Count), Shown());
+		Swipe(540f, -108f);
+		Assert.Equal(Bike(last), Shown());
+		// -0.3 gives -2.7: two steps on, round past the last bike to the start of the row.
+		int count = ShopDataMotorcycle.list.Count;
+		Swipe(540f, -162f);
+		Assert.Equal(Bike((last + 2) % count), Shown());
 		// 0.8 gives 19.2: a long swipe goes round the row as many times as it takes.
-		Swipe(540f, -432f);
-		Assert.Equal(Bike(((last - 3 - 19) % ShopDataMotorcycle.list.Count + ShopDataMotorcycle.list.Count) % ShopDataMotorcycle.list.Count), Shown());
+		Swipe(540f, 432f);
+		Assert.Equal(Bike((((last + 2) % count - 19) % count + count) % count), Shown());
 
 		// On the first bike a swipe stays: the panel already holds it.
 		Click(Page + "leftArrow");

@@ -70,6 +70,36 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void LevelInfoOverlaysKeepTheirLocalPlaceUnderAScaledCanvas()
+	{
+		Host.Reset();
+		Transform canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas)).transform;
+		canvas.localScale = new Vector3(0.5f, 0.5f, 1f);
+		canvas.position = new Vector3(540f, 960f, 0f);
+		Transform overlay = GameSceneLevelInfo.Create(canvas, LevelType.kGameLevel).transform.Find("LevelInfo");
+		Assert.Equal(Vector3.one, overlay.localScale);
+		Assert.Equal(Vector3.zero, overlay.localPosition);
+		overlay = GameSceneLevelInfo.Create(canvas, LevelType.kRaceBoss).transform.Find("BossLevelInfo");
+		Assert.Equal(Vector3.one, overlay.localScale);
+		Assert.Equal(Vector3.zero, overlay.localPosition);
+	}
+
+	[Fact]
+	public void ThePlayerRidesIntoALoneColliderWithoutAnError()
+	{
+		Map1Controller race = StartRace(1);
+		GameObject box = new GameObject("box");
+		box.AddComponent<BoxCollider>().size = new Vector3(4f, 4f, 4f);
+		box.transform.position = race.host.transform.position;
+		string errors = "";
+		Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception || type == LogType.Error) errors += text; };
+		Application.logMessageReceived += onLog;
+		Host.Step(1f / 30f);
+		Application.logMessageReceived -= onLog;
+		Assert.Equal("", errors);
+	}
+
+	[Fact]
 	public void RanksSortByHowFarAlongTheRoadEachRiderIs()
 	{
 		Map1Controller race = StartRace(1);

@@ -91,19 +91,14 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void NationalDayCountsDownWithoutWholeWeeksAndHidesAtTheEnd()
+	public void NationalDayCountsDownTheWholeTimeLeftAndHidesAtTheEnd()
 	{
 		DateTime end = DateTime.Parse(GameDataManager.GetInstance().GetGameConfigString(6060));
 		GameTimeManager clock = HomeAt(end - new TimeSpan(9, 3, 0, 0));
 		Text text = Host.Find("HomeMenu(Clone)/nationalDay/countdown").GetComponent<Text>();
-		Assert.Equal("2D 3H 0M 0S", text.text);
+		Assert.Equal("9D 3H 0M 0S", text.text);
 		Host.Run(1.5f);
-		Assert.Matches("^2D 2H 59M 5[89]S$", text.text);
-
-		// 13 days 23:59:59 shows as 6 days.
-		clock.SetCurrentDateTime(end - TimeSpan.FromDays(14));
-		Host.Run(1f);
-		Assert.Equal("6D 23H 59M 59S", text.text);
+		Assert.Matches("^9D 2H 59M 5[89]S$", text.text);
 
 		clock.SetCurrentDateTime(end.AddSeconds(1));
 		Host.Run(1.1f);

@@ -127,6 +127,14 @@ public class SoundTests
 		Assert.Equal(0.5f, next.volume);
 		Host.Run(2f, 0.1f);
 		Assert.True(next.isPlaying);
+
+		// A stopped effect's source is reused too, and so are all of them after StopAllEffect.
+		SampleSound2D.StopEffect(Sound2DWeaponConfig.PLAY_WEAPON_STORM);
+		SampleSound2D.PlayEffect(Sound2DWeaponConfig.PLAY_WEAPON_SINGLE);
+		Assert.Same(first, SampleSound2D.QueryEffect(Sound2DWeaponConfig.PLAY_WEAPON_SINGLE));
+		SampleSound2D.StopAllEffect();
+		SampleSound2D.PlayEffect(Sound2DWeaponConfig.PLAY_WEAPON_BURST);
+		Assert.Same(first, SampleSound2D.QueryEffect(Sound2DWeaponConfig.PLAY_WEAPON_BURST));
 	}
 
 	[Fact]
@@ -155,6 +163,13 @@ public class SoundTests
 		Host.Click(path + "/ClickButton");
 		MoreGameView.onClick = null;
 		Assert.Same(group, clicked);
+
+		// The view's render texture goes with it.
+		Texture texture = player.targetTexture;
+		UnityEngine.Object.Destroy(view.gameObject);
+		Host.Step(0.1f);
+		Host.Step(0.1f);
+		Assert.True(texture == null);
 
 		// A missing view gives no component.
 		Assert.Null(ResourceMgr.Instance.InstantiatePrefab<MoreGameView>("Popup/NoSuchView", null));

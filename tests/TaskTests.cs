@@ -119,6 +119,23 @@ public class TaskTests
 	}
 
 	[Fact]
+	public void APanelOpenedWithNothingDoneBuildsItsRowsAtTheLastSecond()
+	{
+		Transform canvas = Fresh();
+		TaskPanel.Create(canvas, null);
+		TaskPanel panel = canvas.GetComponentInChildren<TaskPanel>();
+		Assert.Equal(1, panel.ccgridTransform.childCount);
+		Complete(0);
+		Complete(1);
+		Assert.True(Mgr.ClaimTask(Mgr.CurrentTasksGroup.taskindexes[1]));
+		EndIn(TimeSpan.FromMilliseconds(800));
+		Host.Run(1f);
+		Assert.Equal("0s", panel.cccountdown_Text.text);
+		Assert.Equal(3, panel.ccgridTransform.childCount);
+		Assert.False(Mgr.CurrentTasksGroup.nodes[1].claimed);
+	}
+
+	[Fact]
 	public void RefreshingTheWholeGroupStopsAtTheDailyLimit()
 	{
 		Fresh();

@@ -223,8 +223,11 @@ public class UIKitTests
 		Assert.Null(clicked);
 		Host.Run(0.6f);
 		Assert.Same(item, clicked);
+		clicked = null;
 		Host.Drag(path, 0f, 200f);
 		Assert.NotEqual(0f, content.anchoredPosition.y);
+		Host.Run(1.1f);
+		Assert.Null(clicked);
 	}
 
 	[Fact]

@@ -45,6 +45,9 @@ public class UtilitiesTests
 		Assert.Equal("625.0C", m.ToString());
 		// A smaller step's remainder rounds the sum up by one thousandth of the larger step.
 		Assert.Equal(MegaNumber.Parse("1.002e3"), MegaNumber.Parse("1e3") + MegaNumber.Parse("1.5"));
+		// Past six steps apart the smaller operand is dropped.
+		Assert.Equal(MegaNumber.Parse("2e30"), MegaNumber.Parse("1.5") + MegaNumber.Parse("2e30"));
+		Assert.Equal(MegaNumber.Parse("2e30"), MegaNumber.Parse("2e30") - MegaNumber.Parse("1.5"));
 		// Above step 18 two decimals are kept.
 		Assert.Equal(MegaNumber.Parse("1.23e57"), MegaNumber.Parse("1.234e57"));
 		Assert.Equal("1.23SA", MegaNumber.Parse("1.234e57").ToString());
@@ -107,6 +110,11 @@ public class UtilitiesTests
 		YHUtils.RGB2HSV(new Color(1f, 0f, 0.5f, 1f), out h, out s, out v);
 		Color c = YHUtils.HSV2RGB(h, s, v, 0.5f);
 		Assert.Equal(new[] { 1f, 0f, 0.5f, 0.5f }, new[] { c.r, c.g, c.b, c.a }, (x, y) => Math.Abs(x - y) < 1e-5f);
+		// A dim red: saturation is the chroma over the largest channel.
+		YHUtils.RGB2HSV(new Color(0.5f, 0.25f, 0.25f, 1f), out h, out s, out v);
+		Assert.Equal(new[] { 0f, 0.5f, 0.5f }, new[] { h, s, v });
+		c = YHUtils.HSV2RGB(h, s, v);
+		Assert.Equal(new[] { 0.5f, 0.25f, 0.25f }, new[] { c.r, c.g, c.b }, (x, y) => Math.Abs(x - y) < 1e-5f);
 
 		List<Vector2> curve = YHUtils.BezierCurve(4, Vector2.zero, new Vector2(1, 2), new Vector2(2, 0));
 		Assert.Equal(5, curve.Count);

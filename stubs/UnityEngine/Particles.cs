@@ -21,7 +21,16 @@ namespace UnityEngine
 
             internal MainModule(ParticleSystem system) { mSystem = system; }
 
-            public float duration { get { return mSystem.mDuration; } set { mSystem.mDuration = value; } }
+            public float duration
+            {
+                get { return mSystem.mDuration; }
+                // As Unity: a playing system keeps its duration and logs an error.
+                set
+                {
+                    if (mSystem.mPlaying) Debug.LogError("Setting the duration while system is still playing is not supported.");
+                    else mSystem.mDuration = value;
+                }
+            }
             public MinMaxCurve startLifetime { get { return mSystem.mStartLifetime; } set { mSystem.mStartLifetime = value; } }
             public MinMaxCurve startSpeed { get { return mSystem.mStartSpeed; } set { mSystem.mStartSpeed = value; } }
             public ParticleSystemSimulationSpace simulationSpace { get { return mSystem.mSpace; } set { mSystem.mSpace = value; } }
@@ -41,6 +50,7 @@ namespace UnityEngine
         private bool mPaused;
 
         public MainModule main => new MainModule(this);
+        public bool isPlaying => mPlaying;
         public float time { get; set; }
 
         public void Play() => Play(true);
