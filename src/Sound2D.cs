@@ -138,14 +138,22 @@ public sealed class Sound2D : MonoBehaviour
             foreach (int key in mWaitRemoveList) {
                 AudioSource s = sAudioEffectSources [key];
                 sAudioEffectSources.Remove (key);
-                if (sAudioEffectSourceBuffer.Count >= 5) {
-                    Destroy (s.gameObject);
-                    continue;
-                }
-                sAudioEffectSourceBuffer.Add (s);
+                Recycle (s);
             }
             mWaitRemoveList.Clear ();
         }
+    }
+
+    /// <summary>
+    /// A source leaving the map goes into the pool while it holds fewer than 5, else it is destroyed.
+    /// </summary>
+    static void Recycle (AudioSource s)
+    {
+        if (sAudioEffectSourceBuffer.Count >= 5) {
+            Destroy (s.gameObject);
+            return;
+        }
+        sAudioEffectSourceBuffer.Add (s);
     }
 
     public static int PlayEffect (string clipResName)
@@ -228,10 +236,7 @@ public sealed class Sound2D : MonoBehaviour
         if (sAudioEffectSources.TryGetValue (id, out sampleSound)) {
             sampleSound.Stop ();
             sAudioEffectSources.Remove (id);
-            if (sAudioEffectSourceBuffer.Count >= 5)
-                Destroy (sampleSound.gameObject);
-            else
-                sAudioEffectSourceBuffer.Add (sampleSound);
+            Recycle (sampleSound);
         }
     }
 
@@ -249,10 +254,7 @@ public sealed class Sound2D : MonoBehaviour
             s.loop = false;
             s.volume = 0f;
             s.Stop ();
-            if (sAudioEffectSourceBuffer.Count >= 5)
-                Destroy (s.gameObject);
-            else
-                sAudioEffectSourceBuffer.Add (s);
+            Recycle (s);
         }
         sAudioEffectSources.Clear ();
     }
