@@ -338,11 +338,10 @@ public partial class MotorcycleScene : SceneBase
         this.mCount = 0;
         this.mLastTouchScreenPosX = 0f;
         this.mLastPreviewMotorcycle = null;
-        PlayerData customer = PlayerData.GetCustomer();
-        this.selectIndex = customer.selectMotorcycleIndex;
+        this.selectIndex = PlayerData.GetCustomer().selectMotorcycleIndex;
         MotorcycleResource motorcycleResource = MotorcycleResource.ccInstance;
-        int num = motorcycleResource.ccMotorcycles.Count;
-        for (int i = 0; i < num; i++)
+        int count = motorcycleResource.ccMotorcycles.Count;
+        for (int i = 0; i < count; i++)
         {
             if (motorcycleResource.ccMotorcycles[i].ccSelect)
             {
@@ -399,8 +398,7 @@ public partial class MotorcycleScene : SceneBase
         // No wrap on the left: index 0 stays at 0.
         if (this.mSelectIndex > 0)
         {
-            int num = this.selectIndex - 1;
-            this.selectIndex = num;
+            this.selectIndex--;
         }
     }
 
@@ -411,18 +409,15 @@ public partial class MotorcycleScene : SceneBase
         // index never moves.
         if (this.mSelectIndex < this.mCount - 1)
         {
-            int num = this.selectIndex + 1;
-            this.selectIndex = num;
+            this.selectIndex++;
         }
     }
 
     private void OnClickPlay()
     {
-        TransitionBlackCurtain instance = TransitionBlackCurtain.mInstance;
-        // Delegate.Combine appends, so each call adds one more OnPlayTransitionComplete to the
-        // curtain's completion callback. Two clicks before the transition finishes mean two
-        // invocations.
-        instance.ccOnComplete = (Action)Delegate.Combine(instance.ccOnComplete, new Action(this.OnPlayTransitionComplete));
+        // += appends, so each call adds one more OnPlayTransitionComplete to the curtain's
+        // completion callback. Two clicks before the transition finishes mean two invocations.
+        TransitionBlackCurtain.mInstance.ccOnComplete += this.OnPlayTransitionComplete;
         TransitionBlackCurtain.mInstance.BeginTransition();
     }
 
@@ -434,8 +429,8 @@ public partial class MotorcycleScene : SceneBase
     {
         this.mShopTagBox.HideAll();
         List<ConfigurationMotorcycle> list = MotorcycleResource.ccInstance.ccMotorcycles;
-        int num = list.Count;
-        for (int i = 0; i < num; i++)
+        int count = list.Count;
+        for (int i = 0; i < count; i++)
         {
             if (list[i].ccSelect)
             {
@@ -468,9 +463,8 @@ public partial class MotorcycleScene : SceneBase
     /// </summary>
     private float GetOffset(PointerEventData ped)
     {
-        Vector2 position = ped.position;
-        float num = position.x / this.ccCanvas_RectTransform.rect.width;
-        return (num - 0.5f) * 2f;
+        float fraction = ped.position.x / this.ccCanvas_RectTransform.rect.width;
+        return (fraction - 0.5f) * 2f;
     }
 
     /// <summary>
@@ -480,10 +474,10 @@ public partial class MotorcycleScene : SceneBase
     private void OnTouchScreenBegin(PointerEventData ped)
     {
         this.mLastTouchScreenPosX = this.GetOffset(ped);
-        int num = this.mCount;
+        int count = this.mCount;
         // Walks forward from the current index, wrapping with % mCount. It advances past each body
         // whose local z is above 72 and stops at the first one at or below 72.
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < count; i++)
         {
             PreviewMotorcycle previewMotorcycle = MotorcycleResource.ccInstance.ccPreviewMotorcycles[(this.selectIndex + i) % this.mCount];
             if (previewMotorcycle != null)
@@ -505,11 +499,11 @@ public partial class MotorcycleScene : SceneBase
             {
                 index += this.mCount;
             }
-            PreviewMotorcycle previewMotorcycle2 = MotorcycleResource.ccInstance.ccPreviewMotorcycles[index];
-            if (previewMotorcycle2 != null)
+            PreviewMotorcycle previewMotorcycle = MotorcycleResource.ccInstance.ccPreviewMotorcycles[index];
+            if (previewMotorcycle != null)
             {
-                float localZ2 = previewMotorcycle2.ccMotorcycleBody_Transform.localPosition.z;
-                if (localZ2 <= 0f)
+                float localZ = previewMotorcycle.ccMotorcycleBody_Transform.localPosition.z;
+                if (localZ <= 0f)
                 {
                     break;
                 }
@@ -535,29 +529,29 @@ public partial class MotorcycleScene : SceneBase
     private void OnDragScreen(PointerEventData ped)
     {
         float offset = this.GetOffset(ped);
-        float num = offset - this.mLastTouchScreenPosX;
+        float delta = offset - this.mLastTouchScreenPosX;
         this.mLastTouchScreenPosX = offset;
         // The step is 30 times the square of the movement, with the movement's sign. A delta of 0.2
         // gives 0.04 * 30 = 1.2, and the int cast on the step below keeps 1 of it. A delta under
         // about 0.18 truncates to no step.
-        num *= Mathf.Abs(num) * 30f;
-        int num2 = this.mCount;
-        for (int i = 0; i < num2; i++)
+        delta *= Mathf.Abs(delta) * 30f;
+        int count = this.mCount;
+        for (int i = 0; i < count; i++)
         {
-            int num3 = this.selectIndex + i;
-            PreviewMotorcycle previewMotorcycle = MotorcycleResource.ccInstance.ccPreviewMotorcycles[num3 % this.mCount];
+            int index = this.selectIndex + i;
+            PreviewMotorcycle previewMotorcycle = MotorcycleResource.ccInstance.ccPreviewMotorcycles[index % this.mCount];
             if (previewMotorcycle != null)
             {
                 float z = previewMotorcycle.ccMotorcycleBody_Transform.localPosition.z;
                 if (z <= 72f)
                 {
-                    // The panel is updated only for absolute index 0 or when m2_HaveAll() returns
-                    // true. Either way, the scan stops at the first body with local z at or below
+                    // The panel is updated only for absolute index 0 or when HaveAllMotorcycles()
+                    // returns true. Either way, the scan stops at the first body with local z at or below
                     // 72.
-                    if (num3 == 0 || m2_HaveAll())
+                    if (index == 0 || HaveAllMotorcycles())
                     {
-                        // num3 can be negative only when selectIndex itself is negative.
-                        if (num3 < 0)
+                        // index can be negative only when selectIndex itself is negative.
+                        if (index < 0)
                         {
                             previewMotorcycle.ccShopMotorItemAttribute.ccEnable = true;
                         }
@@ -574,18 +568,18 @@ public partial class MotorcycleScene : SceneBase
         }
         // Adding mCount after the first modulo keeps the result non-negative for any step. For
         // example, with mCount 5, index 0 and step 1: ((0 - 1) % 5 + 5) % 5 = 4.
-        this.selectIndex = ((this.selectIndex - (int)num) % this.mCount + this.mCount) % this.mCount;
+        this.selectIndex = ((this.selectIndex - (int)delta) % this.mCount + this.mCount) % this.mCount;
         for (int j = 0; j < this.mCount; j++)
         {
             int motorcycleIndex = this.selectIndex + j;
             // The unwrapped index is passed in, and the returned value is what indexes the preview
             // list.
             int finalIndex = MotorcycleResource.ccInstance.SwitchMotorcycle(motorcycleIndex, true);
-            PreviewMotorcycle previewMotorcycle2 = MotorcycleResource.ccInstance.ccPreviewMotorcycles[finalIndex];
-            if (previewMotorcycle2 != null)
+            PreviewMotorcycle previewMotorcycle = MotorcycleResource.ccInstance.ccPreviewMotorcycles[finalIndex];
+            if (previewMotorcycle != null)
             {
-                float z2 = previewMotorcycle2.ccMotorcycleBody_Transform.localPosition.z;
-                if (z2 <= 0f)
+                float z = previewMotorcycle.ccMotorcycleBody_Transform.localPosition.z;
+                if (z <= 0f)
                 {
                     // When the front body is only reached past the last slot, the selection
                     // restarts at the first bike and the last preview is cleared.
@@ -609,10 +603,10 @@ public partial class MotorcycleScene : SceneBase
     private void OnTouchScreenEnd(PointerEventData ped)
     {
         this.mLastPreviewMotorcycle = null;
-        int num = this.mCount;
+        int count = this.mCount;
         // The forward scan stops at the first body with local z at or below 72. The scene eases
         // toward it only if that bike's attribute is enabled.
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < count; i++)
         {
             PreviewMotorcycle previewMotorcycle = MotorcycleResource.ccInstance.ccPreviewMotorcycles[(this.selectIndex + i) % this.mCount];
             if (previewMotorcycle != null)
@@ -642,23 +636,23 @@ public partial class MotorcycleScene : SceneBase
         // local z at or below zero.
         for (int j = 0; j < this.mCount; j++)
         {
-            PreviewMotorcycle previewMotorcycle2 = MotorcycleResource.ccInstance.ccPreviewMotorcycles[(this.selectIndex - j + this.mCount) % this.mCount];
-            if (previewMotorcycle2 != null)
+            PreviewMotorcycle previewMotorcycle = MotorcycleResource.ccInstance.ccPreviewMotorcycles[(this.selectIndex - j + this.mCount) % this.mCount];
+            if (previewMotorcycle != null)
             {
-                float z2 = previewMotorcycle2.ccMotorcycleBody_Transform.localPosition.z;
-                if (z2 <= 0f)
+                float z = previewMotorcycle.ccMotorcycleBody_Transform.localPosition.z;
+                if (z <= 0f)
                 {
                     // The snap happens only while that z lies above the body's mReadyZ. A body
                     // already at or below mReadyZ is left where it is.
-                    if (z2 > previewMotorcycle2.ccMotorcycleBody.mReadyZ)
+                    if (z > previewMotorcycle.ccMotorcycleBody.mReadyZ)
                     {
-                        Vector3 pos2 = TableToWorldPosition(previewMotorcycle2.ccMotorcycleBody_Transform);
-                        TweenParams par2 = new TweenParams();
-                        par2.SetDelay(0f);
-                        par2.SetEase(Ease.OutExpo);
-                        par2.SetUpdate(false);
-                        par2.SetAutoKill(true);
-                        transform.DOMove(pos2, 0.6f).SetAs(par2);
+                        Vector3 pos = TableToWorldPosition(previewMotorcycle.ccMotorcycleBody_Transform);
+                        TweenParams par = new TweenParams();
+                        par.SetDelay(0f);
+                        par.SetEase(Ease.OutExpo);
+                        par.SetUpdate(false);
+                        par.SetAutoKill(true);
+                        transform.DOMove(pos, 0.6f).SetAs(par);
                     }
                     break;
                 }
@@ -674,11 +668,11 @@ public partial class MotorcycleScene : SceneBase
     protected override void Update()
     {
         base.Update();
-        foreach (PreviewMotorcycle ccPreviewMotorcycle in MotorcycleResource.ccInstance.ccPreviewMotorcycles)
+        foreach (PreviewMotorcycle previewMotorcycle in MotorcycleResource.ccInstance.ccPreviewMotorcycles)
         {
-            if (ccPreviewMotorcycle != null)
+            if (previewMotorcycle != null)
             {
-                ccPreviewMotorcycle.ccGraphicRaycaster.enabled = ccFullScreenEvent.activeInHierarchy;
+                previewMotorcycle.ccGraphicRaycaster.enabled = ccFullScreenEvent.activeInHierarchy;
             }
         }
     }

@@ -209,7 +209,7 @@ public partial class MotorcycleScene
     /// <summary>
     /// Whether the player has every motorcycle.
     /// </summary>
-    private bool m2_HaveAll()
+    private bool HaveAllMotorcycles()
     {
         return MotorcycleResource.ccInstance.ccMotorcycles.TrueForAll(m => m.ccShopData.getted);
     }

@@ -45,9 +45,8 @@ namespace LTool.Custom
         {
             if (curtain)
             {
-                TransitionBlackCurtain instance = TransitionBlackCurtain.mInstance;
-                instance.ccOnComplete = (Action)Delegate.Combine(instance.ccOnComplete, new Action(() => this.GoBack(loading, false)));
-                instance.BeginTransition();
+                TransitionBlackCurtain.mInstance.ccOnComplete += () => this.GoBack(loading, false);
+                TransitionBlackCurtain.mInstance.BeginTransition();
                 return;
             }
             if (loading)
