@@ -31,7 +31,7 @@ public class PlayerLevel
 	/// The motorcycle the player rides (the one chosen in the garage): its place in the motorcycle
 	/// table.
 	/// </summary>
-	public int BallId
+	public int MotorcycleIndex
 	{
 		get
 		{

@@ -117,7 +117,7 @@ public class TaskManager
 	/// whole group, which is a refresh and is refused (nothing changes) once today's
 	/// MAX_FRESHED_DAILY_COUNT is used. The tasks are the same for every motorcycle and level.
 	/// </summary>
-	public void ResetTask(int taskCount, int ballId = 0, int level = 0, int index = -1)
+	public void ResetTask(int taskCount, int motorcycleIndex = 0, int level = 0, int index = -1)
 	{
 		TasksGroup group = CurrentTasksGroup;
 		if (index < 0)
@@ -135,7 +135,7 @@ public class TaskManager
 	/// <summary>
 	/// The task table's row at index, or null when there is none.
 	/// </summary>
-	public TaskTemplate GetDailyTaskInfo(int index, int ballId, int level)
+	public TaskTemplate GetDailyTaskInfo(int index, int motorcycleIndex, int level)
 	{
 		return GetTemplate(index);
 	}
@@ -143,7 +143,7 @@ public class TaskManager
 	/// <summary>
 	/// The progress of the task at index in today's group (0 when it is not in the group).
 	/// </summary>
-	public int GetTaskCount(int ballId, int level, int index)
+	public int GetTaskCount(int motorcycleIndex, int level, int index)
 	{
 		TaskNode node = GetTaskNode(index);
 		return node != null ? node.count : 0;

@@ -394,9 +394,9 @@ public class TaskPanel : PopupPanel
     {
         int[] taskindexes = mTaskMgr.CurrentTasksGroup.taskindexes;
         int taskcount = taskindexes.Length;
-        // Ball and level are read once, and the same pair is used for every slot reset in this
+        // Motorcycle and level are read once, and the same pair is used for every slot reset in this
         // pass.
-        var id = AppManager.Instance.Player.Level.BallId;
+        var id = AppManager.Instance.Player.Level.MotorcycleIndex;
         var curLevel = AppManager.Instance.Player.Level.CurLevel;
 
         for (int i = 0; i < taskcount; ++i)
@@ -529,15 +529,15 @@ public class TaskPanel : PopupPanel
             }
         }
 
-        int id = AppManager.Instance.Player.Level.BallId;
+        int id = AppManager.Instance.Player.Level.MotorcycleIndex;
         int level = AppManager.Instance.Player.Level.CurLevel;
         for (int i = 0; i < taskcount; i++)
         {
             TaskTemplate iteminfo = mTaskMgr.GetDailyTaskInfo(taskindexes[i], id, level);
             var curLevel = AppManager.Instance.Player.Level.CurLevel;
-            var cc = mTaskMgr.GetTaskCount(id, curLevel, taskindexes[i]);
-            Debug.LogError(string.Format("Curcurlevel: {0} {1} {2}", curLevel, taskindexes[i], cc));
-            // A task index with no info for this ball and level shows an empty row instead of
+            var progress = mTaskMgr.GetTaskCount(id, curLevel, taskindexes[i]);
+            Debug.LogError(string.Format("Curcurlevel: {0} {1} {2}", curLevel, taskindexes[i], progress));
+            // A task index with no info for this motorcycle and level shows an empty row instead of
             // being skipped, so row positions stay aligned with taskindexes.
             if (iteminfo == null)
             {

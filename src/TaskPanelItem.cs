@@ -251,15 +251,15 @@ public class TaskPanelItem : MonoBehaviour
     /// Shows the task at index of the task table in today's group: its text, progress and reward,
     /// and the claim button while it is completed and unclaimed.
     /// </summary>
-    public void SetData(int index, int ballId, int level)
+    public void SetData(int index, int motorcycleIndex, int level)
     {
         TaskManager taskMgr = AppManager.Instance.Player.TaskMgr;
-        TaskTemplate template = taskMgr.GetDailyTaskInfo(index, ballId, level);
+        TaskTemplate template = taskMgr.GetDailyTaskInfo(index, motorcycleIndex, level);
         mTaskNode = taskMgr.GetTaskNode(index);
         taskNode = mTaskNode;
         mdescription_Text.text = GameManager.GetText(template.description.key, template.value);
         mgemRewardCount_Text.text = template.gemRewardCount.ToString();
-        SetProgress(taskMgr.GetTaskCount(ballId, level, index));
+        SetProgress(taskMgr.GetTaskCount(motorcycleIndex, level, index));
         ResetState();
     }
 
