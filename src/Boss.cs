@@ -61,8 +61,7 @@ public class Boss : MonoBehaviour
         // 1.
         var original = 4 - (int)template.mobility;
         // The int Range excludes its upper bound: base 4 picks 3 or 4, base 3 always picks 2.
-        var max = UnityEngine.Random.Range((int)Mathf.Max(1, original * 0.8f), (int)(original * 1.25f));
-        attribute.maxFollowTargetOffset = max;
+        attribute.maxFollowTargetOffset = UnityEngine.Random.Range((int)Mathf.Max(1, original * 0.8f), (int)(original * 1.25f));
     }
 
     private void RefreshAttribute()

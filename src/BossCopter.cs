@@ -65,9 +65,8 @@ public class BossCopter : Boss
     private void ExcuteAttack()
     {
         var audioSource = GetComponent<AudioSource>();
-        Tweener tweener = null;
 
-        // This local function shares audioSource and tweener with this call.
+        // This local function shares audioSource with this call.
         void Excute()
         {
             if (HP <= 0)
@@ -78,7 +77,7 @@ public class BossCopter : Boss
                 return;
             }
             mAttackTimes++;
-            tweener = mCannon.DOLocalRotate(new Vector3(0f, 0f, 120f * mAttackTimes), attribute.attackCombInterval).OnComplete(() =>
+            mCannon.DOLocalRotate(new Vector3(0f, 0f, 120f * mAttackTimes), attribute.attackCombInterval).OnComplete(() =>
             {
                 audioSource.Play();
                 if (Mathf.Abs(attackTarget.position.x - mShootTargetX) < kShotHalfWidth)
@@ -95,7 +94,6 @@ public class BossCopter : Boss
     public override void Play()
     {
         base.Play();
-        var bossIndex = (int)template.type;
         // Boss1 templates take a separate path from all others.
         if (template.indexType == IndexTemplateType.Boss1Template) 
         {

@@ -170,16 +170,16 @@ public partial class GameSceneBloodGroove : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		int num = Map1Controller.mapController.ccScore;
+		int score = Map1Controller.mapController.ccScore;
 		// The band's lower bound is (score - 1) * 50000, so score 3 gives 100,000; score 0 gives
 		// -50,000. Past a score of about 42,949 the int multiplication overflows.
-		int num2 = num * 50000 - 50000;
+		int lowerBound = score * 50000 - 50000;
 		// The upper bound is score * 50000, always 50,000 above the lower one: score 3 gives
 		// 150,000.
-		int num3 = (num + 1) * 50000 - 50000;
+		int upperBound = (score + 1) * 50000 - 50000;
 		// Health, lower bound and upper bound are joined with four spaces each, and both bounds
 		// are formatted with thousands separators.
-		this.mHP_Text.text = this.player.ccCurrHp.ToString() + "    " + num2.ObtainStringWithComma(-1) + "    " + num3.ObtainStringWithComma(-1);
+		this.mHP_Text.text = this.player.ccCurrHp.ToString() + "    " + lowerBound.ObtainStringWithComma(-1) + "    " + upperBound.ObtainStringWithComma(-1);
 		this.mLastHP = this.player.ccCurrHp;
 	}
 

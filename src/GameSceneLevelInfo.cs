@@ -874,13 +874,13 @@ public partial class GameSceneLevelInfo : MonoBehaviour
     /// null and throws ArgumentException.
     /// </summary>
     public static GameSceneLevelInfo Create(Transform parent, LevelType type){
-        GameObject original = (GameObject) Resources.Load("Prefabs/UI/GameSceneLevelInfo");
-        GameObject gameObject = (GameObject) Instantiate(original, parent, true);
+        GameObject prefab = (GameObject) Resources.Load("Prefabs/UI/GameSceneLevelInfo");
+        GameObject go = Instantiate(prefab, parent, true);
         // Instantiate with worldPositionStays true keeps the prefab's world position and scale.
         // These two lines pin the object to the parent's origin at unit scale.
-        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-        gameObject.transform.localPosition = Vector3.zero;
-        GameSceneLevelInfo component = gameObject.GetComponent<GameSceneLevelInfo>();
+        go.transform.localScale = new Vector3(1f, 1f, 1f);
+        go.transform.localPosition = Vector3.zero;
+        GameSceneLevelInfo component = go.GetComponent<GameSceneLevelInfo>();
         component.SetType(type);
         return component;
     }
@@ -906,22 +906,22 @@ public partial class GameSceneLevelInfo : MonoBehaviour
         {
             case LevelType.kGameLevel:
             {
-                GameObject original = (GameObject) Resources.Load("Prefabs/UI/LevelInfo/LevelInfo");
+                GameObject prefab = (GameObject) Resources.Load("Prefabs/UI/LevelInfo/LevelInfo");
                 // worldPositionStays false: the child keeps the prefab's values as local position
                 // and scale under this object.
-                GameObject gameObject = (GameObject) Instantiate(original, transform, false);
-                gameObject.name = "LevelInfo";
+                GameObject levelInfo = Instantiate(prefab, transform, false);
+                levelInfo.name = "LevelInfo";
                 // UI siblings draw in order, so index 0 puts the overlay behind children already
                 // under this object.
-                gameObject.transform.SetSiblingIndex(0);
+                levelInfo.transform.SetSiblingIndex(0);
                 break;
             }
             case LevelType.kRaceBoss:
             {
-                GameObject original2 = (GameObject) Resources.Load("Prefabs/UI/LevelInfo/BossLevelInfo");
-                GameObject gameObject2 = (GameObject) Instantiate(original2, transform, false);
-                gameObject2.name = "BossLevelInfo";
-                gameObject2.transform.SetSiblingIndex(0);
+                GameObject bossPrefab = (GameObject) Resources.Load("Prefabs/UI/LevelInfo/BossLevelInfo");
+                GameObject bossLevelInfo = Instantiate(bossPrefab, transform, false);
+                bossLevelInfo.name = "BossLevelInfo";
+                bossLevelInfo.transform.SetSiblingIndex(0);
                 break;
             }
             case LevelType.kTheme:
@@ -967,7 +967,7 @@ public partial class GameSceneLevelInfo : MonoBehaviour
             minGameNode_RectTransform.localPosition = new Vector3((progress - 0.5f) * 615f, 1f, 1f);
             if (host != null)
             {
-                bool sumIs0 = false;
+                bool aiInfoBoxShown = false;
                 // fightAI is read only when mAIInfoIsShow is true (the && short-circuits). While
                 // the flag is set, host.fightAI must be non-null and carry a MotorcycleAI. The box
                 // also shows only while host and rider are on the same race.
@@ -978,13 +978,13 @@ public partial class GameSceneLevelInfo : MonoBehaviour
                     // is then hidden, not clamped to the edge.
                     if (viewportPoint.x < 0f || viewportPoint.x > 1f || viewportPoint.y < 0f ||viewportPoint.y > 1f)
                     {
-                        sumIs0 = false;
+                        aiInfoBoxShown = false;
                     }
                     else
                     {
                         maiInfoBox.SetActive(true);
                         Vector3 screenPoint = mMainCamera.WorldToScreenPoint(host.fightAI.transform.position);
-                        sumIs0 = true;
+                        aiInfoBoxShown = true;
                         Vector2 result;
                         // mCanvasCamera must be the camera that renders this canvas, or null for a
                         // Screen Space Overlay canvas; otherwise the box is placed away from the
@@ -997,10 +997,10 @@ public partial class GameSceneLevelInfo : MonoBehaviour
                         maiFlyNumber_RectTransform.localPosition = new Vector3(0f, mLastRank * 120 + 80, 0f);
                     }
                 }
-                // Reached with sumIs0 false when the flag is off, the races differ or the rider is
-                // off screen, so the box is hidden on every such frame. When host is null the box
+                // Reached with aiInfoBoxShown false when the flag is off, the races differ or the
+                // rider is off screen, so the box is hidden on every such frame. When host is null the box
                 // keeps its last state.
-                if (!sumIs0)
+                if (!aiInfoBoxShown)
                 {
                     maiInfoBox.SetActive(false);
                     return;
@@ -1059,7 +1059,7 @@ public partial class GameSceneLevelInfo : MonoBehaviour
             maiDeathLine_RectTransform.localScale = ai.GetDeathHpScale();
             // Refreshes the scales once when the box reaches full alpha. This picks up damage
             // dealt during the 1.5 s delay.
-            maiInfoBox_Image.DOFade(1f, 0.5f).SetDelay(1.5f).onComplete += new TweenCallback(() => {
+            maiInfoBox_Image.DOFade(1f, 0.5f).SetDelay(1.5f).onComplete += () => {
                 // Unity's == treats a destroyed MotorcycleAI as null, so the guard skips the
                 // update if the rider was destroyed before the tween fires.
                 if (ai != null)
@@ -1067,11 +1067,11 @@ public partial class GameSceneLevelInfo : MonoBehaviour
                     maiHp_RectTransform.localScale = ai.GetHpScale();
                     maiDeathLine_RectTransform.localScale = ai.GetDeathHpScale();
                 }
-            });
+            };
             // Fade-outs are scheduled from the name's fade-in completion, 2.0 s after the call
             // (1.5 s delay + 0.5 s fade). Each waits another 3 s, so the box starts fading at 5.0
             // s and is fully gone at 5.5 s.
-            maiName_Text.DOFade(1f, 0.5f).SetDelay(1.5f).onComplete += new TweenCallback(() => {
+            maiName_Text.DOFade(1f, 0.5f).SetDelay(1.5f).onComplete += () => {
                 // The fly number fades out over 0.3 s starting at 5.0 s. Its outline drops to zero
                 // in 0.1 s and then returns to full over 0.2 s, both within the text's 0.3 s fade.
                 maiFlyNumber_Text.DOFade(0f, 0.3f).OnStart(delegate{
@@ -1094,15 +1094,15 @@ public partial class GameSceneLevelInfo : MonoBehaviour
                 maiName_Text.DOFade(0f, 0.5f).SetDelay(3f);
                 maiHp_Image.DOFade(0f, 0.5f).SetDelay(3f);
                 maiDeathLine_Image.DOFade(0f, 0.5f).SetDelay(3f);
-            });
+            };
             // Same refresh, run on every frame of the HP fade-in.
-            maiHp_Image.DOFade(1f, 0.5f).SetDelay(1.5f).onUpdate += new TweenCallback(() => {
+            maiHp_Image.DOFade(1f, 0.5f).SetDelay(1.5f).onUpdate += () => {
                 if (ai != null)
                 {
                     this.maiHp_RectTransform.localScale = ai.GetHpScale();
                     maiDeathLine_RectTransform.localScale = ai.GetDeathHpScale();
                 }
-            });
+            };
             maiDeathLine_Image.DOFade(1f, 0.5f).SetDelay(1.5f);
         }
     }

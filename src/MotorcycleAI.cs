@@ -156,9 +156,6 @@ public class MotorcycleAI : Motorcycle
     /// <returns>是否命中</returns>
     private bool BoxCast(Vector3 direction, out RaycastHit hitInfo, int layerMask)
     {
-        // C# requires the out value on every return path, and a default RaycastHit has a null
-        // collider.
-        hitInfo = new RaycastHit();
         // Starts clear of its own body: a cast reports no collider it starts in.
         Vector3 center = transform.position + Vector3.up * 0.8f + direction * 1.5f;
         return Physics.BoxCast(center, mBoxCastSize * 0.5f, direction, out hitInfo, Quaternion.identity, mBoxCastDistance, layerMask);

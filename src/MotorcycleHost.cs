@@ -50,13 +50,13 @@ public class MotorcycleHost : Motorcycle
         base.Play();
         // While playing, physics skips contacts between this body and the player's collider. Stop
         // turns them back on, so the two calls must stay paired.
-        Physics.IgnoreCollision(mBodyAxis.GetComponent<Collider>(), Map1Controller.mapController.playerCollider.GetComponent<Collider>(), true);
+        Physics.IgnoreCollision(mBodyAxis.GetComponent<Collider>(), Map1Controller.mapController.playerCollider, true);
     }
 
     public override void Stop()
     {
         base.Stop();
-        Physics.IgnoreCollision(mBodyAxis.GetComponent<Collider>(), Map1Controller.mapController.playerCollider.GetComponent<Collider>(), false);
+        Physics.IgnoreCollision(mBodyAxis.GetComponent<Collider>(), Map1Controller.mapController.playerCollider, false);
     }
 
     private void OnCollisionEnter(Collision collision)

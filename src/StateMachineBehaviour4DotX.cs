@@ -18,7 +18,7 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
     Animator mAnimator;
     int[] mLayerLastStateNameHash;
     AnimatorStateInfo[] mLayerLastStateInfos;
-    bool[] mLayerStateIsInTranslated;
+    bool[] mLayerStateIsInTransition;
     int mLayerCount = 0;
 
     protected virtual void OnStateEnter (Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
@@ -61,7 +61,7 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
         mLayerCount = mAnimator.layerCount;
         mLayerLastStateNameHash = new int[mLayerCount];
         mLayerLastStateInfos = new AnimatorStateInfo[mLayerCount];
-        mLayerStateIsInTranslated = new bool[mLayerCount];
+        mLayerStateIsInTransition = new bool[mLayerCount];
         for (int i = 0; i != mLayerCount; ++i) {
             mLayerLastStateNameHash [i] = mAnimator.GetCurrentAnimatorStateInfo (i).shortNameHash;
             mLayerLastStateInfos [i] = mAnimator.GetCurrentAnimatorStateInfo (i);
@@ -77,9 +77,9 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
         int nextStateHash = 0;
         AnimatorStateInfo currentStateInfo;
         AnimatorStateInfo nextStateInfo;
-        bool isInTranslation;
+        bool isInTransition;
         for (int l = 0; l != mLayerCount; ++l) {
-            isInTranslation = mAnimator.IsInTransition (l);
+            isInTransition = mAnimator.IsInTransition (l);
             currentStateInfo = mAnimator.GetCurrentAnimatorStateInfo (l);
             currentStateHash = currentStateInfo.shortNameHash;
 
@@ -88,19 +88,19 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
 
             // A new state hash or a change in the transition flag counts as entering;
             // enter-completed follows at once only when no transition is running.
-            if (currentStateHash != mLayerLastStateNameHash [l] || mLayerStateIsInTranslated [l] != isInTranslation) {
+            if (currentStateHash != mLayerLastStateNameHash [l] || mLayerStateIsInTransition [l] != isInTransition) {
                 OnStateEnter (mAnimator, currentStateInfo, l);
-                if (!isInTranslation) {
+                if (!isInTransition) {
                     OnStateEnterCompleted (mAnimator, currentStateInfo, l);
                 }
                 mLayerLastStateInfos [l] = currentStateInfo;
                 mLayerLastStateNameHash [l] = currentStateHash;
-                mLayerStateIsInTranslated [l] = isInTranslation;
+                mLayerStateIsInTransition [l] = isInTransition;
             } else {
                 // Same state but transitioning: once per target, exit fires for the recorded state
                 // and enter for the target, whose info is recorded. The recorded hash stays the
                 // source's until the transition ends.
-                if (isInTranslation) {
+                if (isInTransition) {
                     nextStateInfo = mAnimator.GetNextAnimatorStateInfo (l);
                     nextStateHash = nextStateInfo.shortNameHash;
                     if (nextStateHash == mLayerLastStateInfos [l].shortNameHash)
@@ -111,7 +111,7 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
                     OnStateExit (mAnimator, mLayerLastStateInfos [l], l);
                     OnStateEnter (mAnimator, nextStateInfo, l);
                     mLayerLastStateInfos [l] = nextStateInfo;
-                    mLayerStateIsInTranslated [l] = mAnimator.IsInTransition (l);
+                    mLayerStateIsInTransition [l] = mAnimator.IsInTransition (l);
                 } else {
                     // Enter-completed fires every frame while a layer stays in one state outside a
                     // transition.
