@@ -59,9 +59,7 @@ public class CustomButton : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
 
     private bool IsInButton(PointerEventData eventData)
     {
-        var isInButton = false;
-        isInButton = RectTransformUtility.RectangleContainsScreenPoint(transform as RectTransform, eventData.position, eventData.pressEventCamera);
-        return isInButton;
+        return RectTransformUtility.RectangleContainsScreenPoint(transform as RectTransform, eventData.position, eventData.pressEventCamera);
     }
 
     public void OnBeginDrag(PointerEventData eventData)

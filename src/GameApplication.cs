@@ -38,10 +38,10 @@ public class GameApplication : YHApplicationImp
 		// Sound keys resolve through the key proxy; the Sound2D component recycles finished effects.
 		SampleSound2D.OnKey2Audio = Sound2DKey2AudioProxy.OnKey2Audio;
 		this.gameObject.AddComponent<Sound2D>();
-		this.LauchRealNameSystem();
+		this.LaunchRealNameSystem();
 	}
 
-	private void LauchRealNameSystem()
+	private void LaunchRealNameSystem()
 	{
 		// The verification callback below is built first and passed to the launch call last.
 		this.SetLoadingState(true);

@@ -133,15 +133,15 @@ public static class GameManager {
 		{
 			get
 			{
-				return YHPlayerPrefs.GetInt(this.days, this.maxTimes);
+				return YHPlayerPrefs.GetInt(this.dayRemainTimesKey, this.maxTimes);
 			}
 			set
 			{
-				YHPlayerPrefs.SetInt(this.days, value);
+				YHPlayerPrefs.SetInt(this.dayRemainTimesKey, value);
 			}
 		}
 
-		private string days
+		private string dayRemainTimesKey
 		{
 			get
 			{
@@ -1052,7 +1052,7 @@ public static class GameManager {
 
 	public static void PlayFlash(Transform parent)
 	{
-		PlayITOEffect("Effects/Flash", parent, 0.5f);
+		PlayTimedEffect("Effects/Flash", parent, 0.5f);
 	}
 
 	/// <summary>
@@ -1060,14 +1060,13 @@ public static class GameManager {
 	/// </summary>
 	public static Transform PlayEffect(string name, Transform parent)
 	{
-		GameObject effect = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name), parent);
-		return effect.transform;
+		return UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name), parent).transform;
 	}
 
 	/// <summary>
 	/// Like PlayEffect, and the effect is destroyed after delayDestroy seconds.
 	/// </summary>
-	public static Transform PlayITOEffect(string name, Transform parent, float delayDestroy = 0f)
+	public static Transform PlayTimedEffect(string name, Transform parent, float delayDestroy = 0f)
 	{
 		Transform effect = PlayEffect(name, parent);
 		UnityEngine.Object.Destroy(effect.gameObject, delayDestroy);

@@ -14,14 +14,14 @@ public class GameSceneNationalDayButton : MonoBehaviour
 		{
 			NationalDayEvent nationalDayEvent = TableManager.GetInstance().NationalDayEvents[100000];
 			// The table event only gates the button. The countdown itself runs off config 6060.
-			if (nationalDayEvent != null && !(nationalDayEvent.startTime == "") && !(nationalDayEvent.endTime == ""))
+			if (nationalDayEvent != null && nationalDayEvent.startTime != "" && nationalDayEvent.endTime != "")
 			{
 				DateTime endTime;
 				if (DateTime.TryParse(GameDataManager.GetInstance().GetGameConfigString(6060), out endTime))
 				{
 					// Ticks once at once so the text is filled before the first timer callback.
 					this.OnTickBySecond();
-					GameTimeManager.GetInstance().SubscribeTimeReachBySecond(endTime, new Action(this.OnTickBySecond));
+					GameTimeManager.GetInstance().SubscribeTimeReachBySecond(endTime, this.OnTickBySecond);
 				}
 			}
 		}
@@ -33,10 +33,10 @@ public class GameSceneNationalDayButton : MonoBehaviour
 		{
 			return;
 		}
-		DateTime t;
-		if (DateTime.TryParse(GameDataManager.GetInstance().GetGameConfigString(6060), out t))
+		DateTime endTime;
+		if (DateTime.TryParse(GameDataManager.GetInstance().GetGameConfigString(6060), out endTime))
 		{
-			TimeSpan timeSpan = t.Subtract(GameTimeManager.GetInstance().GetCurrentDateTime());
+			TimeSpan timeSpan = endTime.Subtract(GameTimeManager.GetInstance().GetCurrentDateTime());
 			if (timeSpan.TotalSeconds >= 0.0)
 			{
 				// For example, 9 days 3 hours shows "9D 3H 0M 0S".

@@ -33,23 +33,23 @@ public class GameSceneSigninButton : MonoBehaviour
 
 	private void OnTickBySecond()
 	{
-		TimeSpan timeSpan = GameHubManager.GetInstance().HubData.hub_signin_end_time.Subtract(GameTimeManager.GetInstance().GetCurrentDateTime());
-		if (timeSpan.TotalSeconds > 0.0)
+		TimeSpan timeLeft = GameHubManager.GetInstance().HubData.hub_signin_end_time.Subtract(GameTimeManager.GetInstance().GetCurrentDateTime());
+		if (timeLeft.TotalSeconds > 0.0)
 		{
 			if (GameHubManager.GetInstance().HubData.hub_signin_days < this.mMaxSigninTimes)
 			{
-				bool flag = false;
-				DateTime t;
-				if (GameDataManager.GetInstance().LobbyData.signin_hub_date_time != "" && DateTime.TryParse(GameDataManager.GetInstance().LobbyData.signin_hub_date_time, out t))
+				bool showBadge = false;
+				DateTime streakStart;
+				if (GameDataManager.GetInstance().LobbyData.signin_hub_date_time != "" && DateTime.TryParse(GameDataManager.GetInstance().LobbyData.signin_hub_date_time, out streakStart))
 				{
 					// Days since the last sign-in, minus the days already counted. For example,
 					// 3.5 days after a sign-in with 2 days counted gives 1.5.
-					double num = GameTimeManager.GetInstance().GetCurrentDateTime().Subtract(t).TotalDays - (double)GameHubManager.GetInstance().HubData.hub_signin_days;
-					if (num > 0.0)
+					double uncountedDays = GameTimeManager.GetInstance().GetCurrentDateTime().Subtract(streakStart).TotalDays - GameHubManager.GetInstance().HubData.hub_signin_days;
+					if (uncountedDays > 0.0)
 					{
 						// A gap of a full day or more resets the streak. Any positive gap opens
 						// today's sign-in again.
-						if (num >= 1.0)
+						if (uncountedDays >= 1.0)
 						{
 							GameHubManager.GetInstance().HubData.hub_signin_days = 0;
 						}
@@ -58,9 +58,9 @@ public class GameSceneSigninButton : MonoBehaviour
 				}
 				if (!GameHubManager.GetInstance().HubData.hub_signin_today_taken)
 				{
-					flag = true;
+					showBadge = true;
 				}
-				if (flag)
+				if (showBadge)
 				{
 					// Added only once, while no badge exists.
 					if (!this.mHomeDotHint)

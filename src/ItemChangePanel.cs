@@ -695,6 +695,6 @@ public abstract partial class ItemChangePanel : PopupPanel {
     /// </summary>
     public static T Create<T>(Transform parent, System.Action closeCallback) where T : ItemChangePanel
     {
-        return ((T)(Create(parent, closeCallback)));
+        return (T)Create(parent, closeCallback);
     }
 }

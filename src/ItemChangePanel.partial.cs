@@ -24,7 +24,7 @@ public abstract partial class ItemChangePanel : PopupPanel
     public ShopData shopData
     {
         get { return mShopData; }
-        set { mShopData = value; UpDateVpActive(); }
+        set { mShopData = value; UpdateView(); }
     }
 
     public abstract GameManager.eAdsTag adsTag { get; }
@@ -60,7 +60,7 @@ public abstract partial class ItemChangePanel : PopupPanel
     /// Shows the item (icon, description, attribute, tags) and the ways to get it that are left:
     /// none once it is owned.
     /// </summary>
-    private void UpDateVpActive()
+    private void UpdateView()
     {
         mShopTagBox.shopData = mShopData;
         mtitle_Text.text = mShopData.name;
@@ -93,7 +93,7 @@ public abstract partial class ItemChangePanel : PopupPanel
             if (result.IsSuccess)
             {
                 mShopData.Get("gem");
-                UpDateVpActive();
+                UpdateView();
 
                 Debug.Log("Buy Success");
             }
@@ -125,7 +125,7 @@ public abstract partial class ItemChangePanel : PopupPanel
                         // mShopData is read when the callback runs, not at click time, so a
                         // shopData set in between decides which id is marked.
                         mShopData.Get("iap");
-                        UpDateVpActive();
+                        UpdateView();
                     }
                 });
         }
@@ -142,7 +142,7 @@ public abstract partial class ItemChangePanel : PopupPanel
                     // As with the purchase callback, the id comes from mShopData at the moment the
                     // ad reports back.
                     mShopData.WatchAds();
-                    UpDateVpActive();
+                    UpdateView();
                 }
             });
         }

@@ -10,7 +10,7 @@ public class LoadingBlankScene : MonoBehaviour
     {
         // The application comes up first (platform, real-name check), then the game goes through
         // the loading scene to its startup scene.
-        GameApplication application = GameApplication.Instance;
+        _ = GameApplication.Instance;
         LoadingScene.GotoScene(GameApplication.StartupScene);
     }
 }

@@ -25,9 +25,9 @@ public partial struct MegaNumber
         string[] strs = s.Split('e');
         if (strs[0].Contains(".")) {
             string[] strs1 = strs[0].Split('.');
-            preResult = (ulong)(System.Convert.ToInt64(strs1[0] + strs1[1]) * System.Math.Pow(10, (float)precision - strs1[1].Length));
+            preResult = (ulong)(System.Convert.ToInt64(strs1[0] + strs1[1]) * System.Math.Pow(10, precision - strs1[1].Length));
         } else {
-            preResult = (ulong)(System.Convert.ToInt64(strs[0]) * System.Math.Pow(10, (float)precision));
+            preResult = (ulong)(System.Convert.ToInt64(strs[0]) * System.Math.Pow(10, precision));
         }
         if (strs.Length == 1) {
             this.value = preResult;
@@ -41,7 +41,7 @@ public partial struct MegaNumber
     }
 
     public MegaNumber(float value, ushort step) {
-        this.value = (ulong)(value * System.Math.Pow(10, (float)precision));
+        this.value = (ulong)(value * System.Math.Pow(10, precision));
         this.step = step;
         trim();
     }
@@ -78,9 +78,9 @@ public partial struct MegaNumber
         if (a.step > b.step) {
             // The smaller operand drops by a factor of 1000 per step of difference and rounds up
             // on any remainder. Step 2 value 5000 plus step 1 value 1500 gives 5000+1+1 = 5002.
-            result = new MegaNumber(a.value + b.value / pow1000[(a.step - b.step)] + (b.value % pow1000[(a.step - b.step)] > 0 ? 1UL : 0UL), a.step);
+            result = new MegaNumber(a.value + b.value / pow1000[a.step - b.step] + (b.value % pow1000[a.step - b.step] > 0 ? 1UL : 0UL), a.step);
         } else if (a.step < b.step) {
-            result = new MegaNumber(a.value / pow1000[(b.step - a.step)] + (a.value % pow1000[(b.step - a.step)] > 0 ? 1UL : 0UL) + b.value, b.step);
+            result = new MegaNumber(a.value / pow1000[b.step - a.step] + (a.value % pow1000[b.step - a.step] > 0 ? 1UL : 0UL) + b.value, b.step);
         } else {
             result = new MegaNumber(a.value + b.value, a.step);
         }
@@ -97,9 +97,9 @@ public partial struct MegaNumber
         }
         if (a.step > b.step) {
             // Like +, the smaller operand is rounded up on any remainder before it is taken away.
-            result = new MegaNumber(a.value - b.value / pow1000[(a.step - b.step)] - (b.value % pow1000[(a.step - b.step)] > 0 ? 1UL : 0UL), a.step);
+            result = new MegaNumber(a.value - b.value / pow1000[a.step - b.step] - (b.value % pow1000[a.step - b.step] > 0 ? 1UL : 0UL), a.step);
         } else if (a.step < b.step) {
-            result = new MegaNumber(a.value / pow1000[(b.step - a.step)] + (a.value % pow1000[(b.step - a.step)] > 0 ? 1UL : 0UL) - b.value, b.step);
+            result = new MegaNumber(a.value / pow1000[b.step - a.step] + (a.value % pow1000[b.step - a.step] > 0 ? 1UL : 0UL) - b.value, b.step);
         } else {
             result = new MegaNumber(a.value - b.value, a.step);
         }
@@ -112,13 +112,13 @@ public partial struct MegaNumber
         // A product that truncates to zero is logged as an error but still returned.
         if (result == 0) Debug.LogError("d:" + d + "|value:" + a.value);
 
-        return new MegaNumber((ulong)(d * a.value), a.step);
+        return new MegaNumber(result, a.step);
     }
 
     public static MegaNumber operator *(MegaNumber a, float d) {
         ulong result = (ulong)(d * a.value);
         if (result == 0) Debug.LogError("d:" + d + "|value:" + a.value);
-        return new MegaNumber((ulong)(d * a.value), a.step);
+        return new MegaNumber(result, a.step);
     }
 
     public static MegaNumber operator /(MegaNumber a, float d) {

@@ -16,9 +16,7 @@ public class ParticleSystemTarget : MonoBehaviour
 
 	private Vector3 ConvertToTargetPosition()
 	{
-		Vector3 pos = Target.position;
-		pos -= currentParticleSystem.transform.position;
-		return pos;
+		return Target.position - currentParticleSystem.transform.position;
 	}
 
 	private void Update()

@@ -25,20 +25,18 @@ public class RedeemBox : PopupPanel
 		{
 			get
 			{
-				bool getted;
 				// The stored value is inverted: 0 means the code was already used and 1 means it
 				// is still available.
 				if (PlayerPrefs.HasKey("REDEEM_CODE_" + code))
 				{
-					getted = (PlayerPrefs.GetInt("REDEEM_CODE_" + code) == 0);
+					return PlayerPrefs.GetInt("REDEEM_CODE_" + code) == 0;
 				}
 				else
 				{
 					// A code with no stored key counts as already used, so a code becomes
 					// available only after something writes false to this flag.
-					getted = true;
+					return true;
 				}
-				return getted;
 			}
 			set
 			{
@@ -486,7 +484,7 @@ public class RedeemBox : PopupPanel
 	{
 		StockLoader stockLoader = StockLoader.Load();
 		GameObject prefab = stockLoader.GetRes("prefab/popup/", "RedeemBox").GameObject();
-		PopupPanel popupPanel = PopupPanel.Create<RedeemBox>(prefab);
+		PopupPanel.Create<RedeemBox>(prefab);
 		// The loader is recycled only after the panel has been created from the prefab it
 		// returned.
 		stockLoader.Recycle();

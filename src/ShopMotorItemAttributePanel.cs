@@ -12,14 +12,13 @@ public class ShopMotorItemAttributePanel : ShopItemAttributePanel
 
 	/// <summary>
 	/// Sets the top of the attribute scale, so the actor's shield bonus is shown as a fraction of
-	/// MAX_SHIELD_MOTOR_BONUS.
+	/// the config's Motor_attribute_max.
 	/// </summary>
 	public override float attributeMaxValue
 	{
 		get
 		{
-			var bonus = GameManager.config.Motor_attribute_max;
-			return bonus;
+			return GameManager.config.Motor_attribute_max;
 		}
 	}
 	public override float attributeValue
@@ -28,8 +27,7 @@ public class ShopMotorItemAttributePanel : ShopItemAttributePanel
 		{
 			// Read on every access, so the panel shows the current bonus of the item after an
 			// upgrade.
-			var bonus = ((ShopDataMotorcycle)this.shopData).attribute.refValue;
-			return bonus;
+			return ((ShopDataMotorcycle)this.shopData).attribute.refValue;
 		}
 	}
 

@@ -12,14 +12,13 @@ public class ShopWeaponItemAttributePanel : ShopItemAttributePanel
 
 	/// <summary>
 	/// Sets the top of the attribute scale, so the actor's weapon level is shown as a fraction of
-	/// MAX_WEAPON.
+	/// the config's Weapon_attribute_max.
 	/// </summary>
 	public override float attributeMaxValue
 	{
 		get
 		{
-			var bonus = GameManager.config.Weapon_attribute_max;
-			return bonus;
+			return GameManager.config.Weapon_attribute_max;
 		}
 	}
 	public override float attributeValue
@@ -28,8 +27,7 @@ public class ShopWeaponItemAttributePanel : ShopItemAttributePanel
 		{
 			// Read on every access, so the panel shows the current level of the item after an
 			// upgrade.
-			var bonus = ((ShopDataWeapon)this.shopData).attribute.refValue;
-			return bonus;
+			return ((ShopDataWeapon)this.shopData).attribute.refValue;
 		}
 	}
 

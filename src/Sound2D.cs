@@ -130,8 +130,7 @@ public sealed class Sound2D : MonoBehaviour
             return;
 
         foreach (KeyValuePair<int, AudioSource> kv in sAudioEffectSources) {
-            AudioSource s = kv.Value;
-            if (!s.isPlaying)
+            if (!kv.Value.isPlaying)
                 mWaitRemoveList.Add (kv.Key);
         }
         if (mWaitRemoveList.Count > 0) {

@@ -44,9 +44,9 @@ public class Tips : MonoBehaviour
 			Tips.sLastTips.mTips_Image.DOFade(1f, duration).OnComplete(() =>
 			{
 				// sLastTips is read when the fade ends, not when Show ran.
-				DOTweenAnimation component = Tips.sLastTips.mText.GetComponent<DOTweenAnimation>();
-				component.CreateTween();
-				component.DOPlay();
+				DOTweenAnimation textAnimation = Tips.sLastTips.mText.GetComponent<DOTweenAnimation>();
+				textAnimation.CreateTween();
+				textAnimation.DOPlay();
 			});
 		}
 	}

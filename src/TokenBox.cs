@@ -24,7 +24,7 @@ public class TokenBox : MonoBehaviour
     /// A missing "TokenBox" child returns null here instead of throwing, unlike the .gameObject and
     /// GetComponent forms. Null is not cached, so the Find runs again on every read.
     /// </summary>
-    public Transform ccTokenBoxTransform=>mTokenBoxTransform?? (mTokenBoxTransform=transform.Find("TokenBox") as Transform);
+    public Transform ccTokenBoxTransform=>mTokenBoxTransform?? (mTokenBoxTransform=transform.Find("TokenBox"));
 
     RectTransform mTokenBox_RectTransform;
     /// <summary>
@@ -44,7 +44,7 @@ public class TokenBox : MonoBehaviour
     public GameObject cccoinIcon=>mcoinIcon??(mcoinIcon=transform.Find("TokenBox/coinIcon").gameObject);
 
     Transform mcoinIconTransform;
-    public Transform cccoinIconTransform=>mcoinIconTransform?? (mcoinIconTransform=transform.Find("TokenBox/coinIcon") as Transform);
+    public Transform cccoinIconTransform=>mcoinIconTransform?? (mcoinIconTransform=transform.Find("TokenBox/coinIcon"));
 
     RectTransform mcoinIcon_RectTransform;
     public RectTransform cccoinIcon_RectTransform=> mcoinIcon_RectTransform?? (mcoinIcon_RectTransform=transform.Find("TokenBox/coinIcon").GetComponent<RectTransform>());
@@ -63,7 +63,7 @@ public class TokenBox : MonoBehaviour
     public GameObject ccgemIcon=>mgemIcon??(mgemIcon=transform.Find("TokenBox/gemIcon").gameObject);
 
     Transform mgemIconTransform;
-    public Transform ccgemIconTransform=>mgemIconTransform?? (mgemIconTransform=transform.Find("TokenBox/gemIcon") as Transform);
+    public Transform ccgemIconTransform=>mgemIconTransform?? (mgemIconTransform=transform.Find("TokenBox/gemIcon"));
 
     RectTransform mgemIcon_RectTransform;
     public RectTransform ccgemIcon_RectTransform=> mgemIcon_RectTransform?? (mgemIcon_RectTransform=transform.Find("TokenBox/gemIcon").GetComponent<RectTransform>());
@@ -78,7 +78,7 @@ public class TokenBox : MonoBehaviour
     public GameObject cccoinCount=>mcoinCount??(mcoinCount=transform.Find("TokenBox/coinCount").gameObject);
 
     Transform mcoinCountTransform;
-    public Transform cccoinCountTransform=>mcoinCountTransform?? (mcoinCountTransform=transform.Find("TokenBox/coinCount") as Transform);
+    public Transform cccoinCountTransform=>mcoinCountTransform?? (mcoinCountTransform=transform.Find("TokenBox/coinCount"));
 
     RectTransform mcoinCount_RectTransform;
     public RectTransform cccoinCount_RectTransform=> mcoinCount_RectTransform?? (mcoinCount_RectTransform=transform.Find("TokenBox/coinCount").GetComponent<RectTransform>());
@@ -96,7 +96,7 @@ public class TokenBox : MonoBehaviour
     public GameObject ccgemCount=>mgemCount??(mgemCount=transform.Find("TokenBox/gemCount").gameObject);
 
     Transform mgemCountTransform;
-    public Transform ccgemCountTransform=>mgemCountTransform?? (mgemCountTransform=transform.Find("TokenBox/gemCount") as Transform);
+    public Transform ccgemCountTransform=>mgemCountTransform?? (mgemCountTransform=transform.Find("TokenBox/gemCount"));
 
     RectTransform mgemCount_RectTransform;
     public RectTransform ccgemCount_RectTransform=> mgemCount_RectTransform?? (mgemCount_RectTransform=transform.Find("TokenBox/gemCount").GetComponent<RectTransform>());
@@ -114,7 +114,7 @@ public class TokenBox : MonoBehaviour
     public GameObject ccflag=>mflag??(mflag=transform.Find("TokenBox/flag").gameObject);
 
     Transform mflagTransform;
-    public Transform ccflagTransform=>mflagTransform?? (mflagTransform=transform.Find("TokenBox/flag") as Transform);
+    public Transform ccflagTransform=>mflagTransform?? (mflagTransform=transform.Find("TokenBox/flag"));
 
     RectTransform mflag_RectTransform;
     public RectTransform ccflag_RectTransform=> mflag_RectTransform?? (mflag_RectTransform=transform.Find("TokenBox/flag").GetComponent<RectTransform>());
@@ -127,7 +127,7 @@ public class TokenBox : MonoBehaviour
     public GameObject ccflagIcon=>mflagIcon??(mflagIcon=transform.Find("TokenBox/flag/flagIcon").gameObject);
 
     Transform mflagIconTransform;
-    public Transform ccflagIconTransform=>mflagIconTransform?? (mflagIconTransform=transform.Find("TokenBox/flag/flagIcon") as Transform);
+    public Transform ccflagIconTransform=>mflagIconTransform?? (mflagIconTransform=transform.Find("TokenBox/flag/flagIcon"));
 
     RectTransform mflagIcon_RectTransform;
     public RectTransform ccflagIcon_RectTransform=> mflagIcon_RectTransform?? (mflagIcon_RectTransform=transform.Find("TokenBox/flag/flagIcon").GetComponent<RectTransform>());
@@ -142,7 +142,7 @@ public class TokenBox : MonoBehaviour
     public GameObject ccflagCount=>mflagCount??(mflagCount=transform.Find("TokenBox/flag/flagCount").gameObject);
 
     Transform mflagCountTransform;
-    public Transform ccflagCountTransform=>mflagCountTransform?? (mflagCountTransform=transform.Find("TokenBox/flag/flagCount") as Transform);
+    public Transform ccflagCountTransform=>mflagCountTransform?? (mflagCountTransform=transform.Find("TokenBox/flag/flagCount"));
 
     RectTransform mflagCount_RectTransform;
     public RectTransform ccflagCount_RectTransform=> mflagCount_RectTransform?? (mflagCount_RectTransform=transform.Find("TokenBox/flag/flagCount").GetComponent<RectTransform>());

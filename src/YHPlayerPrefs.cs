@@ -69,7 +69,7 @@ public partial class YHPlayerPrefs {
             Log("GetString() sjsonRoot == null");
             // Unity returns "" for a missing key, and Serialize turns that into an empty object,
             // so a first run starts with no settings.
-            Serialize(PlayerPrefs.GetString("player_save_data"));
+            Serialize(PlayerPrefs.GetString(kSaveKey));
         } else {
             Log("GetString() found n sjsonRoot");
         }

@@ -154,7 +154,7 @@ public sealed class YHUtils
     }
 
     // Cross product of (a - c) and (b - c).
-    private static double mult(Vector2 a, Vector2 b, Vector2 c)
+    private static double Cross(Vector2 a, Vector2 b, Vector2 c)
     {
         return (double)(a.x - c.x) * (b.y - c.y) - (double)(b.x - c.x) * (a.y - c.y);
     }
@@ -166,9 +166,9 @@ public sealed class YHUtils
         if (Mathf.Max(aa.x, bb.x) < Mathf.Min(cc.x, dd.x) || Mathf.Max(aa.y, bb.y) < Mathf.Min(cc.y, dd.y) ||
             Mathf.Max(cc.x, dd.x) < Mathf.Min(aa.x, bb.x) || Mathf.Max(cc.y, dd.y) < Mathf.Min(aa.y, bb.y))
             return false;
-        if (mult(cc, bb, aa) * mult(bb, dd, aa) < 0)
+        if (Cross(cc, bb, aa) * Cross(bb, dd, aa) < 0)
             return false;
-        if (mult(aa, dd, cc) * mult(dd, bb, cc) < 0)
+        if (Cross(aa, dd, cc) * Cross(dd, bb, cc) < 0)
             return false;
         return true;
     }
@@ -571,12 +571,12 @@ public sealed class YHUtils
         // Vertices 0..n-1 are the polygon itself and n..2n-1 are the same points moved width units
         // against the light direction. With light (1,0), width 2 and point (5,3,1), the copy is
         // (3,3,1); z is kept because the offset's z is 0. points must hold at least one point.
-        Vector2 dic = lightDirection.normalized;
+        Vector2 lightDir = lightDirection.normalized;
         vertices = new Vector3[points.Length * 2];
         for (int i = 0; i < points.Length; ++i)
         {
             vertices[i] = points[i];
-            vertices[i + points.Length] = points[i] + new Vector3(-dic.x, -dic.y, 0) * width;
+            vertices[i + points.Length] = points[i] + new Vector3(-lightDir.x, -lightDir.y, 0) * width;
         }
 
         // The cap triangles come from the polygon alone, so they index only the first n vertices.
@@ -585,29 +585,29 @@ public sealed class YHUtils
         // Each edge adds one quad of two triangles, six indices. A square whose cap uses 6 indices
         // ends with 6 + 4*6 = 30.
         int trianglesCount = triangles.Length + 6 * verticesCount;
-        int[] tbak = new int[trianglesCount];
-        Array.Copy(triangles, tbak, triangles.Length);
+        int[] allTriangles = new int[trianglesCount];
+        Array.Copy(triangles, allTriangles, triangles.Length);
         // For the last point, the next point wraps to 0 and its moved copy to n, which closes the
         // band. Both triangles of a quad wind the same way, and swapping two entries in one would
         // flip its face.
         for (int i = 0; i < points.Length; ++i)
         {
             //左上
-            tbak[triangles.Length + i * 6] = i;
+            allTriangles[triangles.Length + i * 6] = i;
             //右下
-            tbak[triangles.Length + i * 6 + 1] = (i == points.Length - 1) ? points.Length : i + 1 + points.Length;
+            allTriangles[triangles.Length + i * 6 + 1] = (i == points.Length - 1) ? points.Length : i + 1 + points.Length;
             //右上
-            tbak[triangles.Length + i * 6 + 2] = (i == points.Length - 1) ? 0 : i + 1;
+            allTriangles[triangles.Length + i * 6 + 2] = (i == points.Length - 1) ? 0 : i + 1;
 
             //左上
-            tbak[triangles.Length + i * 6 + 3] = i;
+            allTriangles[triangles.Length + i * 6 + 3] = i;
             //左下
-            tbak[triangles.Length + i * 6 + 4] = i + points.Length;
+            allTriangles[triangles.Length + i * 6 + 4] = i + points.Length;
             //右下
-            tbak[triangles.Length + i * 6 + 5] = (i == points.Length - 1) ? points.Length : i + 1 + points.Length;
+            allTriangles[triangles.Length + i * 6 + 5] = (i == points.Length - 1) ? points.Length : i + 1 + points.Length;
         }
 
-        triangles = tbak;
+        triangles = allTriangles;
 
         //计算Uv
         //先找出多边形最大最小Xy
@@ -637,10 +637,10 @@ public sealed class YHUtils
         //光照部分uv
         for (int i = 0; i < points.Length; ++i)
         {
-            // For the moved ring, u is mirrored and shifted by -dic.x and v is shifted by +dic.y.
+            // For the moved ring, u is mirrored and shifted by -lightDir.x and v is shifted by +lightDir.y.
             // With the box corner (minX,minY) and light (0,1), the UV is (1,1).
-            uv[i + points.Length] = new Vector2(1 - (points[i].x - minX) / (maxX - minX) - dic.x,
-                (points[i].y - minY) / (maxY - minY) + dic.y);
+            uv[i + points.Length] = new Vector2(1 - (points[i].x - minX) / (maxX - minX) - lightDir.x,
+                (points[i].y - minY) / (maxY - minY) + lightDir.y);
         }
     }
 

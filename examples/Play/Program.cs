@@ -125,8 +125,7 @@ public static class Program
         {
             Canvas canvas = Host.Roots.Where(r => r.activeInHierarchy)
                 .SelectMany(r => r.GetComponentsInChildren<Canvas>()).FirstOrDefault();
-            object root = canvas == null ? null : type == typeof(GameObject) ? canvas.gameObject : (object)canvas.transform;
-            return root;
+            return canvas == null ? null : type == typeof(GameObject) ? canvas.gameObject : (object)canvas.transform;
         }
         if (word == "null") return null;
         if (type == typeof(ShopData)) return (ShopData)ShopDataWeapon.list.Find(d => d.key == word) ?? ShopDataMotorcycle.list.Find(d => d.key == word);

@@ -7,7 +7,7 @@ namespace ALVOFEN
     /// </summary>
     public interface IHttpDataConvertor
     {
-        byte[] ConvertSendNetDataToBytes(HttpSendPackage sendNetPackageJson, Dictionary<string, string> httpHeader);
+        byte[] ConvertSendNetDataToBytes(HttpSendPackage sendPackage, Dictionary<string, string> httpHeader);
         HttpRevPackage FillRevNetData(HttpRevPackage relevantRevPackage, string revNetPackageJson, Dictionary<string, string> httpHeader);
     }
 }

@@ -90,8 +90,8 @@ namespace Common
 
 		private static Dictionary<string, T> GetTable<T>()
 		{
-			MethodInfo dic = typeof(T).GetMethod("Dic", BindingFlags.Public | BindingFlags.Static);
-			return (Dictionary<string, T>)dic.Invoke(null, null);
+			MethodInfo dicMethod = typeof(T).GetMethod("Dic", BindingFlags.Public | BindingFlags.Static);
+			return (Dictionary<string, T>)dicMethod.Invoke(null, null);
 		}
 	}
 
